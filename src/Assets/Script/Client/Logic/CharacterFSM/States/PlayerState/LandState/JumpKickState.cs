@@ -1,0 +1,102 @@
+using UnityEngine;
+
+
+[State(EFSMState.JumpKick)]
+public class JumpKickState : LandState
+{
+    private Quaternion _qua;
+    private bool _playing = false;
+    private float _time = 1.5f;
+
+    public override void Init(string param)
+    {
+        GameObject hips = m_Parter.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
+        if (m_Parter.CharacterId == 0)
+        {
+            hips = m_Parter.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
+        }
+
+        _qua = Quaternion.identity;
+        if (Game.Instance.LogicManager.Tag == ETag.Player)
+        {
+            bool b = Game.Instance.LogicManager.IsMainPlayer(m_Parter);
+            if (b)
+            {
+                Ragdoll ragdoll = m_Parter.gameObject.AddComponent<Ragdoll>();
+                ragdoll._duration = 2;
+                hips.AddComponent<FootSomething>();
+                GameObject joint = new GameObject();
+                joint.name = "joint";
+                ResourceManager.Instance.LoadAssetAsyncOneTime<GameObject>("colsphere",
+                    (colloder_head, bSuccess) =>
+                    {
+                        if (bSuccess)
+                        {
+                            GameObject skeletonsphere = MonoBehaviour.Instantiate(colloder_head);
+                            skeletonsphere.transform.SetParent(joint.transform);
+                        }
+                    });
+                joint.transform.SetParent(hips.transform);
+            }
+
+            m_Parter.AddTimer(0.1f, SetJoint, 1);
+            m_Parter.AddTimer(_time, JumpKickEnd, 1);
+        }
+    }
+
+    public override void Start()
+    {
+    }
+
+    public override void End()
+    {
+    }
+
+    public override void Update()
+    {
+    }
+
+    public override bool CanMove()
+    {
+        return false;
+    }
+
+    void JumpKickEnd()
+    {
+        m_StateMachine.ChangeState(EFSMState.Stand);
+    }
+
+    void SetJoint()
+    {
+        GameObject hips = m_Parter.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
+        if (m_Parter.CharacterId == 0)
+        {
+            hips = m_Parter.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
+        }
+
+        GameObject jiontGameObject = new GameObject();
+        GameObject turretHead     = GameObject.FindWithTag("TurretHead");
+        if (turretHead != null)
+        {
+            jiontGameObject.transform.position = turretHead.transform.position;
+            jiontGameObject.transform.eulerAngles = turretHead.transform.eulerAngles;
+            CharacterJoint joint = jiontGameObject.AddComponent<CharacterJoint>();
+            joint.axis            = new Vector3(1, 0, 0);
+            joint.swingAxis       = new Vector3(0, 1, 0);
+            joint.connectedBody   = hips.GetComponent<Rigidbody>();
+            SoftJointLimit limit = new SoftJointLimit();
+            limit.limit = -20;
+            joint.lowTwistLimit = limit;
+            limit.limit = 20;
+            joint.highTwistLimit = limit;
+
+            limit.limit = 45;
+            joint.swing1Limit = limit;
+
+            limit.limit = 270;
+            joint.swing2Limit = limit;
+            joint.enableCollision = true;
+            joint.projectionMode = JointProjectionMode.PositionAndRotation;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[State(EFSMState.Throw)]
+public class ThrowState:CatchingState
+{
+    public override void Init(string param)
+    {
+    }
+
+    public override void Start()
+    {
+		
+    }
+
+    public override void End()
+    {
+	    
+    }
+
+    public override void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,116 @@
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+using System.Collections;
+using System.Threading.Tasks;
+using System.Linq;
+using System.Collections.Generic;
+using DG.Tweening;
+
+public class GameSceneLauncher : MonoBehaviour
+{
+    private int _playerCount;
+
+    private int _myPlayerId;
+    private CameraFollow _cameraFollow;
+
+    private void Awake()
+    {
+        Invoke(nameof(GameStart),0f);
+    }
+
+    private void Start()
+    {
+        
+       
+    }
+
+    void Update()
+    {
+    }
+    private void GameStart()
+    {
+        AddPlayer();
+    }
+    private async void AddPlayer()
+    {
+        var playerManager = PlayerManager.Instance;
+        
+        var transform = PlayerPrefab.transform;
+        
+        
+        transform.position = Vector3.up * 1.35f;
+        _myPlayerId = playerManager.MyPlayerId;
+        var instantiate = Addressables.Instantiate(PlayerPrefab.transform, transform.position, Quaternion.identity);
+        GameObject asset =  await instantiate.Task;
+        var ctrl = asset.GetComponent<PlayerCtrl>();
+        StartCoroutine(ScaleAll(asset, ctrl)); 
+        GiveRandomWeapon(ctrl);
+       
+        
+        
+        
+    }
+
+    public IEnumerator ScaleAll(GameObject gameObject, PlayerCtrl ctrl)
+    {
+        
+        
+        DOTween.Sequence().Append(gameObject.transform.DOScaleX(1.5f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleY(0.5f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleZ(0.5f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleY(1.5f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleX(0.5f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleZ(1.5f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleY(1f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleX(1f, .5f)).SetEase(Ease.OutBounce);
+        DOTween.Sequence().Append(gameObject.transform.DOScaleZ(1f, .5f)).SetEase(Ease.OutBounce);
+        
+        yield break;
+    }
+
+    private async void GiveRandomWeapon(PlayerCtrl ctrl)
+    {
+        
+        var g = await Addressables.Instantiate(new AssetReferenceGameObject(GameData.Weapon.Ak47)).Task;
+        var f = await Addressables.Instantiate(new AssetReferenceGameObject(GameData.Weapon.AmericanWeapon)).Task;
+        var outgame = await Addressables.Instantiate(new AssetReferenceGameObject(GameData.Weapon.Outgame)).Task;
+        var m4s90 = await Addressables.Instantiate(new AssetReferenceGameObject(GameData.Weapon.M4s90)).Task;
+        var r500 = await Addressables.Instantiate(new AssetReferenceGameObject(GameData.Weapon.R500)).Task;
+        g.SetActive(true);
+        var numebr = Random.Range(0, 5);
+        Debug.Log("the gun is " + numebr);
+        g.transform.parent = transform;
+        if (numebr == 0)
+        {
+            g.SetActive(false);
+            f.SetActive(true);
+            f.transform.parent = transform;
+
+            ctrl.Weapon = f.GetComponent<AmericanWeapon>();
+        }
+        else if (numebr == 1)
+        {
+            g.SetActive(false);
+            outgame.SetActive(true);
+            outgame.transform.parent = transform;
+
+            ctrl.Weapon = outgame.GetComponent<OutGame>();
+        }
+        else if (numebr == 2)
+        {
+            g.SetActive(false);
+            m4s90.SetActive(true);
+            m4s90.transform.parent = transform;
+
+            ctrl.Weapon = m4s90.GetComponent<M4S90>();
+        }
+        else if (numebr == 3)
+        {
+            r500.SetActive(true);
+            r500.transform.parent = transform;
+
+            g.SetActive(false);
+            ctrl.Weapon = r500.GetComponent<R500>();
+        }
+    }
+}

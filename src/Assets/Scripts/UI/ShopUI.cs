@@ -1,0 +1,459 @@
+using System;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+public class ShopUI : BaseWindow
+{
+	private Button ui_back_btn;
+
+	private Transform ui_item_grid;
+
+	private Toggle ui_juese_toggle;
+
+	private Toggle ui_hat_toggle;
+
+	private Toggle ui_weapon_toggle;
+
+	private Transform ui_item_model;
+
+	private Text ui_top_money_text;
+
+	private Text ui_top_taskCoin_text;
+
+	private Button ui_buy_button;
+
+	private Button ui_use_button;
+
+	private Button ui_demount_button;
+
+	private Button ui_inuse_button;
+
+	private Button ui_money_button;
+
+	private bool inPlayer;
+
+	private bool inHade;
+
+	private bool inWeapon;
+
+	private int temporaryId;
+
+	private void Awake()
+	{
+		ui_back_btn.onClick.AddListener(OnBackClick);
+		ui_juese_toggle.onValueChanged.AddListener(OnJueseToggle);
+		ui_hat_toggle.onValueChanged.AddListener(OnHatToggle);
+		ui_weapon_toggle.onValueChanged.AddListener(OnWeaponTogle);
+		ui_buy_button.onClick.AddListener(ShopManager.BuyPlayer);
+		ui_use_button.onClick.AddListener(UseBtn);
+		ui_demount_button.onClick.AddListener(DemountBtn);
+		ui_money_button.onClick.AddListener(OnMoneyAdClick);
+	}
+
+	private void OnMoneyAdClick()
+	{
+		AppMain.instance.taskManager.ClickTask(TaskType.KAN_70, 1);
+		if (ManversesManager.IsMetaverseOn)
+		{
+			ManversesManager.Instance.ManversesAdmobInitCallBack = delegate
+			{
+				ManversesManager.instance.UserActiveCount("看两次激励视频");
+				if (ManversesManager.IsMetaverseOn)
+				{
+					ManversesManager.Instance.Toast("看两次视频解锁成功，前往中心城冒险可获得");
+				}
+				AppMain.instance.taskManager.ClickTask(TaskType.KAN_70, 1);
+			};
+			ManversesManager.instance.UserActiveCount("看两次激励视频");
+			if (ManversesManager.IsMetaverseOn)
+			{
+				ManversesManager.Instance.Toast("看两次视频解锁成功，前往中心城冒险可获得");
+			}
+		}
+		else
+		{
+			SDKMgr.instance.ShowVideo("1_2", delegate
+			{
+				SDKMgr.instance.ShowVideo("1_2", delegate
+				{
+					AppMain.instance.taskManager.ClickTask(TaskType.KAN_70, 1);
+				}, null);
+			}, delegate
+			{
+				AppMain.instance.taskManager.ClickTask(TaskType.KAN_70, 1);
+			}, null);
+		}
+	}
+
+	private void OnDestroy()
+	{
+		ui_back_btn.onClick.RemoveListener(OnBackClick);
+		ui_juese_toggle.onValueChanged.RemoveListener(OnJueseToggle);
+		ui_hat_toggle.onValueChanged.RemoveListener(OnHatToggle);
+		ui_weapon_toggle.onValueChanged.RemoveListener(OnWeaponTogle);
+		ui_use_button.onClick.RemoveListener(UseBtn);
+		ui_demount_button.onClick.RemoveListener(DemountBtn);
+	}
+
+	private void OnBackClick()
+	{
+		StoryMgr.StopStory();
+		AppMain.AppUI.ShowHall();
+	}
+
+	private void SetBuyPrice(int price, bool isTaskGoods)
+	{
+	}
+
+	public override void OnShow()
+	{
+		base.OnShow();
+		if (!ManversesManager.IsMetaverseOn || ManversesManager.Instance.NftIsOpen)
+		{
+			RefreshJueseData();
+			RefreshHatData();
+			RefreshWeaponData();
+			OnWeaponTogle(v: true);
+			RefreshMoneyText();
+		}
+	}
+
+	private void OnJueseToggle(bool v)
+	{
+		if (v)
+		{
+			RefreshJueseData();
+		}
+	}
+
+	private void OnHatToggle(bool v)
+	{
+		if (v)
+		{
+			RefreshHatData();
+		}
+	}
+
+	private void OnWeaponTogle(bool v)
+	{
+		if (v)
+		{
+			RefreshWeaponData();
+		}
+	}
+
+	private void ClearItemGrid()
+	{
+		Transform val = ui_item_grid;
+		for (int i = 0; i < val.childCount; i++)
+		{
+			Transform child = val.GetChild(i);
+			child.gameObject.SetActive(false);
+		}
+	}
+
+	private async void RefreshWeaponData()
+	{
+		ClearItemGrid();
+		foreach (var wroom in GameMgr.instance.weaponRoom.WRoomsToList)
+		{
+			var oneData = (Weapon_DataBean)wroom.Value;
+			var task = WeaponInfo.GetTex(oneData.id);
+			task.GetAwaiter().OnCompleted(delegate
+			{
+				var itemGo = CreateNewItem(task.Result, int.Parse(oneData.id));
+				SetItemPrice(itemGo, 0, isTaskGoods: false);
+				SetItemEquipState(itemGo, DataCenter.BagRoom.itemInUse.id == oneData.id);
+				SetItemSelectState(itemGo, inPlayer);
+				bool have = DataCenter.BagRoom.GetWeapon(oneData.id) != null;
+				SetItemHaveState(itemGo, have);
+				itemGo.GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
+				itemGo.GetComponent<Toggle>().onValueChanged.AddListener(delegate(bool v)
+				{
+					temporaryId = int.Parse(oneData.id);
+					if (have)
+					{
+						WeaponInfo.LoadWeaponModel(ui_item_model, int.Parse(oneData.id));
+						inPlayer = true;
+						inHade = have;
+						inWeapon = true;
+						ChangeButtons(BtnType.use.ToString());
+					}
+					else
+					{
+						WeaponInfo.LoadWeaponModel(ui_item_model, int.Parse(oneData.id));
+						inPlayer = true;
+						inHade = have;
+						inWeapon = true;
+						ChangeButtons(BtnType.use.ToString());
+					}
+					SetItemIndex(temporaryId);
+				});
+			});
+		}
+	}
+
+	private void RefreshHatData()
+	{
+		ClearItemGrid();
+		foreach (var orom in GameMgr.instance.outfitRoom.ORoomsToList)
+		{
+			var oneData = (Outfit_DataBean)orom.Value;
+			var task = Object.FindObjectOfType<MainRole>().hatPart.GetTex(oneData.id);
+			task.GetAwaiter().OnCompleted(delegate
+			{
+				var itemGo = CreateNewItem(task.Result, int.Parse(oneData.id));
+				SetItemPrice(itemGo, 0, isTaskGoods: false);
+				bool have = DataCenter.BagRoom.GetOutfit(oneData.id) != null;
+				bool isEquip = DataCenter.BagRoom.itemInUse.id == oneData.id;
+				SetItemEquipState(itemGo, isEquip);
+				SetItemSelectState(itemGo, inPlayer);
+				SetItemHaveState(itemGo, have);
+				itemGo.GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
+				itemGo.GetComponent<Toggle>().onValueChanged.AddListener(delegate(bool v)
+				{
+					temporaryId = int.Parse(oneData.id);
+					if (have)
+					{
+						if (isEquip)
+						{
+							WeaponInfo.LoadOutFitModel(ui_item_model, int.Parse(oneData.id), hasEquip: false);
+							inPlayer = false;
+							inHade = have;
+							inWeapon = false;
+							ChangeButtons(BtnType.unWear.ToString());
+						}
+						else
+						{
+							WeaponInfo.LoadOutFitModel(ui_item_model, int.Parse(oneData.id), hasEquip: false);
+							inPlayer = true;
+							inHade = have;
+							inWeapon = false;
+							ChangeButtons(BtnType.use.ToString());
+						}
+					}
+					else
+					{
+						WeaponInfo.LoadOutFitModel(ui_item_model, int.Parse(oneData.id), hasEquip: false);
+						inPlayer = true;
+						inHade = have;
+						inWeapon = false;
+						ChangeButtons(BtnType.use.ToString());
+					}
+					SetItemIndex(temporaryId);
+				});
+			});
+		}
+	}
+
+	private void RefreshJueseData()
+	{
+		ClearItemGrid();
+		foreach (var prom in GameMgr.instance.playerRoom.PRoomsToList)
+		{
+			var oneData = (Player_DataBean)prom.Value;
+			var task = Object.FindObjectOfType<MainRole>().GetTex(oneData.playerId);
+			task.GetAwaiter().OnCompleted(delegate
+			{
+				var itemGo = CreateNewItem(task.Result, int.Parse(oneData.playerId));
+				SetItemPrice(itemGo, 0, isTaskGoods: false);
+				bool have = DataCenter.BagRoom.GetPlayer(oneData.playerId) != null;
+				bool flag = DataCenter.BagRoom.itemInUse.id == oneData.playerId;
+				SetItemEquipState(itemGo, flag);
+				SetItemSelectState(itemGo, inPlayer);
+				SetItemHaveState(itemGo, have);
+				itemGo.GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
+				itemGo.GetComponent<Toggle>().onValueChanged.AddListener(delegate(bool v)
+				{
+					temporaryId = int.Parse(oneData.playerId);
+					if (have)
+					{
+						PlayerInfo.LoadPlayerModel(ui_item_model, int.Parse(oneData.playerId));
+						inPlayer = false;
+						inHade = have;
+						inWeapon = false;
+						ChangeButtons((!flag) ? BtnType.use.ToString() : BtnType.inuse.ToString());
+					}
+					else
+					{
+						PlayerInfo.LoadPlayerModel(ui_item_model, int.Parse(oneData.playerId));
+						inPlayer = true;
+						inHade = have;
+						inWeapon = false;
+						ChangeButtons(BtnType.use.ToString());
+					}
+					SetItemIndex(temporaryId);
+				});
+			});
+		}
+	}
+
+	private int SetItemIndex(int id)
+	{
+		return ui_item_grid.childCount switch
+		{
+			0 => 0, 
+			2 => 0, 
+			4 => 1, 
+			5 => 4, 
+			6 => 2, 
+			7 => (id <= 4) ? 2 : 3, 
+			8 => 2, 
+			9 => 2, 
+			10 => 2, 
+			11 => 8, 
+			12 => 6, 
+			_ => 0, 
+		};
+	}
+
+	private GameObject CreateNewItem(Sprite sprite, int id)
+	{
+		var val = ui_item_grid;
+		if (val.childCount == (SetItemIndex(id)))
+		{
+			var val2 = Object.Instantiate(val.GetChild(val.childCount - 1).gameObject, val);
+			val2.transform.localScale = Vector3.one;
+			val2.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
+			val2.transform.Find("shopStorm").gameObject.SetActive(false);
+			val2.transform.Find("Icon").gameObject.SetActive(false);
+			val2.transform.Find("InUse").gameObject.SetActive(false);
+			val2.transform.Find("Down").gameObject.SetActive(false);
+			val2.transform.Find("MaiChu").gameObject.SetActive(false);
+			return val2;
+		}
+		var leftUp = val.GetChild(SetItemIndex(id)).transform;
+		leftUp.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
+		leftUp.transform.Find("shopStorm").gameObject.SetActive(false);
+		leftUp.transform.Find("Icon").gameObject.SetActive(false);
+		leftUp.transform.Find("InUse").gameObject.SetActive(false);
+		leftUp.transform.Find("Down").gameObject.SetActive(false);
+		leftUp.transform.Find("MaiChu").gameObject.SetActive(false);
+		leftUp
+			.gameObject.SetActive(value: true);
+		return leftUp.transform.gameObject;
+	}
+
+	private void SetItemPrice(GameObject itemGo, int price, bool isTaskGoods)
+	{
+		Transform val = itemGo.transform.Find("Down/Text");
+		if (!(val == null))
+		{
+			Text component = val.GetComponent<Text>();
+			component.text = 0.ToString();
+		}
+	}
+
+	private void SetItemEquipState(GameObject itemGo, bool isOn)
+	{
+		Transform val = itemGo.transform.Find("InUse");
+		if (val != null)
+		{
+			val.gameObject.SetActive(isOn);
+		}
+	}
+
+	private void SetItemSelectState(GameObject itemGo, bool isOn)
+	{
+		Transform val = itemGo.transform.Find("Down/Image");
+		if (val != null)
+		{
+			val.gameObject.SetActive(isOn);
+		}
+	}
+
+	private void SetItemHaveState(GameObject itemGo, bool have)
+	{
+		Transform val = itemGo.transform.Find("MaiChu");
+		if (val != null)
+		{
+			val.gameObject.SetActive(have);
+		}
+	}
+
+	public void RefreshMoneyText()
+	{
+		ui_top_money_text.text = Tools.ReplaceNumber(DataCenter.Money.money);
+		ui_top_taskCoin_text.text = Tools.ReplaceNumber(DataCenter.Money.storyCoin);
+	}
+
+	private void ChangeButtons(string BtnName)
+	{
+		ui_buy_button.gameObject?.SetActive(false);
+		ui_use_button.gameObject?.SetActive(false);
+		ui_demount_button.gameObject?.SetActive(false);
+		ui_inuse_button.gameObject?.SetActive(false);
+		ui_money_button.gameObject?.SetActive(false);
+		switch (BtnName)
+		{
+		case "buy":
+			ui_buy_button.gameObject?.SetActive(true);
+			break;
+		case "use":
+			ui_use_button.gameObject?.SetActive(true);
+			break;
+		case "demount":
+			ui_demount_button.gameObject?.SetActive(true);
+			break;
+		case "inuse":
+			ui_inuse_button.gameObject?.SetActive(true);
+			break;
+		case "ad":
+			ui_money_button.gameObject?.SetActive(true);
+			break;
+		}
+	}
+
+	private void UseBtn()
+	{
+		if (inPlayer)
+		{
+			if (inHade)
+			{
+				Debug.Log("穿上武器或者脸");
+				DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.GetPlayer(temporaryId.ToString());
+				PlayerInfo.LoadPlayerModel(Object.FindObjectOfType<MainRole>().MainRoleParent, int.Parse(DataCenter.BagRoom.itemInUse.id));
+				RefreshJueseData();
+				RefreshWeaponData();
+				RefreshHatData();
+				ChangeButtons(BtnType.inuse.ToString());
+			}
+			else if (inWeapon)
+			{
+				Debug.Log("穿上武器");
+				if (DataCenter.BagRoom.GetWeapon(temporaryId.ToString())==null)
+				{
+					AppMain.instance.taskManager.ClickTask(TaskType.SUC_6, 1);
+				}
+				DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.AddWeapon(temporaryId, Object.FindObjectOfType<MainRole>().LeftHandObjects);
+				RefreshWeaponData();
+				ChangeButtons(BtnType.inuse.ToString());
+			}
+		}
+		else if (inHade)
+		{
+			Debug.Log("穿上衣服或者帽子");
+			DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.AddOutfit(temporaryId, Object.FindObjectOfType<MainRole>().HatParent);
+			RefreshHatData();
+			ChangeButtons(BtnType.demount.ToString());
+		}
+	}
+
+	private void DemountBtn()
+	{
+		if (inWeapon)
+		{
+			DataCenter.BagRoom.RemoveNowUsingAndReplaceDefault();
+			RefreshWeaponData();
+		}
+		else
+		{
+			DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.AddPlayer(GameMgr.instance.playerRoom.PlayerData_list[GameMgr.instance.playerRoom.PlayerData_list.Count - 1].playerId);
+			RefreshJueseData();
+			RefreshHatData();
+		}
+		ChangeButtons(BtnType.use.ToString());
+	}
+}

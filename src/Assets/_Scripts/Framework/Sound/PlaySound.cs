@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class PlaySound : MonoBehaviour, IPointerClickHandler
+{
+    public AudioClip EnableClip;    //激活时的声音
+    public AudioClip ClickClip;     //点击声音
+
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        if (ClickClip != null)
+            SoundManager.instance.PlayClip(ClickClip.name);
+    }
+    private void OnEnable()
+    {
+        if (EnableClip != null)
+            SoundManager.instance.PlayClip(EnableClip.name);
+    }
+}

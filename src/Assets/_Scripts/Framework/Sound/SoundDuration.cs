@@ -1,0 +1,17 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SoundDuration : MonoBehaviour
+{
+    public float _destroyTime;
+    public void DestroyDelay(float delay)
+    {
+        StartCoroutine(Destroy());
+    }
+    IEnumerator Destroy()
+    {
+        yield return new WaitForSeconds(_destroyTime);
+        Destroy(gameObject);
+    }
+}

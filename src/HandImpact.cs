@@ -1,0 +1,32 @@
+using System;
+using DG.Tweening;
+using UnityEngine;
+
+// Token: 0x020000D1 RID: 209
+public class HandImpact : ObjectImpact
+{
+	private void OnCollisionEnter(Collision other)
+	{
+		bool flag = other.collider.CompareTag(StaticString.Player) && !other.gameObject.GetComponent<PlayerCtrl>().isGameOvered;
+		if (flag)
+		{
+			Log.PrintCyan("OnCollisionEnter with: " + other.gameObject.name, null, "");
+			base.playerHit = other.gameObject;
+			base.DoDamage();
+			bool flag2 = other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>() && base.playerHit.GetComponent<PlayerCtrl>().isGameOvered;
+			if (flag2)
+			{
+				bool isAttachBallToCheek = other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>().isAttachBallToCheek;
+				Log.PrintCyan("HandImpact - isAttachBallToCheek = " + isAttachBallToCheek, null, "");
+				bool willDetachBallToHand = isAttachBallToCheek;
+				if (willDetachBallToHand)
+				{
+					other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>().DetachBallToHand();
+				}
+			}
+			Vector3 initialRelativePos = Vector3.up + Vector3.right * UnityEngine.Random.Range(-2f, 2f);
+			float randTime = UnityEngine.Random.Range(0.7f, 1.3f);
+			ShotFxManager.ShotSpinBall(initialRelativePos, randTime, other.gameObject.GetComponent<PlayerCtrl>(), () => other.gameObject.GetComponent<PlayerCtrl>().KillPlayer());
+		}
+	}
+}

@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+// Token: 0x020000CF RID: 207
+public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
+{
+	public void Init()
+	{
+		bool flag = this.playerOutfitContainer == null;
+		if (flag)
+		{
+			this.playerOutfitContainer = new Dictionary<PlayerCtrl, outfitContainer>();
+		}
+	}
+
+	public async void WearOutfit(int outfitID, PlayerCtrl playerCtrl, bool isInGameScene)
+	{
+		bool isWearingOutfit = this.IsWearingOutfit(outfitID, this.playerOutfitContainer[playerCtrl]);
+		if (!isWearingOutfit)
+		{
+			outfitContainer container = this.playerOutfitContainer[playerCtrl];
+			int type = (int)OutfitManager.GetData(outfitID, 4);
+			int num = this.WearingOutfitInSameTypeID((OutfitType)type, container);
+			num = container.GetHeadOutfit[playerCtrl.charID];
+			bool flag = OutfitManager.GetOutfit((OutfitType)type, num) != null;
+			if (flag)
+			{
+				this.UnwearOutfit((int)((OutfitType)type), playerCtrl);
+			}
+			GameObject outfitAsset = await XAssetManager.LoadAssetAsset<GameObject>(StaticString.OutfitAsset, (string)OutfitManager.GetData(outfitID, 2), typeof(GameObject));
+			bool flag2 = outfitAsset != null;
+			if (flag2)
+			{
+				string outfitBonePath = (string)OutfitManager.GetData(outfitID, 3);
+				this.wearingOutfit = playerCtrl.GetModelPart(outfitAsset, outfitBonePath, isInGameScene);
+				bool flag3 = OutfitManager.GetOutfit((OutfitType)type, num) == null;
+				if (flag3)
+				{
+					OutfitManager.GetOutfit((OutfitType)type, num);
+				}
+				switch ((OutfitType)type)
+				{
+				case OutfitType.HeadOutfit:
+					container.GetHeadOutfit[playerCtrl.charID] = outfitID;
+					break;
+				case OutfitType.BodyOutfit:
+					container.GetBodyOutfit = outfitID;
+					break;
+				case OutfitType.FootOutfit_L:
+					container.GetFootOutfit_L = outfitID;
+					break;
+				case OutfitType.FootOutfit_R:
+					container.GetFootOutfit_R = outfitID;
+					break;
+				}
+				bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Get.CurrentSceneName == SceneNames.Lobby;
+				if (willSetColor)
+				{
+					if ((int)OutfitManager.GetData(outfitID, 1) == 2)
+					{
+						playerCtrl.SetColor(PlayerCtrl.Extra.voiceOnly);
+					}
+					else
+					{
+						playerCtrl.SetColor(PlayerCtrl.Extra.None);
+					}
+				}
+			}
+		}
+		else
+		{
+			Log.Warning(null, new object[]
+			{
+				outfitID + " is wearing, no have to replace it!"
+			});
+		}
+	}
+
+	private int WearingOutfitInSameTypeID(OutfitType type, outfitContainer container)
+	{
+        int accessoriesID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetAccessoriesID;
+        int headID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetHeadID;
+        int faceID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFaceID;
+        int bodyID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetBodyID;
+        int footID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFootID;
+        int skinID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetSkinID;
+        
+
+        if (headID == 0)
+        {
+            return 0;
+        }
+
+        if (type <= OutfitType.Mask)
+		{
+			if (type <= OutfitType.HeadOutfit)
+			{
+				if (type != OutfitType.Accessories)
+				{
+					if (type != OutfitType.HeadOutfit)
+					{
+
+						return 0;
+					}
+                    return headID;
+                }
+				return accessoriesID;
+
+            }
+			else if (type != OutfitType.EyeOutfit)
+			{
+				if (type == OutfitType.BodyOutfit)
+				{
+                    return bodyID;
+                }
+				if (type != OutfitType.Mask)
+				{
+
+					return 0;
+				}
+				return faceID;
+            }
+        }
+		else if (type <= OutfitType.ColorOutfit)
+		{
+			if (type != OutfitType.FootOutfit_L)
+			{
+				if (type != OutfitType.FootOutfit_R)
+				{
+                    
+					if (type != OutfitType.ColorOutfit)
+					{
+                        return 0;
+					}
+					return 0;
+				}
+				return 0;
+			}
+            return footID;
+        }
+		else
+		{
+			if (type != OutfitType.SuperCap)
+			{
+				if (type == OutfitType.Color)
+				{
+                    return skinID;
+                }
+				if (type == OutfitType.Hand)
+				{
+                    return 0;
+                }
+
+                return 0;
+            }
+			else
+			{
+				if (GameModeManager.IsInGroupLobby())
+				{
+					return 0;
+				}
+				return 0;
+			}
+		}
+		return 0;
+	}
+
+	private bool IsWearingOutfit(int outfitID, outfitContainer container)
+	{
+        int accessoriesID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetAccessoriesID;
+        int headID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetHeadID;
+        int faceID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFaceID;
+        int bodyID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetBodyID;
+        int footID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFootID;
+        int skinID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetSkinID;
+
+        if (accessoriesID == outfitID || headID == outfitID || faceID == outfitID || bodyID == outfitID || footID == outfitID || skinID == outfitID)
+        {
+            return true;
+        }
+        return false;
+    }
+
+	public void UnwearOutfit(int outfitID, PlayerCtrl playerCtrl)
+	{
+		int num = int.Parse(OutfitManager.GetData(outfitID, 4).ToString());
+		bool flag = num <= OutfitManager.outfitSection;
+		if (flag)
+		{
+			bool flag2 = this.wearingOutfit;
+			if (flag2)
+			{
+				bool flag3 = this.wearingOutfit.GetComponent<HandImpact>();
+				if (flag3)
+				{
+					playerCtrl.isCatchBall = false;
+					Transform component = this.wearingOutfit.GetComponent<Transform>();
+					Transform transform = playerCtrl.transform.Find(StaticString.StunBall);
+					bool flag4 = transform != null && playerCtrl.GetComponent<StickyNinjaCtrl>();
+					if (flag4)
+					{
+						bool flag5 = playerCtrl.GetComponent<StickyNinjaCtrl>().isAttachBallToCheek;
+						if (flag5)
+						{
+							playerCtrl.GetComponent<StickyNinjaCtrl>().DetachBallToHand();
+						}
+					}
+				}
+				UnityEngine.Object.Destroy(this.wearingOutfit);
+			}
+			switch (num)
+			{
+			case 1:
+				this.playerOutfitContainer[playerCtrl].GetHeadOutfit[playerCtrl.charID] = 0;
+				break;
+			case 2:
+				this.playerOutfitContainer[playerCtrl].GetBodyOutfit = 0;
+				break;
+			case 3:
+				this.playerOutfitContainer[playerCtrl].GetFootOutfit_L = 0;
+				break;
+			case 4:
+				this.playerOutfitContainer[playerCtrl].GetFootOutfit_R = 0;
+				break;
+			default:
+				Log.Error(null, new object[]
+				{
+					"Wrong outfitType number = ",
+					num,
+					", you can not unwear that"
+				});
+				break;
+			}
+			bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Get.CurrentSceneName == SceneNames.Lobby;
+			if (willSetColor)
+			{
+				playerCtrl.SetColor(PlayerCtrl.Extra.None);
+			}
+		}
+	}
+
+	public void ClearData()
+	{
+		foreach (PlayerCtrl key in this.playerOutfitContainer.Keys)
+		{
+			bool flag = this.playerOutfitContainer[key].GetAccessoriesID != 0;
+			if (flag)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetAccessoriesID, key);
+			}
+			bool flag2 = this.playerOutfitContainer[key].GetBodyOutfit != 0;
+			if (flag2)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetBodyOutfit, key);
+			}
+			bool flag3 = this.playerOutfitContainer[key].GetEyeOutfit != 0;
+			if (flag3)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetEyeOutfit, key);
+			}
+
+            for (int i = 0; i < this.playerOutfitContainer[key].GetHeadOutfit.Length; i++)
+            {
+                if (this.playerOutfitContainer[key].GetHeadOutfit[i] != 0)
+                {
+                    this.UnwearOutfit(this.playerOutfitContainer[key].GetHeadOutfit[i], key);
+                }
+            }
+
+			bool flag4 = this.playerOutfitContainer[key].GetMask != 0;
+			if (flag4)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetMask, key);
+			}
+			bool flag5 = this.playerOutfitContainer[key].GetFootOutfit_L != 0;
+			if (flag5)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetFootOutfit_L, key);
+			}
+			bool flag6 = this.playerOutfitContainer[key].GetFootOutfit_R != 0;
+			if (flag6)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetFootOutfit_R, key);
+			}
+			bool flag7 = this.playerOutfitContainer[key].GetPlayerColor != 0;
+			if (flag7)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetPlayerColor, key);
+			}
+			bool flag8 = this.playerOutfitContainer[key].GetSuperCap != 0;
+			if (flag8)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetSuperCap, key);
+			}
+			bool flag9 = this.playerOutfitContainer[key].GetHand != 0;
+			if (flag9)
+			{
+				this.UnwearOutfit(this.playerOutfitContainer[key].GetHand, key);
+			}
+		}
+		this.playerOutfitContainer = null;
+	}
+
+	private Dictionary<PlayerCtrl, outfitContainer> playerOutfitContainer;
+
+	private GameObject wearingOutfit;
+}

@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PlayerManager : MonoBehaviour
+{
+	public static PlayerManager Instance;
+
+	public List<PlayerCtrl> PlayerList;
+
+	public PlayerCtrl mainPlayer;
+
+	private void Awake()
+	{
+		Instance = this;
+		PlayerList = PlayerList ?? new List<PlayerCtrl>();
+	}
+
+	public PlayerCtrl GetNearPlayer(Transform trans, Transform rotationTrans, float range, bool face, float faceAngle = 70f)
+	{
+		if (PlayerList.Count < 2)
+		{
+			return null;
+		}
+		PlayerCtrl result = null;
+		foreach (PlayerCtrl player in PlayerList)
+		{
+			if (player.IsDirting)
+			{
+				continue;
+			}
+			float magnitude = (player.transform.position - trans.transform.position).magnitude;
+			if (magnitude < range)
+			{
+				if (face)
+				{
+					Vector3 lhs = player.transform.position - trans.transform.position;
+					float num = Vector3.Angle(lhs, rotationTrans.forward);
+					if (num > faceAngle)
+					{
+						continue;
+					}
+				}
+				range = magnitude;
+				result = player;
+			}
+		}
+		return result;
+	}
+
+	public Vector3 GetDropPoint(Vector3 pos, float range = 10f)
+	{
+		return pos + UnityEngine.Random.insideUnitSphere * range;
+	}
+
+	public Vector3 GetClimbPoints(Vector3 pos, float range = 10f)
+	{
+		return AstarPath.active.GetNearestForGraph(AstarPath.active.data.recastGraph, pos + UnityEngine.Random.insideUnitSphere * range, true);
+	}
+
+	public void RefreshAI()
+	{
+		if (PlayerList.Count < 2)
+		{
+			return;
+		}
+		foreach (PlayerCtrl player in PlayerList)
+		{
+			if (!player.IsAI)
+			{
+				continue;
+			}
+			player.CurState = PlayerCtrl.StateType.Idle;
+			player.ChangeState(player.CurState);
+		}
+	}
+
+	public void DisablePlayers()
+	{
+		if (PlayerList.Count < 2)
+		{
+			return;
+		}
+		foreach (PlayerCtrl player in PlayerList)
+		{
+			if (player.IsDirting)
+			{
+				player.PlayDying();
+				continue;
+			}
+			player.CurState = PlayerCtrl.StateType.Ultimatums;
+			player.ChangeState(player.CurState);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class PointerComponent
+{
+	public KickPointer KickP;
+
+	public void InitKickPointer(bool active)
+	{
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+
+public class EventNotifyBase<K> {
+    private Dictionary<K, Delegate> table;
+
+    public void add(K key, Callback callback) {
+    }
+
+    public void add<T>(K key, Callback<T> callback) {
+    }
+
+    public void add<T, U>(K key, Callback<T, U> callback) {
+    }
+
+    public void add<T, U, W>(K key, Callback<T, U, W> callback) {
+    }
+
+    public void release(K key, Callback callback) {
+    }
+
+    public void release<T>(K key, Callback<T> callback) {
+    }
+
+    public void release<T, U>(K key, Callback<T, U> callback) {
+    }
+
+    public void release<T, U, W>(K key, Callback<T, U, W> callback) {
+    }
+
+    public void release(K key) {
+    }
+
+    public void broadcast(K key) {
+    }
+
+    public void broadcast<T>(K key, T arg1) {
+    }
+
+    public void broadcast<T, U>(K key, T arg1, U arg2) {
+    }
+
+    public void broadcast<T, U, W>(K key, T arg1, U arg2, W arg3) {
+    }
+
+    public void addFun<T>(K key, Function<T> callback) {
+    }
+
+    public void addFun<T, U>(K key, Function<T, U> callback) {
+    }
+
+    public void releaseFun<T>(K key, Function<T> callback) {
+    }
+
+    public void releaseFun<T, U>(K key, Function<T, U> callback) {
+    }
+
+    public T broadcastFun<T>(K key) {
+        return default(T);
+    }
+
+    public T broadcastFun<T, U>(K key, U arg1) {
+        return default(T);
+    }
+
+    public void CleanUp() {
+    }
+
+    private void AllocDelegate(K key) {
+    }
+
+    private void ReleaseDelegate(K key) {
+    }
+}

@@ -1,0 +1,46 @@
+using System.IO;
+
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameData : Singleton<GameData> {
+
+	private static readonly string savePath = string.Concat (Application.persistentDataPath, "/gameData.slicer");
+
+	public static string SavePath {
+		get {
+			return savePath;
+		}
+	}
+
+	public GameDataStruct data;
+
+	public void Init () {
+		Load ();
+	}
+
+	public void Save () {
+		var str = Utils.BinaryObject.BinaryToString<GameDataStruct> (data);
+		Utils.Encryption encryption = new Utils.Encryption ();
+		var reString = "";
+		var status = encryption.Encode (str, out reString);
+		if (status == false) {
+			loge ("_encryption_decoded_failed");
+		}
+		File.WriteAllText (SavePath, reString);
+		logw ("保存游戏", savePath, reString);
+	}
+
+	private void Load () {
+		if (File.Exists (SavePath)) {
+			logw ("加载游戏", savePath);
+			var str = File.ReadAllText (SavePath);
+			logi ("解密___加载字符串", str);
+			var data = Utils.BinaryObject.StringToObject<GameDataStruct> (str);
+			this.data = data;
+		} else {
+			logw ("文件 " + SavePath + " 不存在");
+		}
+	}
+
+}

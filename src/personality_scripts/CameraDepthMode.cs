@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class CameraDepthMode:MonoBehaviour
+{
+    void Start() { }
+    void Update() { }
+}

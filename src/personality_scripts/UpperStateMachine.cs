@@ -1,0 +1,34 @@
+public class UpperStateMachine
+{
+    public State_UpperRun UpperRun;
+    public State_Punch Punch;
+    public State_Struggle Struggle;
+    public State_Catch Catch;
+    public State_Catching Catching;
+    public State_Throw Throw;
+    public State_SwimIdle SwimIdle;
+    public State_Climb Climb;
+    public State_HeadAtk HeadAtk;
+    public State_JumpKick KickAtk;
+    public State_HeavyPunch HeavyPunch;
+    public State_THWponIdle THWponIdle;
+    public State_THWponAtk THWponAtk;
+    public State_UpperIdle UpperIdle;
+    public State_SHWponIdle SHWponIdle;
+    public State_SHWponAtk SHWponAtk;
+    public State_SHWponIdle_Finger SHWponIdle_Finger;
+    public State_SHWponAtk_Finger SHWponAtk_Finger;
+    public AnimatorState FallDown;
+    public AnimatorState Jump;
+    public State_RangedWponIdle RangedWponIdle;
+    public State_RangedWponAtk RangedWponAtk;
+
+    private AnimatorState _curState;
+    public AnimatorState CurState => _curState;
+
+    public void Init(PlayerCtrl ctrl){}
+    public void SetCurState(AnimatorState state){}
+    public void OnUpdate(){}
+    public void OnFixedUpdate(){}
+    void OnAnimationFinish(string animaName){}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WaterAreaTrigger:MonoBehaviour
+{
+    void OnTriggerEnter(Collider other) { }
+}
