@@ -1,0 +1,17 @@
+// Stands in for Behavior Designer's SharedVariable base types (the Shared* subclasses live in src/).
+namespace BehaviorDesigner.Runtime
+{
+	public abstract class SharedVariable
+	{
+		public string Name { get; set; }
+		public abstract object GetValue();
+		public abstract void SetValue(object value);
+	}
+
+	public abstract class SharedVariable<T> : SharedVariable
+	{
+		public T Value { get; set; }
+		public override object GetValue() => Value;
+		public override void SetValue(object value) => Value = (T)value;
+	}
+}

@@ -1,0 +1,14 @@
+// Plain stand-in (not rebuilt) for Yandex Games cloud saves: a key/value store over PlayerPrefs (JSON values).
+using System.Text.Json;
+using UnityEngine;
+
+public static class YandexSaver
+{
+	static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+
+	public static bool Exists(string key) => PlayerPrefs.HasKey(key);
+
+	public static void Save<T>(string key, T value) => PlayerPrefs.SetString(key, JsonSerializer.Serialize(value, options));
+
+	public static T Load<T>(string key) => JsonSerializer.Deserialize<T>(PlayerPrefs.GetString(key), options);
+}

@@ -1,0 +1,62 @@
+// Stand-in for UnityEngine.Events: UnityEvent with runtime and persistent (prefab-wired) listeners.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+	public abstract class UnityEventBase
+	{
+		readonly List<(Object target, string method)> _persistent = new();
+		readonly List<Delegate> _calls = new();
+
+		// Persistent listener as a prefab wires it: a method found by name on the target, called with the event's arguments (or none).
+		public void AddPersistentListener(Object target, string method) => _persistent.Add((target, method));
+		public int GetPersistentEventCount() => _persistent.Count;
+		public void RemoveAllListeners() => _calls.Clear();
+		protected void Add(Delegate d) => _calls.Add(d);
+		protected void Remove(Delegate d) => _calls.RemoveAll(c => c.Equals(d));
+
+		protected void Fire<D>(object[] args, Action<D> call) where D : Delegate
+		{
+			foreach (var (target, name) in _persistent.ToArray())
+			{
+				if (target == null) continue;
+				for (Type t = target.GetType(); t != null; t = t.BaseType)
+				{
+					MethodInfo m = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly),
+						x => x.Name == name && (x.GetParameters().Length == 0 || x.GetParameters().Length == args.Length));
+					if (m == null) continue;
+					m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
+					break;
+				}
+			}
+			foreach (Delegate d in _calls.ToArray()) call((D)d);
+		}
+	}
+
+	public class UnityEvent : UnityEventBase
+	{
+		public void AddListener(UnityAction call) => Add(call);
+		public void RemoveListener(UnityAction call) => Remove(call);
+		public void Invoke() => Fire<UnityAction>(Array.Empty<object>(), d => d());
+	}
+
+	public class UnityEvent<T0> : UnityEventBase
+	{
+		public void AddListener(UnityAction<T0> call) => Add(call);
+		public void RemoveListener(UnityAction<T0> call) => Remove(call);
+		public void Invoke(T0 arg0) => Fire<UnityAction<T0>>(new object[] { arg0 }, d => d(arg0));
+	}
+
+	public class UnityEvent<T0, T1> : UnityEventBase
+	{
+		public void AddListener(UnityAction<T0, T1> call) => Add(call);
+		public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
+		public void Invoke(T0 arg0, T1 arg1) => Fire<UnityAction<T0, T1>>(new object[] { arg0, arg1 }, d => d(arg0, arg1));
+	}
+}
