@@ -18,14 +18,24 @@ public class AnimatorStateComponent
 
     public void Init(PlayerCtrl ctrl)
     {
+        _ctrl = ctrl;
+        Params = new AnimatorStateComponent.AnimatorParam();
+        Upper = new UpperStateMachine();
+        Upper.Init(ctrl);
+        Lower = new LowerStateMachine();
+        Lower.Init(ctrl);
     }
 
     public void OnUpdate()
     {
+        Upper.OnUpdate();
+        Lower.OnUpdate();
     }
 
     public void OnFixedUpdate()
     {
+        Upper.OnFixedUpdate();
+        Lower.OnFixedUpdate();
     }
 
     private void OnAnimationFinish(string animaName)

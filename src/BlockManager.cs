@@ -16,6 +16,7 @@ public class BlockManager : MonoBehaviour
 	{
 		allBlocks = GetComponentsInChildren<ElasticBlock>().AsEnumerable().ToList();
 		blockNow = 0;
+		allBlocks.ForEach(block => block.force = force);
 	}
 
 	private void Update()
@@ -31,7 +32,7 @@ public class BlockManager : MonoBehaviour
 
 	private void RandomBlockUp()
 	{
-		blockNow = UnityEngine.Random.Range(1, allBlocks.Count);
-		allBlocks[blockNow].PushSelf();
+		blockNow = UnityEngine.Random.Range(0, allBlocks.Count);
+		allBlocks[blockNow].ActiveBlock();
 	}
 }

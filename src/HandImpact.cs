@@ -10,14 +10,14 @@ public class HandImpact : ObjectImpact
 		bool flag = other.collider.CompareTag(StaticString.Player) && !other.gameObject.GetComponent<PlayerCtrl>().isGameOvered;
 		if (flag)
 		{
-			Log.PrintCyan("OnCollisionEnter with: " + other.gameObject.name, null, "");
+			Debug.Log("OnCollisionEnter with: " + other.gameObject.name);
 			base.playerHit = other.gameObject;
 			base.DoDamage();
 			bool flag2 = other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>() && base.playerHit.GetComponent<PlayerCtrl>().isGameOvered;
 			if (flag2)
 			{
 				bool isAttachBallToCheek = other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>().isAttachBallToCheek;
-				Log.PrintCyan("HandImpact - isAttachBallToCheek = " + isAttachBallToCheek, null, "");
+				Debug.Log("HandImpact - isAttachBallToCheek = " + isAttachBallToCheek);
 				bool willDetachBallToHand = isAttachBallToCheek;
 				if (willDetachBallToHand)
 				{

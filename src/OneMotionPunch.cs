@@ -28,7 +28,7 @@ public class OneMotionPunch : OneMotion
 	{
 		this.punchStartTime = Time.time;
 		this._punchCount++;
-		SoundManager.PlaySound(Sound.Punch, 1f, false, 0, 0);
+		MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 		this._punching = true;
 		AnimeMotionCtrl.Instance.fistAnimCompleted = false;
 		this.LowerLeftArm.localScale = Vector3.one;
@@ -57,7 +57,7 @@ public class OneMotionPunch : OneMotion
 	{
 		this.punchStartTime = Time.time;
 		this._punchCount++;
-		SoundManager.PlaySound(Sound.Punch, 1f, false, 0, 0);
+		MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 		this._punching = true;
 		AnimeMotionCtrl.Instance.fistAnimCompleted = false;
 		this.LowerLeftArm.localScale = Vector3.one;

@@ -28,7 +28,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 			{
 				this.UnwearOutfit((int)((OutfitType)type), playerCtrl);
 			}
-			GameObject outfitAsset = await XAssetManager.LoadAssetAsset<GameObject>(StaticString.OutfitAsset, (string)OutfitManager.GetData(outfitID, 2), typeof(GameObject));
+			GameObject outfitAsset = await ResManager.instance.LoadAssetAsync<GameObject>(StaticString.OutfitAsset + "/" + (string)OutfitManager.GetData(outfitID, 2));
 			bool flag2 = outfitAsset != null;
 			if (flag2)
 			{
@@ -54,7 +54,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 					container.GetFootOutfit_R = outfitID;
 					break;
 				}
-				bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Get.CurrentSceneName == SceneNames.Lobby;
+				bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby;
 				if (willSetColor)
 				{
 					if ((int)OutfitManager.GetData(outfitID, 1) == 2)
@@ -79,12 +79,12 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	private int WearingOutfitInSameTypeID(OutfitType type, outfitContainer container)
 	{
-        int accessoriesID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetAccessoriesID;
-        int headID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetHeadID;
-        int faceID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFaceID;
-        int bodyID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetBodyID;
-        int footID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFootID;
-        int skinID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetSkinID;
+        int accessoriesID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetAccessoriesID;
+        int headID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetHeadID;
+        int faceID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFaceID;
+        int bodyID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetBodyID;
+        int footID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFootID;
+        int skinID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetSkinID;
         
 
         if (headID == 0)
@@ -168,12 +168,12 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	private bool IsWearingOutfit(int outfitID, outfitContainer container)
 	{
-        int accessoriesID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetAccessoriesID;
-        int headID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetHeadID;
-        int faceID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFaceID;
-        int bodyID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetBodyID;
-        int footID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetFootID;
-        int skinID = this.playerOutfitContainer[PlayerStatus.playerCtrl].getMainPlayerOutfit.GetSkinID;
+        int accessoriesID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetAccessoriesID;
+        int headID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetHeadID;
+        int faceID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFaceID;
+        int bodyID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetBodyID;
+        int footID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFootID;
+        int skinID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetSkinID;
 
         if (accessoriesID == outfitID || headID == outfitID || faceID == outfitID || bodyID == outfitID || footID == outfitID || skinID == outfitID)
         {
@@ -232,7 +232,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 				});
 				break;
 			}
-			bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Get.CurrentSceneName == SceneNames.Lobby;
+			bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby;
 			if (willSetColor)
 			{
 				playerCtrl.SetColor(PlayerCtrl.Extra.None);

@@ -9,6 +9,8 @@ public class PlayerManager : MonoBehaviour
 
 	public PlayerCtrl mainPlayer;
 
+	public int MyPlayerId;
+
 	private void Awake()
 	{
 		Instance = this;
@@ -54,7 +56,7 @@ public class PlayerManager : MonoBehaviour
 
 	public Vector3 GetClimbPoints(Vector3 pos, float range = 10f)
 	{
-		return AstarPath.active.GetNearestForGraph(AstarPath.active.data.recastGraph, pos + UnityEngine.Random.insideUnitSphere * range, true);
+		return AstarPath.active.GetNearest(pos + UnityEngine.Random.insideUnitSphere * range).position;
 	}
 
 	public void RefreshAI()

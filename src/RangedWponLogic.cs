@@ -18,6 +18,8 @@ public class RangedWponLogic : WponLogicBase
 
 	public GameObject HitFx;
 
+	public Transform BulletPoint;
+
 	protected JointDrive _driveEquip;
 
 	protected JointDrive _driveDrop;
@@ -114,5 +116,19 @@ public class RangedWponLogic : WponLogicBase
 
 	public void PlayHitFx(Vector3 pos)
 	{
+		Object.Instantiate(HitFx, pos, Quaternion.identity).SetActive(true);
 	}
+
+	// asked by the ranged attack state (fighter area)
+	public bool IsReloadLenByAtkTimeSequence, IsMainWpon = true;
+
+	public RangedWponConfig RangedWponCfg = new RangedWponConfig();
+
+	public int GetTimeSequenceLength(short atkSpeed) { return atkSpeed; }
+
+	public float GetAnimBaseSpaceTime() { return 1f; }
+
+	public void Start(float t0, float a, float b, float c, float d) { }
+
+	public void CreateWeffect(float t0, float mid, float end) { }
 }

@@ -18,18 +18,18 @@ public class SHWponLogic : WponLogicBase
 	public override void Equip(PlayerCtrl ctrl)
 	{
 		base.Equip(ctrl);
-		if (RBody.gameObject.GetComponent<ColliderDispatch>() == null)
+		if (_wponRigid.gameObject.GetComponent<ColliderDispatch>() == null)
 		{
-			ColliderDispatch colliderDispatch = RBody.gameObject.AddComponent<ColliderDispatch>();
+			ColliderDispatch colliderDispatch = _wponRigid.gameObject.AddComponent<ColliderDispatch>();
 			colliderDispatch.ClearListener();
 			colliderDispatch.AddListener(delegate(Collision col)
 			{
-				base.CollisionEnter(RBody.transform, col);
+				base.CollisionEnter(_wponRigid.transform, col);
 			}, ColliderDispatch.ColliderType.Trun);
 		}
 		PointTrans.localPosition = new Vector3(0.2f, 0f, -0.3f);
 		PointTrans.localEulerAngles = new Vector3(-90f, 0f, 0f);
-		Joint.rotationDriveMode = RotationDriveMode.Slerp;
+		_joint.rotationDriveMode = RotationDriveMode.Slerp;
 		_EquipDrive = new JointDrive
 		{
 			mode = JointDriveMode.PositionAndVelocity,
@@ -38,7 +38,7 @@ public class SHWponLogic : WponLogicBase
 			maximumForce = 100f
 		};
 		JointDrive slerpDrive = _EquipDrive;
-		Joint.slerpDrive = slerpDrive;
+		_joint.slerpDrive = slerpDrive;
 		_dropDrive = new JointDrive
 		{
 			mode = JointDriveMode.PositionAndVelocity,
@@ -55,7 +55,7 @@ public class SHWponLogic : WponLogicBase
 
 	protected override void CheckDmg(Transform trans)
 	{
-		if (Ctrl == null || Ctrl.StopDmgCheck())
+		if (Container == null || Container.StopDmgCheck())
 		{
 			Dmg = 0;
 			return;
@@ -81,9 +81,9 @@ public class SHWponLogic : WponLogicBase
 	public override void Drop()
 	{
 		base.Drop();
-		Joint.rotationDriveMode = RotationDriveMode.Slerp;
+		_joint.rotationDriveMode = RotationDriveMode.Slerp;
 		JointDrive slerpDrive = _dropDrive;
-		Joint.slerpDrive = slerpDrive;
-		Joint.SetTargetRotationLocal(base.transform.localRotation, base.transform.localRotation);
+		_joint.slerpDrive = slerpDrive;
+		_joint.SetTargetRotationLocal(base.transform.localRotation, base.transform.localRotation);
 	}
 }

@@ -5,12 +5,12 @@ public class SHWponLogic_Finger : SHWponLogic
 {
 	protected override void FixedUpdate()
 	{
-		if (Ctrl == null || base.Blocker || Ctrl.StopDmgCheck())
+		if (Container == null || base.Blocker || Container.StopDmgCheck())
 		{
 			base.FixedUpdate();
 			return;
 		}
-		else if (Ctrl.Animal.GetBool("WaitMove"))
+		else if (Container.Animal.GetBool("WaitMove"))
 		{
 			PointTrans.localPosition = new Vector3(0.27f, -0.19f, 0.18f);
 			PointTrans.localEulerAngles = new Vector3(0f, 0f, 90f);
@@ -20,38 +20,38 @@ public class SHWponLogic_Finger : SHWponLogic
 			PointTrans.localPosition = new Vector3(0.195f, -0.23f, 0.24f);
 			PointTrans.localEulerAngles = new Vector3(0f, 0f, 90f);
 		}
-		if (RBody == null || RBody.velocity.bSmall() || Ctrl.PNJMove.jumpState || Ctrl.PNJMove.CheckGround() || Ctrl.CurState != PlayerCtrl.StateType.Idle)
+		if (_wponRigid == null || _wponRigid.velocity.bSmall() || Container.PNJMove.jumpState || Container.PNJMove.CheckGround() || Container.CurState != PlayerCtrl.StateType.Idle)
 		{
 			base.FixedUpdate();
 			return;
 		}
 		base.FixedUpdate();
-		if (RBody.velocity.magnitude > Ctrl.PNJMove.currentMoveSpeed && Dmg < 8)
+		if (_wponRigid.velocity.magnitude > Container.PNJMove.currentMoveSpeed && Dmg < 8)
 		{
-			Dmg = Mathf.Clamp((int)RBody.velocity.magnitude - 8, 8, 15);
+			Dmg = Mathf.Clamp((int)_wponRigid.velocity.magnitude - 8, 8, 15);
 		}
 	}
 
 	private void OnCollisionStay(Collision collision)
 	{
-		if (Ctrl != null && Ctrl.CurState == PlayerCtrl.StateType.Wepon)
+		if (Container != null && Container.CurState == PlayerCtrl.StateType.Wepon)
 		{
 			StartCoroutine(KeepOutBody());
 			int num = LayerMask.NameToLayer("ActionPlayer");
-			if (!(collision.transform.root == base.transform.root) && collision.gameObject.layer == num && collision.collider.GetComponent<PlayerMoveComponent>() != null)
+			if (!(collision.transform.root == base.transform.root) && collision.gameObject.layer == num && collision.collider.GetComponentInParent<PlayerCtrl>() != null)
 			{
-				Ctrl.OutterPos0 = Ctrl.body.transform.position;
-				float num2 = (Ctrl.body.transform.position - collision.transform.position).magnitude * 0.3f;
+				Container.OutterPos0 = Container.body.transform.position;
+				float num2 = (Container.body.transform.position - collision.transform.position).magnitude * 0.3f;
 				float num3 = 5f;
-				Vector3 vector = Ctrl.body.transform.position + new Vector3((2f - num2) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f), 6.7f - Ctrl.body.transform.position.y, (2f - num2) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f));
-				Ctrl.OutterPos1 = new Vector3(vector.x, 6.7f, vector.z);
-				float num4 = Vector3.Distance(Ctrl.OutterPos1, Ctrl.OutterPos0);
-				Ctrl.OutterT += num4 / num3 * Time.fixedDeltaTime;
-				Ctrl.OutterT = Mathf.Clamp01(Ctrl.OutterT);
-				Ctrl.body.transform.position = Vector3.Lerp(Ctrl.OutterPos0, Ctrl.OutterPos1, Ctrl.OutterT);
-				if (Ctrl.OutterT >= 1f)
+				Vector3 vector = Container.body.transform.position + new Vector3((2f - num2) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f), 6.7f - Container.body.transform.position.y, (2f - num2) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f));
+				Container.OutterPos1 = new Vector3(vector.x, 6.7f, vector.z);
+				float num4 = Vector3.Distance(Container.OutterPos1, Container.OutterPos0);
+				Container.OutterT += num4 / num3 * Time.fixedDeltaTime;
+				Container.OutterT = Mathf.Clamp01(Container.OutterT);
+				Container.body.transform.position = Vector3.Lerp(Container.OutterPos0, Container.OutterPos1, Container.OutterT);
+				if (Container.OutterT >= 1f)
 				{
-					Ctrl.OutterT = 0f;
+					Container.OutterT = 0f;
 				}
 			}
 		}

@@ -66,7 +66,7 @@ public class UI_Match : BaseWindow
         ui_sprite_holder.GetComponent<ScrollMapImgManager>().sprites = maps;
 
         //判定地图的类型
-        int levelID = DataManager.Instance.GameCopyLevel + 1;
+        int levelID = GameData.inst.data.level + 1;
         if (levelID <= 5)
         {
             mapRandomNum = 0;
@@ -91,7 +91,7 @@ public class UI_Match : BaseWindow
         while (!isMatchDone)
         {
             //将精灵的 SpiritMapRenderer 中的 Sprite 属性设置为随机选择的索引位置的地图图片。
-            sprite.GetComponent<SpiritMapRenderer>().Sprite = maps[(mapRandomNum + i) % maxMapNum];
+            sprite.GetComponent<Image>().sprite = maps[(mapRandomNum + i) % maxMapNum];
            
             //当前地图对象等于  背景地图对象 的子对象.  i%3 确保了循环滚动，使得不会查询的地图对象的索引
             curMap = ui_back_maps.GetChild((i % 3));
@@ -175,6 +175,6 @@ public class UI_Match : BaseWindow
     void NextScene()
     {
         // 加载游戏场景
-        SceneManager.Instance.ChangeScene(GameSceneConst.GAME_SCENE);
+        SceneManager.Instance.ChangeScene(SceneConst.GAME_SCENE);
     }
 }

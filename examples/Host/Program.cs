@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Program
 {
-	static readonly string[] StartPrefabs = { };
+	static readonly string[] StartPrefabs = { "Launcher", "MgrMusic", "LoadingUI", "GM", "AstarPath", "PlayerManager", "GameSceneLauncher", "MatchLauncher" };
 
 	public static int Main(string[] args)
 	{

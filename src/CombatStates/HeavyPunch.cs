@@ -40,56 +40,56 @@ public class State_HeavyPunch : AnimatorState
 	public override void Init()
 	{
 		this.ChoosePunch();
-		string clipName = SoundEffect.clipNameArray[UnityEngine.Random.Range(3, SoundEffect.clipNameArray.Length)];
-		this._control._audioSource.PlayOneShot(SoundEffect.GetClip(clipName));
+		string clipName = AudioNames.clipNameArray[UnityEngine.Random.Range(3, AudioNames.clipNameArray.Length)];
+		this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip(clipName));
 	}
 
 	public override void End()
 	{
 		this._punchingLeft = false;
 		this._punchingRight = false;
-		this._control._aniSpeed = 1f;
-		this._control._animator.SetFloat("State", 1f);
-		this._control._HeavyPunchBox.gameObject.SetActive(false);
+		this._ctrl._aniSpeed = 1f;
+		this._ctrl.Animal.SetFloat("State", 1f);
+		this._ctrl._HeavyPunchBox.gameObject.SetActive(false);
 	}
 
 	public override void Start()
 	{
 		this._waitPunch = new WaitForSeconds(0.167f);
 		this._moveSpeed = 3f;
-		this._control._aniSpeed = 2f;
+		this._ctrl._aniSpeed = 2f;
 		this._nextPunchTime = 1f;
-		this._control._animator.SetFloat("State", 5f);
+		this._ctrl.Animal.SetFloat("State", 5f);
 	}
 
 	private void ChoosePunch()
 	{
-		if (this._control._atkName == "Atk_Head" || this._control._nextAtkName == "Atk_Head")
+		if (this._ctrl._atkName == "Atk_Head" || this._ctrl._nextAtkName == "Atk_Head")
 		{
-			State_BasicFSM stat = this._control._stat;
-			AnimatorState state = stat._state;
-			AnimatorState animatorState = new State_HeavyPunch();
+			UpperStateMachine stat = this._animator.Upper;
+			AnimatorState state = stat.CurState;
+			AnimatorState animatorState = stat.HeadAtk;
 			Type type = animatorState.GetType();
-			state = stat._states[type];
-			base.ExitState<State_BasicFSM>(stat, state, animatorState, type);
+			state = stat.HeadAtk;
+			stat.SetCurState(animatorState);
 			return;
 		}
 		if (this._preLeft)
 		{
-			ControlledJumpAnimation leftArm = this._control._leftArm;
-			ControlledJumpAnimation rightArm = this._control._rightArm;
+			ControlledJumpAnimation leftArm = this._ctrl._leftArm;
+			ControlledJumpAnimation rightArm = this._ctrl._rightArm;
 			if (!leftArm.playing)
 			{
-				this._control._audioSource.PlayOneShot(SoundEffect.GetClip("HeavyPunch"));
-				this._leftYield = this.Punch_Left();
+				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
+				this._ctrl.StartCoroutine(this.Punch_Left());
 				this._delayRightYield = this.DelayCoroutine_Right();
 				this._preLeft = false;
 				return;
 			}
 			if (!rightArm.playing)
 			{
-				this._control._audioSource.PlayOneShot(SoundEffect.GetClip("HeavyPunch"));
-				this._rightYield = this.Punch_Right();
+				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
+				this._ctrl.StartCoroutine(this.Punch_Right());
 				this._delayLeftYield = this.DelayCoroutine_Left();
 				this._preLeft = true;
 				return;
@@ -97,20 +97,20 @@ public class State_HeavyPunch : AnimatorState
 		}
 		else
 		{
-			ControlledJumpAnimation rightArm2 = this._control._rightArm;
-			ControlledJumpAnimation leftArm2 = this._control._leftArm;
+			ControlledJumpAnimation rightArm2 = this._ctrl._rightArm;
+			ControlledJumpAnimation leftArm2 = this._ctrl._leftArm;
 			if (!rightArm2.playing)
 			{
-				this._control._audioSource.PlayOneShot(SoundEffect.GetClip("HeavyPunch"));
-				this._rightYield = this.Punch_Right();
+				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
+				this._ctrl.StartCoroutine(this.Punch_Right());
 				this._delayLeftYield = this.DelayCoroutine_Left();
 				this._preLeft = true;
 				return;
 			}
 			if (!leftArm2.playing)
 			{
-				this._control._audioSource.PlayOneShot(SoundEffect.GetClip("HeavyPunch"));
-				this._leftYield = this.Punch_Left();
+				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
+				this._ctrl.StartCoroutine(this.Punch_Left());
 				this._delayRightYield = this.DelayCoroutine_Right();
 				this._preLeft = false;
 			}
@@ -121,14 +121,14 @@ public class State_HeavyPunch : AnimatorState
 	{
 		this._punchingLeft = true;
 		this._punchingRight = false;
-		this._control._leftArm.enabled = true;
+		this._ctrl._leftArm.enabled = true;
 		yield return new WaitForSeconds(0.05f);
-		this._control._HeavyPunchBox.gameObject.SetActive(true);
+		this._ctrl._HeavyPunchBox.gameObject.SetActive(true);
 		yield return new WaitForSeconds(0.117f);
-		this._control._HeavyPunchBox.gameObject.SetActive(false);
+		this._ctrl._HeavyPunchBox.gameObject.SetActive(false);
 		this._punchingLeft = false;
 		this._leftYield = null;
-		this._control._leftArm.enabled = false;
+		this._ctrl._leftArm.enabled = false;
 		yield break;
 	}
 
@@ -144,7 +144,7 @@ public class State_HeavyPunch : AnimatorState
 			}
 			yield return 0;
 		}
-		this._control._leftArm.playing = true;
+		this._ctrl._leftArm.playing = true;
 		yield break;
 	}
 
@@ -152,14 +152,14 @@ public class State_HeavyPunch : AnimatorState
 	{
 		this._punchingRight = true;
 		this._punchingLeft = false;
-		this._control._rightArm.enabled = true;
+		this._ctrl._rightArm.enabled = true;
 		yield return new WaitForSeconds(0.05f);
-		this._control._HeavyPunchBox.gameObject.SetActive(true);
+		this._ctrl._HeavyPunchBox.gameObject.SetActive(true);
 		yield return new WaitForSeconds(0.117f);
-		this._control._HeavyPunchBox.gameObject.SetActive(false);
+		this._ctrl._HeavyPunchBox.gameObject.SetActive(false);
 		this._punchingRight = false;
 		this._rightYield = null;
-		this._control._rightArm.enabled = false;
+		this._ctrl._rightArm.enabled = false;
 		yield break;
 	}
 
@@ -175,7 +175,7 @@ public class State_HeavyPunch : AnimatorState
 			}
 			yield return 0;
 		}
-		this._control._rightArm.playing = true;
+		this._ctrl._rightArm.playing = true;
 		yield break;
 	}
 
@@ -197,7 +197,7 @@ public class State_HeavyPunch : AnimatorState
 		{
 			this._delayRightYield = null;
 		}
-		if (this._control._target != null && this._control._target.isDead)
+		if (this._ctrl._target != null && this._ctrl._target.isGameOvered)
 		{
 			this.End();
 		}

@@ -10,8 +10,24 @@ public abstract class AnimatorState {
     protected abstract AnimatorLayer _animLayer {
         get;
     }
+    protected string ani_FightSHType = "FightSHType";
+    protected Animator _armAnimator;
+    protected TimerMgr GTimerMgr = new TimerMgr();
+    protected AnimSpeedCtrl AnimatorSpeedCtrl = new AnimSpeedCtrl();
 
-    public abstract void Init();
+    public void Setup(PlayerCtrl ctrl) {
+        Name = GetType().Name;
+        _ctrl = ctrl;
+        _animator = ctrl.AnimStates;
+        _joints = ctrl.Joints;
+        _transitionList = new List<TransitionBase>();
+    }
+
+    protected void CreateWpon() {
+    }
+
+    public virtual void Init() {
+    }
 
     public abstract void End();
 

@@ -8,6 +8,11 @@ public abstract class PlayerStateBase {
         private set;
     }
 
+    public void Setup(PlayerCtrl ctrl, PlayerState name) {
+        _ctrl = ctrl;
+        Name = name;
+    }
+
     public abstract void Init(string param);
 
     public abstract void Update();

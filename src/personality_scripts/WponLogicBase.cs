@@ -28,6 +28,7 @@ public abstract class WponLogicBase:MonoBehaviour
     /// </summary>
     public bool CanPick;
     public int HitCount;
+    public Transform PointTrans;
     public int RemainHitCount { get; protected set; }
     public bool CanMove { get; protected set; }
 
@@ -35,14 +36,32 @@ public abstract class WponLogicBase:MonoBehaviour
     protected Dictionary<string, float> dic;
     protected float _nextPickTime;
     protected ConfigurableJoint _joint;
+    protected int Dmg;
+    protected bool Hited;
+    protected bool Blocker;
+    protected float CurSpeed { get; private set; }
     bool isInit;
     protected bool isDestroying;
 
     protected abstract void CheckDmg(Transform trans);
-    protected virtual void Awake(){}
-    public virtual void Equip(PlayerCtrl ctrl) { }
-    public virtual void Drop() { }
-    protected virtual void FixedUpdate() { }
+    protected virtual void Awake() { _trans = transform; _joint = GetComponent<ConfigurableJoint>(); }
+    public virtual void Equip(PlayerCtrl ctrl) { Container = ctrl; Hited = false; }
+    public virtual void Drop() { Container = null; }
+    protected virtual void FixedUpdate() { CurSpeed = _wponRigid.velocity.magnitude; }
+    protected void CollisionEnter(Transform self, Collision col)
+    {
+        if (Container == null || col.transform.root != Container.transform.root) CheckDmg(col.transform);
+    }
+    protected void Attack(Transform trans)
+    {
+        PlayerCtrl target = trans.GetComponentInParent<PlayerCtrl>();
+        if (target == null || target == Container) return;
+        Hited = true;
+        Vector3 dir = target.Position - _trans.position;
+        dir.y = 0f;
+        target.Balance.Power -= Dmg * DamagePercent.x;
+        target.Velocity += dir.normalized * Dmg * (target.PNJMove.OnGround ? PushPower.x : PushPower.y);
+    }
     void OnCollisionEnter(Collision collision) { }
     void OnTriggerEnter(Collider other) { }
     public virtual void ActionFx(bool active) { }
@@ -53,5 +72,12 @@ public abstract class WponLogicBase:MonoBehaviour
     void GetColliders() { }
     public virtual void PlayAttackClip() { }
     public virtual void PlayHitClip() { }
+    // asked by the weapon states (fighter area)
+    public float CombatValue;
+    public void CalculateCombatValue(float value) { CombatValue += value; }
+    public void ResumeColor() { }
+    public void FastResumeColor() { }
+    public void SectionTime(long time) { }
+    public virtual void End() { }
     public void DestoryItself() { }
 }

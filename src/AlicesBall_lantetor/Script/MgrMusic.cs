@@ -33,10 +33,10 @@ public class MgrMusic : MonoBehaviour
 	/// </summary>
 	public bool isPlayBGM
 	{
-		get  ; 
+		get => PlayerPrefs.GetInt(IsPlayBGMKey, 1) == 1; 
 	}
 
-	public bool isPlayClip { get ;}
+	public bool isPlayClip { get => PlayerPrefs.GetInt(IsPlayClipKey, 1) == 1;}
 
 
 	async void Awake()
@@ -59,13 +59,15 @@ public class MgrMusic : MonoBehaviour
 
         ShotAudioSource2D.volume = 1f;
 
+        LoadRes();
+
         if (isPlayBGM)
             BGMPlay(Bgm_Main);
 
         DontDestroyOnLoad(gameObject);
 		
 		
-		AudioClip clip = await ResManager.LoadAsync<AudioClip>("SoundSimple/" + Sound_Click);
+		AudioClip clip = await ResManager.instance.LoadAssetAsync<AudioClip>("SoundSimple/" + Sound_Click);
 
 		if (_audioClipDic.ContainsKey(Sound_Click) == false)
 			{
@@ -75,6 +77,9 @@ public class MgrMusic : MonoBehaviour
 
     public void LoadRes()
     {
+        foreach (var name in AudioNames.clipNameArray) Load(name);
+        foreach (var name in new[] { AudioNames.attackClip, AudioNames.button, AudioNames.game_win, AudioNames.jump_kick, "JumpKick", "Hecheng-DuJinBi" }) Load(name);
+        async void Load(string name) => _audioClipDic[name] = await ResManager.instance.LoadAssetAsync<AudioClip>("SoundSimple/" + name);
     }
 
 
@@ -242,7 +247,7 @@ public class MgrMusic : MonoBehaviour
     /// </summary>
     public async void BGMPlay(string clipName, float volume = 1f)
     {
-        AudioClip clipTs = await  ResManager.LoadAsync<AudioClip>("SoundSimple/"+clipName);
+        AudioClip clipTs = await  ResManager.instance.LoadAssetAsync<AudioClip>("SoundSimple/"+clipName);
         if (_audioClipDic.ContainsKey(clipName) == false)
         {
             _audioClipDic.Add(clipName, clipTs);
@@ -347,6 +352,8 @@ public class MgrMusic : MonoBehaviour
         ShotAudioSource2D.volume = volume;
         ShotAudioSource2D.PlayOneShot(audioClip);
     }
+
+    public void SetShotVolume(float volume) => ShotAudioSource2D.volume = volume;
 
     /// <summary>
     /// 添加音频片段

@@ -20,6 +20,7 @@ public class LoadingUI : BaseWindow
     }
     void Start()
     {
+        UIManager.instance.Init();
         DownloadAssets();
     }
     void Update()

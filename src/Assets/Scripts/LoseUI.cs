@@ -37,6 +37,13 @@ public class LoseUI : BaseWindow
         Process();
     }
 
+    // starts the count: first tick one second from now, the count shown
+    void Process()
+    {
+        countTime = 0;
+        ui_CountDownText.text = UICountTime.ToString();
+    }
+
     public override void OnClose()
     {
         Debug.Log("隐藏界面");
@@ -54,6 +61,7 @@ public class LoseUI : BaseWindow
                     gameObject.transform.Find("ReviveBtn").gameObject.transform.localScale = new Vector3(1, 1, 1);
                 }
                 UICountTime--;
+                ui_CountDownText.text = UICountTime.ToString();
                 countTime = 0;
             }
             ui_hart_bg.transform.localScale = Vector3.Lerp(new Vector3(0.99f, 0.99f, 0.99f), new Vector3(1.15f, 1.15f, 1.15f), (ui_hart_bg.transform.localScale.x - 0.99f) / 0.16f);
@@ -86,7 +94,7 @@ public class LoseUI : BaseWindow
         await Task.Delay(1);
         if (!Globals.isplay)
         {
-            TimeController.SetTimeScale(1);
+            Time.timeScale = 1;
         }
         UIMenu.Instance.PlayerRevive(false);
         SelectEffect.isOpen = false;

@@ -96,14 +96,14 @@ public class LuckyDrawUI : BaseWindow
         var getNumber = (5 * 9 + (8 - number % 8)) % 8;
         switch (getNumber)
         {
-            case 0: InitData.coin2 += 100; break;
-            case 1: InitData.coin2 += 200; break;
-            case 2: InitData.coin2 += 300; break;
-            case 3: InitData.coin2 += 400; break;
-            case 4: InitData.coin2 += 500; break;
-            case 5: InitData.coin2 += 600; break;
-            case 6: InitData.coin2 += 700; break;
-            case 7: InitData.coin2 += 900; break;
+            case 0: GM.inst.AddCoin(100); break;
+            case 1: GM.inst.AddCoin(200); break;
+            case 2: GM.inst.AddCoin(300); break;
+            case 3: GM.inst.AddCoin(400); break;
+            case 4: GM.inst.AddCoin(500); break;
+            case 5: GM.inst.AddCoin(600); break;
+            case 6: GM.inst.AddCoin(700); break;
+            case 7: GM.inst.AddCoin(900); break;
         }
         //未开启抽奖权限
         if (false == InitData.LuckyDrawSwitch)

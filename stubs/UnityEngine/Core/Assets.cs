@@ -109,6 +109,7 @@ namespace UnityEngine
 				return;
 			}
 			var val = Conv(v, ft, root);
+			if (f != null && target is Component) Object.ViewBound(f);
 			if (f != null) f.SetValue(target, val); else p.SetValue(target, val);
 		}
 

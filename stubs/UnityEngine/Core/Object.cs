@@ -92,6 +92,10 @@ namespace UnityEngine
 		}
 
 		static readonly Dictionary<Type, FieldInfo[]> fieldCache = new();
+		static readonly HashSet<FieldInfo> viewBound = new();
+
+		// A field a prefab view set is deserialised data, as in Unity: Instantiate copies it too.
+		internal static void ViewBound(FieldInfo f) { if (viewBound.Add(f)) fieldCache.Clear(); }
 		static readonly Assembly engine = typeof(Object).Assembly;
 		static bool Engine(Type t) => t.Assembly == engine;
 
@@ -101,7 +105,7 @@ namespace UnityEngine
 			var l = new List<FieldInfo>();
 			for (var b = t; b != null && b != typeof(Object) && b != typeof(Component) && b != typeof(Transform) && b != typeof(object); b = b.BaseType)
 				foreach (var f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (Engine(b) || !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serializable(f.FieldType)) l.Add(f);
+					if (Engine(b) || viewBound.Contains(f) || !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serializable(f.FieldType)) l.Add(f);
 			return fieldCache[t] = l.ToArray();
 		}
 

@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		static System.Random rng = new System.Random();
 		public static void InitState(int seed) { rng = new System.Random(seed); }
-		public static float value => (float)rng.NextDouble();
 		public static int Range(int min, int max) => min + (int)(rng.NextDouble() * (max - min));
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 		public static Vector3 insideUnitSphere

@@ -11,9 +11,9 @@ public class State_RangedWponAtk : AnimatorState
 
 	public override void End()
 	{
-		if (base.GPlayerEntity != null && base.GPlayerEntity.myEntity != null && base.GPlayerEntity.myEntity.isWpAtkStateHide)
+		if (this._ctrl != null && this._ctrl.myEntity != null && this._ctrl.myEntity.isWpAtkStateHide)
 		{
-			base.GPlayerEntity.MyWponLogic.ResumeColor();
+			this._ctrl.Weapon.ResumeColor();
 			this._needCal = true;
 		}
 		this.Stop();
@@ -37,15 +37,15 @@ public class State_RangedWponAtk : AnimatorState
 	public override void Start()
 	{
 		base.Start();
-		if (base.GPlayerEntity != null)
+		if (this._ctrl != null)
 		{
 			bool flag = false;
-			if (base.GPlayerEntity.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE)
+			if (this._ctrl.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE)
 			{
-				if (!base.GPlayerEntity.myEntity.IsCanUseE && base.GPlayerEntity.myEntity.EnumData.EnumValue == 0)
+				if (!this._ctrl.myEntity.IsCanUseE && this._ctrl.myEntity.EnumData.EnumValue == 0)
 				{
-					base.GPlayerEntity.myEntity.logic.isStartE = true;
-					base.GPlayerEntity.myEntity.ChangeState(204);
+					this._ctrl.myEntity.logic.isStartE = true;
+					this._ctrl.myEntity.ChangeState(204);
 					return;
 				}
 			}
@@ -53,19 +53,19 @@ public class State_RangedWponAtk : AnimatorState
 			{
 				this.CalculateWponCount();
 			}
-			if (base.GPlayerEntity.myEntity != null)
+			if (this._ctrl.myEntity != null)
 			{
-				RangedSkillDynamicParam.currentUsingSkillIndex = base.GPlayerEntity.MyStateMgr.SkillManager.CurUsingSkillIndex;
-				flag = base.GPlayerEntity.myEntity.CheckAndUseFreeSkill(2);
+				RangedSkillDynamicParam.currentUsingSkillIndex = this._ctrl.MyStateMgr.SkillManager.CurUsingSkillIndex;
+				flag = this._ctrl.myEntity.CheckAndUseFreeSkill(2);
 			}
-			base.TPlayer.stateInfo.curAtioname = 4;
+			this._ctrl.stateInfo.curAtioname = 4;
 			if (flag)
 			{
-				AudioManager.PlayShootingSE((ESkillWponID)3, this.WpId);
+				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
 			else
 			{
-				base.GAudioMgr.PlaySE(3, this.WpId, null);
+				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
 			this.WponAtk();
 		}
@@ -73,9 +73,9 @@ public class State_RangedWponAtk : AnimatorState
 
 	private void CalculateWponCount()
 	{
-		if (base.GPlayerEntity != null)
+		if (this._ctrl != null)
 		{
-			PawnLogicUnit myWponLogic = base.GPlayerEntity.MyWponLogic;
+			WponLogicBase myWponLogic = this._ctrl.Weapon;
 			if (myWponLogic != null)
 			{
 				RangedWponLogic rangedWponLogic = myWponLogic as RangedWponLogic;
@@ -91,20 +91,20 @@ public class State_RangedWponAtk : AnimatorState
 	private IEnumerator WponAtk()
 	{
 		this._play = true;
-		if (base.GPlayerEntity != null && base.GPlayerEntity.GPlayer != null)
+		if (this._ctrl != null)
 		{
-			this._curWpon = base.GPlayerEntity.MyWponLogic as RangedWponLogic;
+			this._curWpon = this._ctrl.Weapon as RangedWponLogic;
 		}
 		if (this._curWpon == null)
 		{
 			yield break;
 		}
-		BeAttackState state = base.GPlayerEntity.myEntity.BeAttackState;
+		BeAttackState state = this._ctrl.myEntity.BeAttackState;
 		if (!state.CanWponAtk(false, false))
 		{
 			if (state.aState == 0 || state.aState == 16777216)
 			{
-				base.GRootStateMachine.ToVict();
+				this._animator.Upper.SetCurState(this._animator.Upper.UpperIdle);
 				yield break;
 			}
 			yield break;
@@ -113,9 +113,9 @@ public class State_RangedWponAtk : AnimatorState
 		{
 			if (AnimatorControl.NeedDivideSectionSlow)
 			{
-				float time = base.GTimerMgr.IntervalTimer.time;
-				base.GPlayerEntity.MyChangeWengine(true);
-				float num = base.GTimerMgr.IntervalTimer.time - time;
+				float time = Time.time;
+				this._ctrl.MyChangeWengine(true);
+				float num = Time.time - time;
 				if (num > 0.0001f)
 				{
 					this._WPON_TIME_0 -= num;
@@ -125,7 +125,7 @@ public class State_RangedWponAtk : AnimatorState
 			}
 			else
 			{
-				base.GPlayerEntity.MyChangeWengine(true);
+				this._ctrl.MyChangeWengine(true);
 			}
 			if (this._WPON_TIME_B > 0f)
 			{
@@ -135,9 +135,9 @@ public class State_RangedWponAtk : AnimatorState
 				{
 					len = this._curWpon.GetTimeSequenceLength(atkSpeedTa);
 				}
-				base.GPlayerEntity.MyWponLogic.SectionTime((long)len);
+				this._ctrl.Weapon.SectionTime((long)len);
 			}
-			float blcTa = base.TPlayer.blLogic.atk.GetATKSpeedArg(!this._curWpon.IsMainWpon);
+			float blcTa = this._ctrl.blLogic.atk.GetATKSpeedArg(!this._curWpon.IsMainWpon);
 			float atkTa = (this._curWpon.GetAnimBaseSpaceTime() - this._WPON_TIME_OFFSET) / (float)(this._WPON_ANIM_DEFAULT_TIME + this._WPON_TIME_ADD);
 			base.AnimatorSpeedCtrl.SetCurAnimSpeed(blcTa * atkTa, null);
 			base.AnimatorSpeedCtrl.SetSectionBeginTime(80);
@@ -153,7 +153,7 @@ public class State_RangedWponAtk : AnimatorState
 			}
 			this._curWpon.Start(this._WPON_TIME_0, this._WPON_TIME_A, this._WPON_TIME_B, this._WPON_TIME_C, this._WPON_TIME_D);
 			this._curWpon.CreateWeffect(this._WPON_TIME_0, this._WEFFECT_CREATE_TIME_MID, this._WEFFECT_CREATE_TIME_END);
-			base.PlayAnim("SsonokWait_RangedWpon");
+			this._ctrl.Animal.CrossFade("SsonokWait_RangedWpon", 0.125f);
 			yield break;
 		}
 	}
@@ -173,4 +173,10 @@ public class State_RangedWponAtk : AnimatorState
 	private RangedWponLogic _curWpon;
 
 	private bool _needCal;
+
+	private float _WPON_TIME_0, _WPON_TIME_A, _WPON_TIME_B, _WPON_TIME_C, _WPON_TIME_D;
+
+	private float _WPON_ANIM_DEFAULT_TIME, _WPON_TIME_ADD, _WPON_TIME_OFFSET;
+
+	private float _WEFFECT_CREATE_TIME_MID, _WEFFECT_CREATE_TIME_END;
 }

@@ -9,7 +9,7 @@ public class State_RangedWponIdle : AnimatorState
 
 	public override void End()
 	{
-		this.TPlayer.animCtrl.sitCtrl.SetEquipBag(true);
+		this._ctrl.animCtrl.sitCtrl.SetEquipBag(true);
 	}
 
 	public override void Start()
@@ -25,13 +25,13 @@ public class State_RangedWponIdle : AnimatorState
 
 	private void TakeWpon()
 	{
-		if (base.GPlayerEntity != null && base.GPlayerEntity.GPlayer != null)
+		if (this._ctrl != null)
 		{
-			this._curWpon = (base.GPlayerEntity.MyWponLogic as RangedWponLogic);
+			this._curWpon = (this._ctrl.Weapon as RangedWponLogic);
 		}
 		if (this._curWpon != null)
 		{
-			this.TPlayer.animCtrl.sitCtrl.SetEquipBag(false);
+			this._ctrl.animCtrl.sitCtrl.SetEquipBag(false);
 		}
 	}
 

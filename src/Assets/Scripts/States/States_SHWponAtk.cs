@@ -11,9 +11,9 @@ public class State_SHWponAtk : AnimatorState
 
 	public override void End()
 	{
-		if (base.GPlayerEntity != null && base.GPlayerEntity.myEntity != null && base.GPlayerEntity.myEntity.isWpAtkStateHide)
+		if (this._ctrl != null && this._ctrl.myEntity != null && this._ctrl.myEntity.isWpAtkStateHide)
 		{
-			base.GPlayerEntity.MyWponLogic.ResumeColor();
+			this._ctrl.Weapon.ResumeColor();
 			this._needCal = true;
 		}
 		this.Stop();
@@ -26,18 +26,18 @@ public class State_SHWponAtk : AnimatorState
 
 	private void Stop()
 	{
-		if (this._play && this.TPlayer.weLogic.shUsing.GetWpon() != null)
+		if (this._play && this._ctrl.Weapon != null)
 		{
-			this.TPlayer.weLogic.shUsing.GetWpon().End();
+			this._ctrl.Weapon.End();
 		}
 		this._play = false;
 	}
 
 	private void CalculateWponCount()
 	{
-		if (base.GPlayerEntity != null)
+		if (this._ctrl != null)
 		{
-			PawnLogicUnit myWponLogic = base.GPlayerEntity.MyWponLogic;
+			WponLogicBase myWponLogic = this._ctrl.Weapon;
 			if (myWponLogic != null)
 			{
 				SHWponLogic sHWponLogic = myWponLogic as SHWponLogic;
@@ -59,12 +59,12 @@ public class State_SHWponAtk : AnimatorState
 	private IEnumerator WponAtk()
 	{
 		this._play = true;
-		BeAttackState state = base.GPlayerEntity.myEntity.BeAttackState;
+		BeAttackState state = this._ctrl.myEntity.BeAttackState;
 		if (!state.CanWponAtk(false, false))
 		{
 			if (state.aState == 0 || state.aState == 16777216)
 			{
-				base.GRootStateMachine.ToVict();
+				this._animator.Upper.SetCurState(this._animator.Upper.UpperIdle);
 				yield break;
 			}
 			yield break;
@@ -72,40 +72,40 @@ public class State_SHWponAtk : AnimatorState
 		else
 		{
 			bool flag = false;
-			if (base.GPlayerEntity != null && base.GPlayerEntity.myEntity != null && base.GPlayerEntity.myEntity.logic != null && base.GPlayerEntity.myEntity.logic.MyAutoBattle != null && base.GPlayerEntity.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE && !base.GPlayerEntity.myEntity.IsCanUseE)
+			if (this._ctrl != null && this._ctrl.myEntity != null && this._ctrl.myEntity.logic != null && this._ctrl.myEntity.logic.MyAutoBattle != null && this._ctrl.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE && !this._ctrl.myEntity.IsCanUseE)
 			{
-				base.GPlayerEntity.myEntity.logic.isStartE = true;
-				base.GPlayerEntity.myEntity.ChangeState(204);
+				this._ctrl.myEntity.logic.isStartE = true;
+				this._ctrl.myEntity.ChangeState(204);
 				yield break;
 			}
 			if (this._needCal)
 			{
 				this.CalculateWponCount();
 			}
-			if (base.GPlayerEntity.myEntity != null)
+			if (this._ctrl.myEntity != null)
 			{
-				flag = base.GPlayerEntity.myEntity.CheckAndUseFreeSkill(1);
+				flag = this._ctrl.myEntity.CheckAndUseFreeSkill(1);
 			}
-			base.TPlayer.stateInfo.curAtioname = 4;
+			this._ctrl.stateInfo.curAtioname = 4;
 			if (flag)
 			{
-				AudioManager.PlayShootingSE((ESkillWponID)2, this.WpId);
+				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
 			else
 			{
-				base.GAudioMgr.PlaySE(2, this.WpId, null);
+				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
-			short curAtkCount = base.TPlayer.blLogic.atk.GetAtkCount();
+			short curAtkCount = this._ctrl.blLogic.atk.GetAtkCount();
 			bool flag2 = curAtkCount > 1;
 			if (flag2)
 			{
 				int i = 1;
 				while (i < curAtkCount)
 				{
-					AutomAgicCircle.DestroyOneMgc(base.TPlayer);
-					base.GPlayerEntity.MyWponLogic.FastResumeColor();
-					base.GPlayerEntity.MyChangeWengine(true);
-					base.GPlayerEntity.MyChangeWpon(1);
+					AutomAgicCircle.DestroyOneMgc(this._ctrl);
+					this._ctrl.Weapon.FastResumeColor();
+					this._ctrl.MyChangeWengine(true);
+					this._ctrl.MyChangeWpon(1);
 					this._curYield = base.GTimerMgr.CommonTimer.ReplayTimeLine(0, this._SH_WPON_TIME_A, 0);
 					while (this._curYield.MoveNext())
 					{
@@ -116,26 +116,26 @@ public class State_SHWponAtk : AnimatorState
 			}
 			if (this._SH_WPON_TIME_ADD > 0)
 			{
-				AutomAgicCircle.DestroyOneMgc(base.TPlayer);
-				base.GPlayerEntity.MyWponLogic.FastResumeColor();
+				AutomAgicCircle.DestroyOneMgc(this._ctrl);
+				this._ctrl.Weapon.FastResumeColor();
 				this._curYield = base.GTimerMgr.CommonTimer.ReplayTimeLine(0, (int)this._SH_WPON_TIME_ADD, 0);
 				while (this._curYield.MoveNext())
 				{
 					yield return this._curYield.Current;
 				}
 			}
-			base.GPlayerEntity.MyWponLogic.ResumeColor();
-			base.GPlayerEntity.MyChangeWengine(true);
-			base.GPlayerEntity.MyChangeWpon(1);
+			this._ctrl.Weapon.ResumeColor();
+			this._ctrl.MyChangeWengine(true);
+			this._ctrl.MyChangeWpon(1);
 			this.CreateWpon();
-			base.GPlayerEntity.MyAssaultEffect(0);
+			this._ctrl.MyAssaultEffect(0);
 			this._curYield = base.GTimerMgr.CommonTimer.ReplayTimeLine(0, (int)this.ANIM_SH_WPON, 0);
 			while (this._curYield.MoveNext())
 			{
 				yield return this._curYield.Current;
 			}
 			this.Stop();
-			base.GRootStateMachine.ToIdle();
+			this._animator.Upper.SetCurState(this._animator.Upper.UpperIdle);
 			yield break;
 		}
 	}
@@ -153,4 +153,8 @@ public class State_SHWponAtk : AnimatorState
 	private IEnumerator _curYield;
 
 	private bool _needCal;
+
+	private int _SH_WPON_TIME_A;
+
+	private float _SH_WPON_TIME_ADD, ANIM_SH_WPON;
 }

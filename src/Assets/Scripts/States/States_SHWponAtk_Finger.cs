@@ -11,10 +11,10 @@ public class State_SHWponAtk_Finger : AnimatorState
 
 	public override void End()
 	{
-		this.TPlayer.graphicsLogic.FreeFingerValueReset();
-		if (base.GPlayerEntity != null && base.GPlayerEntity.myEntity != null && base.GPlayerEntity.myEntity.isWpAtkStateHide)
+		this._ctrl.graphicsLogic.FreeFingerValueReset();
+		if (this._ctrl != null && this._ctrl.myEntity != null && this._ctrl.myEntity.isWpAtkStateHide)
 		{
-			base.GPlayerEntity.MyWponLogic.ResumeColor();
+			this._ctrl.Weapon.ResumeColor();
 			this._needCal = true;
 		}
 		this.Stop();
@@ -27,18 +27,18 @@ public class State_SHWponAtk_Finger : AnimatorState
 
 	private void Stop()
 	{
-		if (this._play && this.TPlayer.weLogic.shUsing.GetWpon() != null)
+		if (this._play && this._ctrl.Weapon != null)
 		{
-			this.TPlayer.weLogic.shUsing.GetWpon().End();
+			this._ctrl.Weapon.End();
 		}
 		this._play = false;
 	}
 
 	private void CalculateWponCount()
 	{
-		if (base.GPlayerEntity != null)
+		if (this._ctrl != null)
 		{
-			PawnLogicUnit myWponLogic = base.GPlayerEntity.MyWponLogic;
+			WponLogicBase myWponLogic = this._ctrl.Weapon;
 			if (myWponLogic != null)
 			{
 				SHWponLogic sHWponLogic = myWponLogic as SHWponLogic;
@@ -60,12 +60,12 @@ public class State_SHWponAtk_Finger : AnimatorState
 	private IEnumerator WponAtk()
 	{
 		this._play = true;
-		BeAttackState state = base.GPlayerEntity.myEntity.BeAttackState;
+		BeAttackState state = this._ctrl.myEntity.BeAttackState;
 		if (!state.CanWponAtk(false, false))
 		{
 			if (state.aState == 0 || state.aState == 16777216)
 			{
-				base.GRootStateMachine.ToVict();
+				this._animator.Upper.SetCurState(this._animator.Upper.UpperIdle);
 				yield break;
 			}
 			yield break;
@@ -73,31 +73,31 @@ public class State_SHWponAtk_Finger : AnimatorState
 		else
 		{
 			bool flag = false;
-			if (base.GPlayerEntity != null && base.GPlayerEntity.myEntity != null && base.GPlayerEntity.myEntity.logic != null && base.GPlayerEntity.myEntity.logic.MyAutoBattle != null && base.GPlayerEntity.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE && !base.GPlayerEntity.myEntity.IsCanUseE)
+			if (this._ctrl != null && this._ctrl.myEntity != null && this._ctrl.myEntity.logic != null && this._ctrl.myEntity.logic.MyAutoBattle != null && this._ctrl.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE && !this._ctrl.myEntity.IsCanUseE)
 			{
-				base.GPlayerEntity.myEntity.logic.isStartE = true;
-				base.GPlayerEntity.myEntity.ChangeState(204);
+				this._ctrl.myEntity.logic.isStartE = true;
+				this._ctrl.myEntity.ChangeState(204);
 				yield break;
 			}
 			if (this._needCal)
 			{
 				this.CalculateWponCount();
 			}
-			if (base.GPlayerEntity.myEntity != null)
+			if (this._ctrl.myEntity != null)
 			{
-				flag = base.GPlayerEntity.myEntity.CheckAndUseFreeSkill(1);
+				flag = this._ctrl.myEntity.CheckAndUseFreeSkill(1);
 			}
-			base.TPlayer.stateInfo.curAtioname = 4;
+			this._ctrl.stateInfo.curAtioname = 4;
 			if (flag)
 			{
-				AudioManager.PlayShootingSE((ESkillWponID)2, this.WpId);
+				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
 			else
 			{
-				base.GAudioMgr.PlaySE(2, this.WpId, null);
+				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
-			base.GPlayerEntity.MyChangeWengine(true);
-			base.GPlayerEntity.MyChangeWpon(1);
+			this._ctrl.MyChangeWengine(true);
+			this._ctrl.MyChangeWpon(1);
 			this.SetAudioVol(0f);
 			if (this._SH_WPON_TIME_WAIT > 0)
 			{
@@ -109,7 +109,7 @@ public class State_SHWponAtk_Finger : AnimatorState
 			}
 			this.SetAudioVol(1f);
 			this.CreateWpon();
-			base.GPlayerEntity.MyAssaultEffect(0);
+			this._ctrl.MyAssaultEffect(0);
 			this._curYield = base.GTimerMgr.CommonTimer.ReplayTimeLine(0, (int)this.ANIM_SH_WPON, 0);
 			while (this._curYield.MoveNext())
 			{
@@ -117,14 +117,14 @@ public class State_SHWponAtk_Finger : AnimatorState
 			}
 			this.SetAudioVol(1f);
 			this.Stop();
-			base.GRootStateMachine.ToIdle();
+			this._animator.Upper.SetCurState(this._animator.Upper.UpperIdle);
 			yield break;
 		}
 	}
 
 	private void SetAudioVol(float vol)
 	{
-		base.GAudioMgr.UpdateSEVol(2, Mathf.Clamp(vol, 0f, 1f), base.InsCtrl, null);
+		MgrMusic.Instance.SetShotVolume(Mathf.Clamp(vol, 0f, 1f));
 	}
 
 	protected override AnimatorLayer _animLayer
@@ -140,4 +140,6 @@ public class State_SHWponAtk_Finger : AnimatorState
 	private IEnumerator _curYield;
 
 	private bool _needCal;
+
+	private float _SH_WPON_TIME_WAIT, ANIM_SH_WPON;
 }

@@ -5,17 +5,17 @@ public class State_SHWponIdle : AnimatorState
 	public override void Init()
 	{
 		base.Init();
-		Animator hAnimator = this.TPlayer.bodyRootCtrl.hAnimator;
+		Animator hAnimator = this._ctrl.Animal;
 		if (hAnimator != null)
 		{
 			hAnimator.SetInteger(this.ani_FightSHType, 1);
 		}
-		this._armAnimator = this.TPlayer.bodyRootCtrl.ArmAnimator;
+		this._armAnimator = this._ctrl.ArmAnimator;
 	}
 
 	public override void End()
 	{
-		Animator hAnimator = this.TPlayer.bodyRootCtrl.hAnimator;
+		Animator hAnimator = this._ctrl.Animal;
 		if (hAnimator != null)
 		{
 			hAnimator.SetInteger(this.ani_FightSHType, 0);
@@ -36,13 +36,13 @@ public class State_SHWponIdle : AnimatorState
 	private void TakeWpon()
 	{
 		SHWponLogic curWpon = null;
-		if (base.GPlayerEntity != null && base.GPlayerEntity.GPlayer != null)
+		if (this._ctrl != null)
 		{
-			curWpon = (base.GPlayerEntity.MyWponLogic as SHWponLogic);
+			curWpon = (this._ctrl.Weapon as SHWponLogic);
 		}
 		if (curWpon != null)
 		{
-			this.TPlayer.animCtrl.sitCtrl.SetEquipBag(false);
+			this._ctrl.animCtrl.sitCtrl.SetEquipBag(false);
 		}
 	}
 

@@ -34,7 +34,7 @@ public class State_Struggle : State_Punch
 	private IEnumerator Struggle()
 	{
 		this._struggle = true;
-		this.TPlayer.animCtrl.CurAtioname = 4;
+		this._ctrl.animCtrl.CurAtioname = 4;
 		this.DoPunch();
 		IEnumerator timeLine = base.GTimerMgr.CommonTimer.ReplayTimeLine(0, 60, 0);
 		while (timeLine.MoveNext())

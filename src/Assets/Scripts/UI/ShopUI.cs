@@ -100,7 +100,7 @@ public class ShopUI : BaseWindow
 	private void OnBackClick()
 	{
 		StoryMgr.StopStory();
-		AppMain.AppUI.ShowHall();
+		Close(); UIMenu.Instance.UpdateMenu(InitData.isMenu);
 	}
 
 	private void SetBuyPrice(int price, bool isTaskGoods)
@@ -157,33 +157,34 @@ public class ShopUI : BaseWindow
 	private async void RefreshWeaponData()
 	{
 		ClearItemGrid();
+		int slot = 0;
 		foreach (var wroom in GameMgr.instance.weaponRoom.WRoomsToList)
 		{
 			var oneData = (Weapon_DataBean)wroom.Value;
-			var task = WeaponInfo.GetTex(oneData.id);
+			var task = WeaponInfo.GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
-				var itemGo = CreateNewItem(task.Result, int.Parse(oneData.id));
+				var itemGo = CreateNewItem(task.Result, slot++);
 				SetItemPrice(itemGo, 0, isTaskGoods: false);
-				SetItemEquipState(itemGo, DataCenter.BagRoom.itemInUse.id == oneData.id);
+				SetItemEquipState(itemGo, DataCenter.BagRoom.itemInUse.id == oneData.Id.ToString());
 				SetItemSelectState(itemGo, inPlayer);
-				bool have = DataCenter.BagRoom.GetWeapon(oneData.id) != null;
+				bool have = DataCenter.BagRoom.GetWeapon(oneData.Id.ToString()) != null;
 				SetItemHaveState(itemGo, have);
 				itemGo.GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
 				itemGo.GetComponent<Toggle>().onValueChanged.AddListener(delegate(bool v)
 				{
-					temporaryId = int.Parse(oneData.id);
+					temporaryId = oneData.Id;
 					if (have)
 					{
-						WeaponInfo.LoadWeaponModel(ui_item_model, int.Parse(oneData.id));
+						WeaponInfo.LoadWeaponModel(ui_item_model, oneData.Id);
 						inPlayer = true;
-						inHade = have;
+						inHade = false;
 						inWeapon = true;
 						ChangeButtons(BtnType.use.ToString());
 					}
 					else
 					{
-						WeaponInfo.LoadWeaponModel(ui_item_model, int.Parse(oneData.id));
+						WeaponInfo.LoadWeaponModel(ui_item_model, oneData.Id);
 						inPlayer = true;
 						inHade = have;
 						inWeapon = true;
@@ -198,28 +199,29 @@ public class ShopUI : BaseWindow
 	private void RefreshHatData()
 	{
 		ClearItemGrid();
+		int slot = 0;
 		foreach (var orom in GameMgr.instance.outfitRoom.ORoomsToList)
 		{
 			var oneData = (Outfit_DataBean)orom.Value;
-			var task = Object.FindObjectOfType<MainRole>().hatPart.GetTex(oneData.id);
+			var task = Object.FindObjectOfType<MainRole>().hatPart.GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
-				var itemGo = CreateNewItem(task.Result, int.Parse(oneData.id));
+				var itemGo = CreateNewItem(task.Result, slot++);
 				SetItemPrice(itemGo, 0, isTaskGoods: false);
-				bool have = DataCenter.BagRoom.GetOutfit(oneData.id) != null;
-				bool isEquip = DataCenter.BagRoom.itemInUse.id == oneData.id;
+				bool have = DataCenter.BagRoom.GetOutfit(oneData.Id.ToString()) != null;
+				bool isEquip = DataCenter.BagRoom.itemInUse.id == oneData.Id.ToString();
 				SetItemEquipState(itemGo, isEquip);
 				SetItemSelectState(itemGo, inPlayer);
 				SetItemHaveState(itemGo, have);
 				itemGo.GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
 				itemGo.GetComponent<Toggle>().onValueChanged.AddListener(delegate(bool v)
 				{
-					temporaryId = int.Parse(oneData.id);
+					temporaryId = oneData.Id;
 					if (have)
 					{
 						if (isEquip)
 						{
-							WeaponInfo.LoadOutFitModel(ui_item_model, int.Parse(oneData.id), hasEquip: false);
+							WeaponInfo.LoadOutFitModel(ui_item_model, oneData.Id, hasEquip: false);
 							inPlayer = false;
 							inHade = have;
 							inWeapon = false;
@@ -227,8 +229,8 @@ public class ShopUI : BaseWindow
 						}
 						else
 						{
-							WeaponInfo.LoadOutFitModel(ui_item_model, int.Parse(oneData.id), hasEquip: false);
-							inPlayer = true;
+							WeaponInfo.LoadOutFitModel(ui_item_model, oneData.Id, hasEquip: false);
+							inPlayer = false;
 							inHade = have;
 							inWeapon = false;
 							ChangeButtons(BtnType.use.ToString());
@@ -236,9 +238,9 @@ public class ShopUI : BaseWindow
 					}
 					else
 					{
-						WeaponInfo.LoadOutFitModel(ui_item_model, int.Parse(oneData.id), hasEquip: false);
-						inPlayer = true;
-						inHade = have;
+						WeaponInfo.LoadOutFitModel(ui_item_model, oneData.Id, hasEquip: false);
+						inPlayer = false;
+						inHade = true;
 						inWeapon = false;
 						ChangeButtons(BtnType.use.ToString());
 					}
@@ -251,34 +253,35 @@ public class ShopUI : BaseWindow
 	private void RefreshJueseData()
 	{
 		ClearItemGrid();
+		int slot = 0;
 		foreach (var prom in GameMgr.instance.playerRoom.PRoomsToList)
 		{
 			var oneData = (Player_DataBean)prom.Value;
-			var task = Object.FindObjectOfType<MainRole>().GetTex(oneData.playerId);
+			var task = Object.FindObjectOfType<MainRole>().GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
-				var itemGo = CreateNewItem(task.Result, int.Parse(oneData.playerId));
+				var itemGo = CreateNewItem(task.Result, slot++);
 				SetItemPrice(itemGo, 0, isTaskGoods: false);
-				bool have = DataCenter.BagRoom.GetPlayer(oneData.playerId) != null;
-				bool flag = DataCenter.BagRoom.itemInUse.id == oneData.playerId;
+				bool have = DataCenter.BagRoom.GetPlayer(oneData.Id.ToString()) != null;
+				bool flag = DataCenter.BagRoom.itemInUse.id == oneData.Id.ToString();
 				SetItemEquipState(itemGo, flag);
 				SetItemSelectState(itemGo, inPlayer);
 				SetItemHaveState(itemGo, have);
 				itemGo.GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
 				itemGo.GetComponent<Toggle>().onValueChanged.AddListener(delegate(bool v)
 				{
-					temporaryId = int.Parse(oneData.playerId);
+					temporaryId = oneData.Id;
 					if (have)
 					{
-						PlayerInfo.LoadPlayerModel(ui_item_model, int.Parse(oneData.playerId));
-						inPlayer = false;
+						PlayerInfo.LoadPlayerModel(ui_item_model, oneData.Id);
+						inPlayer = true;
 						inHade = have;
 						inWeapon = false;
 						ChangeButtons((!flag) ? BtnType.use.ToString() : BtnType.inuse.ToString());
 					}
 					else
 					{
-						PlayerInfo.LoadPlayerModel(ui_item_model, int.Parse(oneData.playerId));
+						PlayerInfo.LoadPlayerModel(ui_item_model, oneData.Id);
 						inPlayer = true;
 						inHade = have;
 						inWeapon = false;
@@ -312,7 +315,7 @@ public class ShopUI : BaseWindow
 	private GameObject CreateNewItem(Sprite sprite, int id)
 	{
 		var val = ui_item_grid;
-		if (val.childCount == (SetItemIndex(id)))
+		if (val.childCount == id)
 		{
 			var val2 = Object.Instantiate(val.GetChild(val.childCount - 1).gameObject, val);
 			val2.transform.localScale = Vector3.one;
@@ -324,7 +327,7 @@ public class ShopUI : BaseWindow
 			val2.transform.Find("MaiChu").gameObject.SetActive(false);
 			return val2;
 		}
-		var leftUp = val.GetChild(SetItemIndex(id)).transform;
+		var leftUp = val.GetChild(id).transform;
 		leftUp.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
 		leftUp.transform.Find("shopStorm").gameObject.SetActive(false);
 		leftUp.transform.Find("Icon").gameObject.SetActive(false);
@@ -375,7 +378,7 @@ public class ShopUI : BaseWindow
 
 	public void RefreshMoneyText()
 	{
-		ui_top_money_text.text = Tools.ReplaceNumber(DataCenter.Money.money);
+		ui_top_money_text.text = Tools.ReplaceNumber(GameData.inst.data.coin);
 		ui_top_taskCoin_text.text = Tools.ReplaceNumber(DataCenter.Money.storyCoin);
 	}
 
@@ -450,7 +453,7 @@ public class ShopUI : BaseWindow
 		}
 		else
 		{
-			DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.AddPlayer(GameMgr.instance.playerRoom.PlayerData_list[GameMgr.instance.playerRoom.PlayerData_list.Count - 1].playerId);
+			DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.AddPlayer(GameMgr.instance.playerRoom.PlayerData_list[GameMgr.instance.playerRoom.PlayerData_list.Count - 1].Id.ToString());
 			RefreshJueseData();
 			RefreshHatData();
 		}

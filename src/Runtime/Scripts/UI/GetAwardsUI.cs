@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using DG.Tweening;
-using gMain;
-using Scripts.Kernel.ActivitySystem;
 
 public class GetAwardUI : BaseWindow
 {
@@ -67,18 +65,18 @@ public class GetGoldUI : BaseWindow
     }
     void GetCoin()
     {
-        GameUIMgr.Instance.CloseWindow(UIId.WheelOfFortune);
-        if (gMain.GlobalData.Instance.musicMusic > 0)
-            AudioManage.Instance.PlayAudioClip("Hecheng-DuJinBi");
+        UIManager.instance.ClosePage(PageType.LuckyDrawUI);
+        if (MgrMusic.Instance.isPlayClip)
+            MgrMusic.Instance.SoundPlayShot("Hecheng-DuJinBi");
         ActivityManager.Instance.gAwards = new Dictionary<string, int>();
         ActivityManager.Instance.gAwards.Add("Coin", 500);
 
-        GameUIMgr.Instance.OpenWindow(UIId.GetAwardUI);   //领奖获得物品数量提示
+        UIManager.instance.OpenPage(PageType.GetAwardUI);   //领奖获得物品数量提示
     }
     void CloseUI()
     {
-        GameUIMgr.Instance.CloseWindow(UIId.GetGoldUI);
+        Close();
 
-        GameUIMgr.Instance.OpenWindow(UIId.GetAwardUI);   //领奖获得物品数量提示
+        UIManager.instance.OpenPage(PageType.GetAwardUI);   //领奖获得物品数量提示
     }
 }

@@ -88,7 +88,10 @@ public class GM : SingletonMonoBehaviour<GM> {
 
 	private void Awake () {
 		base.Awake ();
+		GameData.inst.Init ();
+		gameSetting = JsonUtility.FromJson<GameSetting> (ResManager.instance.Load<TextAsset> ("GameSetting").text);
 		Register ("DoOnClose", DoOnClose);
+		Register ("OnWin", OnWin);
 	}
 
 	private IEnumerator DoOnClose (float t) {
@@ -134,7 +137,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 	}
 
 	private void Update () {
-		if (GameObject.FindGameObjectsWithTag ("Player").Length <= 1 && !isWin) {
+		if (GameObject.FindGameObjectsWithTag ("Player").Length == 1 && !isWin) {
 			Fire ("OnWin");
 		}
 		if (countDownOver == true && !isGameEnd && GameObject.FindGameObjectsWithTag ("Player").Length != 0) {

@@ -13,7 +13,11 @@ public class GameData : Singleton<GameData> {
 		}
 	}
 
-	public GameDataStruct data;
+	public static class Weapon {
+		public const string Ak47 = "Ak47", AmericanWeapon = "AmericanWeapon", Outgame = "Outgame", M4s90 = "M4s90", R500 = "R500";
+	}
+
+	public GameDataStruct data = new GameDataStruct ();
 
 	public void Init () {
 		Load ();
@@ -36,6 +40,10 @@ public class GameData : Singleton<GameData> {
 			logw ("加载游戏", savePath);
 			var str = File.ReadAllText (SavePath);
 			logi ("解密___加载字符串", str);
+			if (!new Utils.Encryption ().Decode (str, out str)) {
+				loge ("_encryption_decoded_failed");
+				return;
+			}
 			var data = Utils.BinaryObject.StringToObject<GameDataStruct> (str);
 			this.data = data;
 		} else {

@@ -17,14 +17,16 @@ public class ElasticBlock : MonoBehaviour
 	public void ActiveBlock()
 	{
 		base.StartCoroutine(this.StartAndEnd());
-		PlayerCtrl component = Services.Ctrl.player.GetComponent<PlayerCtrl>();
+		PlayerCtrl component = PlayerManager.Instance.mainPlayer.GetComponent<PlayerCtrl>();
 		AstarPath.active.Scan();
 		component.GetComponent<Rigidbody>().AddForce(Vector3.up * this.force, ForceMode.VelocityChange);
 	}
 
 	private IEnumerator StartAndEnd()
 	{
-		yield break;
+		base.transform.localPosition = this.initPosition + Vector3.up * this.col.size.y;
+		yield return new WaitForSeconds(0.5f);
+		base.transform.localPosition = this.initPosition;
 	}
 
 	private Vector3 initPosition;

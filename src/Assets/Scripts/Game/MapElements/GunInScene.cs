@@ -6,7 +6,7 @@ public partial class GunInScene : MonoBehaviour
 {
 	private void Start()
 	{
-		if (base.transform.right.x * Services.Ctrl.player.transform.right.x < 0f)
+		if (base.transform.right.x * PlayerManager.Instance.mainPlayer.transform.right.x < 0f)
 		{
 			base.transform.right = -base.transform.right;
 		}
@@ -17,7 +17,7 @@ public partial class GunInScene : MonoBehaviour
 	private void Update()
 	{
 		this.realRotateSpeed = Mathf.Lerp(0f, this.rotateSpeed, this.cdTime / this.cdMax);
-		base.transform.right = Vector3.Lerp(base.transform.right, new Vector3(base.transform.position.x - Services.Ctrl.player.transform.position.x, base.transform.position.y - Services.Ctrl.player.transform.position.y, 0f), this.realRotateSpeed * Time.deltaTime);
+		base.transform.right = Vector3.Lerp(base.transform.right, new Vector3(base.transform.position.x - PlayerManager.Instance.mainPlayer.transform.position.x, base.transform.position.y - PlayerManager.Instance.mainPlayer.transform.position.y, 0f), this.realRotateSpeed * Time.deltaTime);
 		this.cdTime += Time.deltaTime;
 		base.StartCoroutine(this.Fire());
 	}

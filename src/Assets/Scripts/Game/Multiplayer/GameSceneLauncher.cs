@@ -29,6 +29,7 @@ public class GameSceneLauncher : MonoBehaviour
     }
     private void GameStart()
     {
+        GM.inst.Init();
         AddPlayer();
     }
     private async void AddPlayer()
@@ -43,6 +44,8 @@ public class GameSceneLauncher : MonoBehaviour
         var instantiate = Addressables.Instantiate(PlayerPrefab.transform, transform.position, Quaternion.identity);
         GameObject asset =  await instantiate.Task;
         var ctrl = asset.GetComponent<PlayerCtrl>();
+        playerManager.mainPlayer = ctrl;
+        playerManager.PlayerList.Add(ctrl);
         StartCoroutine(ScaleAll(asset, ctrl)); 
         GiveRandomWeapon(ctrl);
        
@@ -56,13 +59,21 @@ public class GameSceneLauncher : MonoBehaviour
         
         
         DOTween.Sequence().Append(gameObject.transform.DOScaleX(1.5f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleY(0.5f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleZ(0.5f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleY(1.5f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleX(0.5f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleZ(1.5f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleY(1f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleX(1f, .5f)).SetEase(Ease.OutBounce);
+        yield return new WaitForSeconds(.5f);
         DOTween.Sequence().Append(gameObject.transform.DOScaleZ(1f, .5f)).SetEase(Ease.OutBounce);
         
         yield break;
@@ -80,13 +91,14 @@ public class GameSceneLauncher : MonoBehaviour
         var numebr = Random.Range(0, 5);
         Debug.Log("the gun is " + numebr);
         g.transform.parent = transform;
+        ctrl.Weapon = g.GetComponent<RangedWponLogic>();
         if (numebr == 0)
         {
             g.SetActive(false);
             f.SetActive(true);
             f.transform.parent = transform;
 
-            ctrl.Weapon = f.GetComponent<AmericanWeapon>();
+            ctrl.Weapon = f.GetComponent<RangedWponLogic>();
         }
         else if (numebr == 1)
         {
@@ -94,7 +106,7 @@ public class GameSceneLauncher : MonoBehaviour
             outgame.SetActive(true);
             outgame.transform.parent = transform;
 
-            ctrl.Weapon = outgame.GetComponent<OutGame>();
+            ctrl.Weapon = outgame.GetComponent<RangedWponLogic>();
         }
         else if (numebr == 2)
         {
@@ -102,7 +114,7 @@ public class GameSceneLauncher : MonoBehaviour
             m4s90.SetActive(true);
             m4s90.transform.parent = transform;
 
-            ctrl.Weapon = m4s90.GetComponent<M4S90>();
+            ctrl.Weapon = m4s90.GetComponent<RangedWponLogic>();
         }
         else if (numebr == 3)
         {
@@ -110,7 +122,7 @@ public class GameSceneLauncher : MonoBehaviour
             r500.transform.parent = transform;
 
             g.SetActive(false);
-            ctrl.Weapon = r500.GetComponent<R500>();
+            ctrl.Weapon = r500.GetComponent<RangedWponLogic>();
         }
     }
 }

@@ -8,4 +8,6 @@ public struct AudioNames
     public static readonly string button = "button";
     public static readonly string game_win = "game_win";
     public static readonly string jump_kick = "jump_kick";
+
+    public static readonly string[] clipNameArray = { "Punch1", "Punch2", "HeavyPunch", "Whoosh1", "Whoosh2" };
 }

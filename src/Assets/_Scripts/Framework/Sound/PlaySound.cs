@@ -9,11 +9,11 @@ public class PlaySound : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData)
     {
         if (ClickClip != null)
-            SoundManager.instance.PlayClip(ClickClip.name);
+            MgrMusic.Instance.PlayClipByShot(ClickClip, 1f);
     }
     private void OnEnable()
     {
         if (EnableClip != null)
-            SoundManager.instance.PlayClip(EnableClip.name);
+            MgrMusic.Instance.PlayClipByShot(EnableClip, 1f);
     }
 }

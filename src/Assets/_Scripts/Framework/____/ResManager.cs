@@ -42,4 +42,21 @@ public class ResManager : Singleton<ResManager>
         var sceneInstance = await Addressables.LoadSceneAsync(name).Task;
         await Addressables.UnloadSceneAsync(sceneInstance, true).Task;
     }
+
+    // -- windows: sync load (a GameObject comes as a new instance unless told not), release, restart
+    public T Load<T>(string key, bool instantiate = true) where T : Object
+    {
+        T asset = Resources.Load<T>(key);
+        return instantiate && asset is GameObject ? Object.Instantiate(asset) : asset;
+    }
+
+    public void ReleaseInstance(GameObject go)
+    {
+        Object.Destroy(go);
+    }
+
+    public static void Init()
+    {
+        Addressables.InitializeAsync();
+    }
 }

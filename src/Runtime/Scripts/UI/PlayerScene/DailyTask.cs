@@ -1,10 +1,4 @@
 using System;
-using gMain;
-using LobsterFramework.Data;
-using LobsterFramework.KernelSystem;
-using Scripts.Kernel.ActivitySystem;
-using Scripts.Kernel.PackageSystem;
-using Scripts.Kernel.TimeSystem;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -99,7 +93,7 @@ public class DailyTaskUI : BaseWindow
 
     private void CloseBtn()
     {
-        GameUIMgr.Instance.CloseWindow(UIId.DailyTask);
+        Close();
     }
 
     private void UpdateTaskProgress()
@@ -122,7 +116,7 @@ public class DailyTaskUI : BaseWindow
     private void AddListeners()
     {
         ui_CloseBtn.onClick.AddListener(CloseBtn);
-        ui_GoBtn1.onClick.AddListener(() => { UIMgr.Open(UIId.PlayerScene); });
+        ui_GoBtn1.onClick.AddListener(() => { UIManager.instance.OpenPage(PageType.PlayerScene); });
     }
 
     private void TopTime()
@@ -133,6 +127,6 @@ public class DailyTaskUI : BaseWindow
         System.TimeSpan    time           = span.Negate().Duration().Add(span2).Duration();
         System.TimeSpan    ts1            = new System.TimeSpan(23, 59, 59);
         System.TimeSpan    ts2            = ts1.Subtract(time).Duration();
-        ui_TopTime.text = timeToStr(ts2.Hours) + ":" + timeToStr(ts2.Minutes) + ":" + timeToStr(ts2.Seconds);
+        ui_TopTime.text = timeToStr(span.Hours) + ":" + timeToStr(span.Minutes) + ":" + timeToStr(span.Seconds);
     }
 }

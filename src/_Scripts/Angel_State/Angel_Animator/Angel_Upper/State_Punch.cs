@@ -15,6 +15,8 @@ public class State_Punch : AnimatorState
 
 
     protected float _nextPunchTime;
+
+    protected bool _skippedPunch;
     
     private IEnumerator _leftYield;
     private IEnumerator _rightYield;
@@ -67,5 +69,9 @@ public class State_Punch : AnimatorState
     public override void FixUpdate()
     {
         
+    }
+
+    protected void DoPunch()
+    {
     }
 }

@@ -1,4 +1,3 @@
-using SheepRequire;
 using UnityEngine;
 
 public class BalanceState : LandState
@@ -28,28 +27,28 @@ public class BalanceState : LandState
 
 	public void KickAtk()
 	{
-		if (Physics.Raycast(base.transform.position, -Vector3.up, out this._hit, 10f, 1 << GameLayerName.GetMask("Water")))
+		if (Physics.Raycast(this._ctrl.transform.position, -Vector3.up, out this._hit, 10f, 1 << LayerManager.Water))
 		{
 		}
 	}
 
 	public void SetToHeavyPunch()
 	{
-		if (this.behaviorTree == null)
+		if (this._ctrl.behaviorTree == null)
 		{
 			return;
 		}
-		if (this.behaviorTree.stack != null)
+		if (this._ctrl.behaviorTree.stack != null)
 		{
-			for (int i = 0; i < this.behaviorTree.stack.Count; i++)
+			for (int i = 0; i < this._ctrl.behaviorTree.stack.Count; i++)
 			{
-				for (int j = 0; j < this.behaviorTree.stack[i].Count; j++)
+				for (int j = 0; j < this._ctrl.behaviorTree.stack[i].Count; j++)
 				{
-					this.behaviorTree.stack[i][j].OnInterrupt();
+					this._ctrl.behaviorTree.stack[i][j].OnInterrupt();
 				}
 			}
 		}
-		this.GetPlayerCtrl().SetToHeavyPunch();
+		this._ctrl.SetToHeavyPunch();
 	}
 
 	private RaycastHit _hit;

@@ -11,8 +11,13 @@ public class CatchingState : LandState
 	{
 		this._onGround = false;
 		this.GetBeCatcher();
+		if (this._beCatcher == null)
+		{
+			this.CatchingFailed();
+			return;
+		}
 		this._beCatcher.tag = "BeCatcher";
-		base.StartCoroutine(this.DelayShowBtn());
+		this._ctrl.StartCoroutine(this.DelayShowBtn());
 	}
 
 	private IEnumerator DelayShowBtn()
@@ -23,7 +28,7 @@ public class CatchingState : LandState
 	public override void Update()
 	{
 		this.CheckBeCatcherState();
-		if (!this._onGround && Physics.Raycast(base.transform.position, -Vector3.up, 1f, Services.Ctrl.player.GetComponent<Rigidbody2D>().excludeLayers))
+		if (!this._onGround && Physics.Raycast(this._ctrl.transform.position, -Vector3.up, 1f, PlayerManager.Instance.mainPlayer.GetComponent<Rigidbody2D>().excludeLayers))
 		{
 			this._onGround = true;
 		}
@@ -33,18 +38,18 @@ public class CatchingState : LandState
 	{
 		this._beCatcher = null;
 		this._onGround = false;
-		foreach (PlayerCtrl playerCtrl in Services.Ctrl.playerList)
+		foreach (PlayerCtrl playerCtrl in PlayerManager.Instance.PlayerList)
 		{
-			float num = base.transform.position.x - playerCtrl.transform.position.x;
-			float num2 = base.transform.position.y - playerCtrl.transform.position.y;
-			float num3 = (base.transform.position - playerCtrl.transform.position).magnitude;
-			if (base.transform.right.x < playerCtrl.transform.position.x - base.transform.position.x)
+			float num = this._ctrl.transform.position.x - playerCtrl.transform.position.x;
+			float num2 = this._ctrl.transform.position.y - playerCtrl.transform.position.y;
+			float num3 = (this._ctrl.transform.position - playerCtrl.transform.position).magnitude;
+			if (this._ctrl.transform.right.x < playerCtrl.transform.position.x - this._ctrl.transform.position.x)
 			{
-				num3 = Vector2.Distance(base.transform.position, playerCtrl.GetComponent<FixIKTarget>().rightHandTransform.position);
+				num3 = Vector2.Distance(this._ctrl.transform.position, playerCtrl.GetComponent<FixIKTarget>().rightHandTransform.position);
 			}
 			else
 			{
-				num3 = Vector2.Distance(base.transform.position, playerCtrl.GetComponent<FixIKTarget>().leftHandTransform.position);
+				num3 = Vector2.Distance(this._ctrl.transform.position, playerCtrl.GetComponent<FixIKTarget>().leftHandTransform.position);
 			}
 			if (playerCtrl.tag != "Player" && (playerCtrl.PlayerState == PlayerState.BalanceState || playerCtrl.PlayerState == PlayerState.BeCatchingState) && Mathf.Abs(num) <= playerCtrl.getUpHandPower.triggerDis && Mathf.Abs(num2) <= 0.5f && num3 < 1f)
 			{
@@ -55,7 +60,7 @@ public class CatchingState : LandState
 
 	public void PutDown()
 	{
-		this.ChangePlayerState(PlayerState.LandState);
+		this._ctrl.ChangePlayerState(PlayerState.LandState);
 	}
 
 	private void CatchingFailed()
@@ -65,16 +70,16 @@ public class CatchingState : LandState
 		{
 			this._beCatcher.ChangePlayerState(PlayerState.LandState);
 		}
-		this.ChangePlayerState(PlayerState.LandState);
+		this._ctrl.ChangePlayerState(PlayerState.LandState);
 	}
 
 	private void Throw()
 	{
 		if (this._beCatcher != null)
 		{
-			this._beCatcher.Velocity = base.transform.right * this.getUpHandPower.speed;
+			this._beCatcher.Velocity = this._ctrl.transform.right * this._ctrl.getUpHandPower.speed;
 		}
-		this.ChangePlayerState(PlayerState.LandState);
+		this._ctrl.ChangePlayerState(PlayerState.LandState);
 	}
 
 	private void CheckBeCatcherState()
@@ -89,6 +94,10 @@ public class CatchingState : LandState
 	public override bool CanMove()
 	{
 		return false;
+	}
+
+	public override void End()
+	{
 	}
 
 	private bool _onGround;

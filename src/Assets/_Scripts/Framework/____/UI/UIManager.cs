@@ -13,6 +13,16 @@ public enum UIWindowType : int
 public enum PageType : int
 {
     DaoJiShi = 20,
+    LuckyDrawUI,
+    GetAwardUI,
+    PlayerScene,
+    PlayingUI,
+    GuideUI,
+    LoseUI,
+    ShopUI,
+    SettleUI,
+    UI_Match,
+    DailyTaskUI,
 }
 
 public class PageBean
@@ -20,7 +30,7 @@ public class PageBean
     private PageType _pageType;
     public GameObject _pageGo;
     public BaseWindow window;
-    public OpenPageCallback openPageCallback;
+    public PageOpenedCallback openPageCallback;
     public bool isOpen { get { return _pageGo != null && _pageGo.activeSelf; } }
     public bool isLoading = false;
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Aoe;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -90,7 +89,7 @@ public partial class SettleUI : BaseWindow
         GameObject temp;
         for (int i = 0; i < numStr.Length; i++)
         {
-            temp = ResourcesMgr.Instance.Load<GameObject>("ui_prefab/settle/ui_rank_" + num.ToString()[i] + ".prefab");
+            temp = ResManager.instance.Load<GameObject>("ui_prefab/settle/ui_rank_" + num.ToString()[i] + ".prefab");
             temp.transform.parent = ui_rank_num;
             temp.transform.localPosition = Vector3.zero;
             temp.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -107,19 +106,19 @@ public partial class SettleUI : BaseWindow
     {
         startCoin = 105;
         baseCoin = startCoin;
-        ClientMgr.Instance.coinRecord = baseCoin;
+        GM.inst.getAwardNum = baseCoin;
         coinGot = 0;
         maxTimes = 40;
         minTimes = 15;
-        ui_total_coin_num.text = ClientMgr.Instance.coinRecord.ToString();
-        SetPlayerRank(ClientMgr.Instance.playerRank);
+        ui_total_coin_num.text = GM.inst.getAwardNum.ToString();
+        SetPlayerRank(GM.inst.mainPlayerRank);
         this.StartCoroutine(ShowUp());
     }
 
     private IEnumerator ShowUp()
     {
         ShowModel();
-        GameObject effect1 = ResourcesMgr.Instance.Load<GameObject>("prefab/effect/vfx/Vfx_Victoria.prefab", true);
+        GameObject effect1 = ResManager.instance.Load<GameObject>("prefab/effect/vfx/Vfx_Victoria.prefab", true);
         effect1.transform.SetParent(coinsLayer);
         effect1.transform.localPosition = new Vector3(0, 0, 0);
         effect1.transform.parent = coinsLayer;
@@ -144,9 +143,9 @@ public partial class SettleUI : BaseWindow
     {
         if (!isAbleToOperate)
             return;
-        GameMgr.Instance.SDKMgr.share(null);
+        SDKMgr.instance.share(null);
         coinsTimes = Random.Range(minTimes, maxTimes);
-        ClientMgr.Instance.coinRecord = ClientMgr.Instance.coinRecord * 2;
+        GM.inst.getAwardNum = GM.inst.getAwardNum * 2;
         ui_continue_btn.gameObject.SetActive(true);
         DOTween.To(() => ui_continue_btn.transform.GetComponent<RectTransform>().anchoredPosition, x => ui_continue_btn.transform.GetComponent<RectTransform>().anchoredPosition = x, new Vector2(0, 0), 0.33f).SetEase(Ease.OutBack);
         HideSelectButton();
@@ -157,12 +156,12 @@ public partial class SettleUI : BaseWindow
         if (!isAbleToOperate)
             return;
 
-        GameMgr.Instance.SDKMgr.showAd(ADAction.CoinChange, success =>
+        SDKMgr.instance.showAd(ADAction.CoinChange, success =>
         {
             if (success)
             {
                 coinsTimes = Random.Range(minTimes, maxTimes);
-                ClientMgr.Instance.coinRecord = ClientMgr.Instance.coinRecord * 2;
+                GM.inst.getAwardNum = GM.inst.getAwardNum * 2;
                 ui_continue_btn.gameObject.SetActive(true);
                 DOTween.To(() => ui_continue_btn.transform.GetComponent<RectTransform>().anchoredPosition, x => ui_continue_btn.transform.GetComponent<RectTransform>().anchoredPosition = x, new Vector2(0, 0), 0.33f).SetEase(Ease.OutBack);
                 HideSelectButton();
@@ -185,19 +184,19 @@ public partial class SettleUI : BaseWindow
         GameObject player;
 
         player = await ClientMgr.Instance.ShowTransScene();
-        ClientMgr.Instance.LevelDeclare();
+        GM.inst.NextLevel();
         
-        UIMgr.Instance.HideWindow(this);
-        UIMgr.Instance.ShowWindow<PlayingUI>();
+        Close();
+        UIManager.instance.OpenPage(PageType.PlayingUI);
 
-        if (ClientMgr.Instance.LevelNum <= 3)
-            await LevelManager.ShowZD1Level(ClientMgr.Instance.LevelNum);
+        if (GameData.inst.data.level <= 3)
+            await LevelManager.ShowZD1Level(GameData.inst.data.level);
 
-        else if(3 < ClientMgr.Instance.LevelNum && ClientMgr.Instance.LevelNum <= 6)  
-            await LevelManager.ShowZD2Level(ClientMgr.Instance.LevelNum);
+        else if(3 < GameData.inst.data.level && GameData.inst.data.level <= 6)  
+            await LevelManager.ShowZD2Level(GameData.inst.data.level);
 
         else
-            await LevelManager.ShowZD3Level(ClientMgr.Instance.LevelNum);
+            await LevelManager.ShowZD3Level(GameData.inst.data.level);
 
         ClientMgr.Instance.exitingLevel = false;
         await ClientMgr.Instance.HideTransScene();
@@ -211,7 +210,7 @@ public partial class SettleUI : BaseWindow
     {
         yield return new WaitForSeconds(1f);
 
-        var tempMove = UIMgr.Instance.GetWindowByType(typeof(PlayingUI)).transform.Find("moneyPos").transform;
+        var tempMove = GameObject.Find("PlayingUI").transform.Find("moneyPos").transform;
         DOTween.To(() => coinTargetTrans.transform.GetComponent<RectTransform>().anchoredPosition, x => coinTargetTrans.transform.GetComponent<RectTransform>().anchoredPosition = x, new Vector2( -280, 523), 1f);
         var lastTrans = Instantiate(smallCoinTrans);
         lastTrans.SetParent(coinsLayer);

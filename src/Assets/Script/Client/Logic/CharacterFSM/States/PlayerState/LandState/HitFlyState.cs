@@ -2,7 +2,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
 
-[State(EFSMState.HitFly)]
+[State(PlayerState.HitFly)]
 public class HitFlyState:LandState
 {
     bool _delayChange = false;

@@ -1,7 +1,9 @@
+using System;
+using System.Threading.Tasks;
 using UnityEngine;
 
 
-[State(EFSMState.JumpKick)]
+[State(PlayerState.JumpKick)]
 public class JumpKickState : LandState
 {
     private Quaternion _qua;
@@ -10,24 +12,24 @@ public class JumpKickState : LandState
 
     public override void Init(string param)
     {
-        GameObject hips = m_Parter.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
-        if (m_Parter.CharacterId == 0)
+        GameObject hips = _ctrl.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
+        if (_ctrl.charID == 0)
         {
-            hips = m_Parter.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
+            hips = _ctrl.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
         }
 
         _qua = Quaternion.identity;
         if (Game.Instance.LogicManager.Tag == ETag.Player)
         {
-            bool b = Game.Instance.LogicManager.IsMainPlayer(m_Parter);
+            bool b = _ctrl.IsMainPlayer;
             if (b)
             {
-                Ragdoll ragdoll = m_Parter.gameObject.AddComponent<Ragdoll>();
+                Ragdoll ragdoll = _ctrl.gameObject.AddComponent<Ragdoll>();
                 ragdoll._duration = 2;
                 hips.AddComponent<FootSomething>();
                 GameObject joint = new GameObject();
                 joint.name = "joint";
-                ResourceManager.Instance.LoadAssetAsyncOneTime<GameObject>("colsphere",
+                LoadOneTime(ResManager.instance.LoadAssetAsync<GameObject>("colsphere"),
                     (colloder_head, bSuccess) =>
                     {
                         if (bSuccess)
@@ -39,8 +41,8 @@ public class JumpKickState : LandState
                 joint.transform.SetParent(hips.transform);
             }
 
-            m_Parter.AddTimer(0.1f, SetJoint, 1);
-            m_Parter.AddTimer(_time, JumpKickEnd, 1);
+            _ctrl.AddTimer(0.1f, SetJoint, 1);
+            _ctrl.AddTimer(_time, JumpKickEnd, 1);
         }
     }
 
@@ -63,15 +65,15 @@ public class JumpKickState : LandState
 
     void JumpKickEnd()
     {
-        m_StateMachine.ChangeState(EFSMState.Stand);
+        _ctrl.ChangePlayerState(PlayerState.Stand);
     }
 
     void SetJoint()
     {
-        GameObject hips = m_Parter.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
-        if (m_Parter.CharacterId == 0)
+        GameObject hips = _ctrl.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
+        if (_ctrl.charID == 0)
         {
-            hips = m_Parter.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
+            hips = _ctrl.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
         }
 
         GameObject jiontGameObject = new GameObject();
@@ -98,5 +100,11 @@ public class JumpKickState : LandState
             joint.enableCollision = true;
             joint.projectionMode = JointProjectionMode.PositionAndRotation;
         }
+    }
+
+    static async void LoadOneTime(Task<GameObject> load, Action<GameObject, bool> onLoaded)
+    {
+        GameObject go = await load;
+        onLoaded(go, go != null);
     }
 }

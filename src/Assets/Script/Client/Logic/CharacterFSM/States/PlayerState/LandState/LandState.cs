@@ -9,19 +9,19 @@ public abstract class LandState : PlayerStateBase
 
     public bool LandCheck()
     {
-        if (CheckOnGround() && m_Parter.Position.y-_hit.point.y <= 0.3f)
+        if (CheckOnGround() && _ctrl.Position.y-_hit.point.y <= 0.3f)
         {
             Vector3 v = ComputeVelocity(_hit.transform);
             Vector3 addPower = v * 4f;
-            if (m_Parter.Velocity.y < 0)
+            if (_ctrl.Velocity.y < 0)
             {
-                addPower.y += -m_Parter.Velocity.y * 30;
+                addPower.y += -_ctrl.Velocity.y * 30;
             }
 
             _remainPower = addPower.magnitude;
             _resumeInterval = (FSMCfg.MaxSpeed - _remainPower) / (FSMCfg.MaxSpeed / 1.5f - 1);
             _resumeInterval = Mathf.Clamp(_resumeInterval, FSMCfg.MaxSpeed / 6, FSMCfg.MaxSpeed);
-            m_Parter.Rigidbody.velocity = addPower;
+            _ctrl.Rigidbody.velocity = addPower;
             return true;
         }
 
@@ -30,9 +30,9 @@ public abstract class LandState : PlayerStateBase
 
     protected bool CheckOnGround()
     {
-        Vector3 endPos = m_Parter.Position;
+        Vector3 endPos = _ctrl.Position;
         endPos.y -= 1.8f;
-        if (Physics.Linecast(m_Parter.Position, endPos, out _hit, LayerMask.GetMask("Ground")))
+        if (Physics.Linecast(_ctrl.Position, endPos, out _hit, LayerMask.GetMask("Ground")))
         {
             return true;
         }
@@ -40,11 +40,18 @@ public abstract class LandState : PlayerStateBase
         return false;
     }
 
+    // The velocity of what the player landed on.
+    protected Vector3 ComputeVelocity(Transform ground)
+    {
+        Rigidbody body = ground.GetComponent<Rigidbody>();
+        return body != null ? body.velocity : Vector3.zero;
+    }
+
     public void ResumePower()
     {
         if (_remainPower <= 0.001f)
         {
-            m_Parter.FSM.ChangeState(EFSMState.Standing);
+            _ctrl.ChangePlayerState(PlayerState.Standing);
             return;
         }
         if (Time.time - _resumePowerTime > 0.0008f)
@@ -52,8 +59,8 @@ public abstract class LandState : PlayerStateBase
             _resumePowerTime = Time.time;
             _remainPower -= 0.001f * _resumeInterval;
         }
-        Vector3 vel = m_Parter.Rigidbody.velocity.normalized;
+        Vector3 vel = _ctrl.Rigidbody.velocity.normalized;
         vel *= _remainPower;
-        m_Parter.Rigidbody.velocity = vel;
+        _ctrl.Rigidbody.velocity = vel;
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-[State(EFSMState.LieDown)]
+[State(PlayerState.LieDown)]
 public class LieDownState : LandState
 {
 	float _time = 1.5f;
@@ -25,7 +25,7 @@ public class LieDownState : LandState
 
     void DecreaseHp()
     {
-        if (m_Parter.CharacterId == -1)
+        if (_ctrl.IsMainPlayer)
         {
             if (Game.Instance.PlayerData.Injuries > 0)
             {

@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine;
 
 
-[State(EFSMState.StandUp)]
+[State(PlayerState.StandUp)]
 public class StandUpState : LandState
 {
     float _time = 1.5f;
@@ -24,7 +24,7 @@ public class StandUpState : LandState
     IEnumerator DelayStandUp()
     {
 	    yield return new WaitForSeconds(0.1f);
-	    m_Parter.FSM.ChangeState(EFSMState.Standing);
+	    _ctrl.ChangePlayerState(PlayerState.Standing);
     }
 
     public override void Update()

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-[State(EFSMState.Swim)]
+[State(PlayerState.Swim)]
 public class SwimState : PlayerStateBase
 {
     private float _time;

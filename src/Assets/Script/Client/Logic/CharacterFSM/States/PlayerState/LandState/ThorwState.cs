@@ -1,6 +1,6 @@
 using UnityEngine;
 
-[State(EFSMState.Throw)]
+[State(PlayerState.Throw)]
 public class ThrowState:CatchingState
 {
     public override void Init(string param)

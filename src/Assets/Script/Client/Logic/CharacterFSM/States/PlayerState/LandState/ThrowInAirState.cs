@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 
-[State(EFSMState.ThrowInAir)]
+[State(PlayerState.ThrowInAir)]
 public class ThrowInAirState : LandState
 {
     bool _delayChange = false;
@@ -32,18 +32,18 @@ public class ThrowInAirState : LandState
     IEnumerator DelayLieDown()
     {
         yield return new WaitForSeconds(0.1f);
-        if (m_Parter.CharacterId == -1)
+        if (_ctrl.IsMainPlayer)
         {
             Game.Instance.PlayerData.MinusStamina(1);      
         }
 
-        if (m_Parter.transform.rotation.x <= 0.8f && m_Parter.transform.rotation.y <= 0.8f)
+        if (_ctrl.transform.rotation.x <= 0.8f && _ctrl.transform.rotation.y <= 0.8f)
         {
-            m_Parter.FSM.ChangeState(EFSMState.LieDown);
+            _ctrl.ChangePlayerState(PlayerState.LieDown);
         }
         else
         {
-            m_Parter.FSM.ChangeState(EFSMState.StandUp);
+            _ctrl.ChangePlayerState(PlayerState.StandUp);
         }
     }
 

@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Playables;
 
-[State(EFSMState.WakeUp)]
+[State(PlayerState.WakeUp)]
 public class WakeUpState : LandState
 {
     bool _onGround = false;

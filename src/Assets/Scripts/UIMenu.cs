@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIMenu : BaseWindow
+{
+    public static UIMenu Instance;
+    public static bool isOpenSelect;
+    [SerializeField]
+    private Text ui_coin_text;
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    public override void OnShow()
+    {
+        ui_coin_text.text = GameData.inst.data.coin.ToString();
+    }
+
+    public void UpdateMenu(bool isMenu)
+    {
+        gameObject.SetActive(isMenu);
+        OnShow();
+    }
+
+    public void PlayerRevive(bool byAd)
+    {
+        PlayerCtrl player = PlayerManager.Instance.mainPlayer;
+        player.isGameOvered = false;
+        player.isOut = false;
+        player.gameObject.SetActive(true);
+    }
+}

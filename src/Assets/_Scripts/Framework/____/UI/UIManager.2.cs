@@ -1,0 +1,9 @@
+using System;
+
+public partial class UIManager
+{
+    private PageType GetPageType(string goName)
+    {
+        return (PageType)Enum.Parse(typeof(PageType), goName);
+    }
+}

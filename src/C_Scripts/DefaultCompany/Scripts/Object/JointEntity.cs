@@ -1,0 +1,7 @@
+using System;
+
+// One ragdoll part of the player.
+[Serializable]
+public class JointEntity
+{
+}

@@ -1,0 +1,9 @@
+namespace ARP.APR.Scripts.Contract
+{
+	// metres per second
+	public enum SpeedType
+	{
+		Walk = 2,
+		Run = 4
+	}
+}

@@ -1,0 +1,8 @@
+namespace Framework.Managers
+{
+	public enum Events
+	{
+		OnHandBlock,
+		OnGunBlood
+	}
+}

@@ -1,0 +1,9 @@
+public enum AnimatorLayer
+{
+	ACT,
+	ACT_IDLE,
+	LowerBody,
+	UpperBody,
+	Base,
+	BehaviorTree
+}

@@ -1,0 +1,7 @@
+public static class GameModeManager
+{
+	public static bool IsInGroupLobby()
+	{
+		return false;
+	}
+}

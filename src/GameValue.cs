@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using UnityEngine;
+
+public class GameValue
+{
+	public static readonly GameValue Instance = new GameValue();
+
+	public Dictionary<string, float> GetConfigKeyFloatDict(string key)
+	{
+		return JsonSerializer.Deserialize<Dictionary<string, float>>(Resources.Load<TextAsset>(key).text);
+	}
+}

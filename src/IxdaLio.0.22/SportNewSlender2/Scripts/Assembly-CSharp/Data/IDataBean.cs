@@ -1,0 +1,7 @@
+public interface IDataBean
+{
+}
+
+namespace Framework
+{
+}

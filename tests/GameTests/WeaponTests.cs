@@ -1,0 +1,371 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// Weapons, body contacts and the map's moving parts (issue 5).
+public class WeaponTests
+{
+	static void Fresh()
+	{
+		PlayerLoop.Reset();
+		UnityEngine.Random.InitState(5);
+		Object.Instantiate(Resources.Load<GameObject>("PlayerManager"));
+	}
+
+	static PlayerCtrl Player(Vector3 pos, bool main = false)
+	{
+		var p = Object.Instantiate(Resources.Load<GameObject>("Player")).GetComponent<PlayerCtrl>();
+		p.transform.position = pos;
+		PlayerManager.Instance.PlayerList.Add(p);
+		if (main) PlayerManager.Instance.mainPlayer = p;
+		return p;
+	}
+
+	static GameObject Box(string tag, Vector3 pos, float size, bool trigger = false)
+	{
+		var g = new GameObject(tag) { tag = tag };
+		g.transform.position = pos;
+		var c = g.AddComponent<BoxCollider>();
+		c.size = Vector3.one * size;
+		c.isTrigger = trigger;
+		return g;
+	}
+
+	// A single-hand weapon as a prefab holds it: body, collider, joint to the hand, grip point.
+	static T Melee<T>(Vector3 pos, int type) where T : SHWponLogic
+	{
+		var g = Box("Untagged", pos, 0.3f);
+		var rb = g.AddComponent<Rigidbody>();
+		rb.useGravity = false;
+		g.AddComponent<ConfigurableJoint>();
+		var w = g.AddComponent<T>();
+		w._wponRigid = rb;
+		w.PointTrans = new GameObject("Grip").transform;
+		w.PointTrans.SetParent(g.transform, false);
+		w.type = type;
+		w.DamagePercent = w.PushPower = new Vector2(1, 1);
+		return w;
+	}
+
+	static bool Near(Quaternion a, Quaternion b) => Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 0.99999f;
+
+	[Fact]
+	public void SingleHandSwingHitsAnotherPlayerBySpeed()
+	{
+		Fresh();
+		var holder = Player(new Vector3(0, 0, 0), true);
+		var target = Player(new Vector3(4, 0, 0));
+		var w = Melee<SHWponLogic>(new Vector3(2, 1.2f, 0), 1);
+		w.Equip(holder);
+		var joint = w.GetComponent<ConfigurableJoint>();
+		Assert.Same(holder, w.Container);
+		Assert.NotNull(w.GetComponent<ColliderDispatch>());
+		Assert.Equal(new Vector3(0.2f, 0f, -0.3f), w.PointTrans.localPosition);
+		Assert.Equal((RotationDriveMode.Slerp, 1f), (joint.rotationDriveMode, joint.slerpDrive.positionSpring));
+		float power = target.Balance.Power;
+		w._wponRigid.velocity = new Vector3(6, 0, 0);
+		PlayerLoop.Run(0.5f);
+		Assert.Equal(power - 6f, target.Balance.Power, 3);
+		Assert.Equal(6f, target.Velocity.x, 3);
+		Assert.Same(holder, w.Container);
+	}
+
+	[Fact]
+	public void TypeZeroWeaponDropsAfterItsHitAndRestoresTheDropDrive()
+	{
+		Fresh();
+		var holder = Player(Vector3.zero, true);
+		var target = Player(new Vector3(4, 0, 0));
+		var w = Melee<SHWponLogic>(new Vector3(2, 1.2f, 0), 0);
+		w.Equip(holder);
+		var joint = w.GetComponent<ConfigurableJoint>();
+		joint.targetRotation = Quaternion.Euler(0, 40, 0);
+		w._wponRigid.velocity = new Vector3(6, 0, 0);
+		PlayerLoop.Run(0.5f);
+		Assert.Null(w.Container);
+		Assert.True(Near(Quaternion.identity, joint.targetRotation));
+		Assert.Equal(RotationDriveMode.Slerp, joint.rotationDriveMode);
+	}
+
+	[Fact]
+	public void HoldersOwnBodyAndAWeaponWithNoHolderDealNoDamage()
+	{
+		Fresh();
+		var holder = Player(Vector3.zero, true);
+		var w = Melee<SHWponLogic>(new Vector3(0, 1.2f, 0), 0);
+		w.Equip(holder);
+		float power = holder.Balance.Power;
+		w._wponRigid.velocity = new Vector3(0.1f, 0, 0);
+		PlayerLoop.Run(0.3f);
+		Assert.Same(holder, w.Container);
+		Assert.Equal((power, 0f), (holder.Balance.Power, holder.Velocity.x));
+
+		var target = Player(new Vector3(4, 0, 0));
+		w.Drop();
+		w.transform.position = new Vector3(2, 1.2f, 0);
+		w._wponRigid.velocity = new Vector3(8, 0, 0);
+		PlayerLoop.Run(0.5f);
+		Assert.Equal((power, 0f), (target.Balance.Power, target.Velocity.x));
+	}
+
+	[Fact]
+	public void FingerWeaponOutrunningItsAirborneHolderHitsHarder()
+	{
+		Fresh();
+		var holder = Player(new Vector3(0, 3, 0), true);
+		var target = Player(new Vector3(4, 3, 0));
+		var w = Melee<SHWponLogic_Finger>(new Vector3(1.5f, 4.2f, 0), 0);
+		w.Equip(holder);
+		float power = target.Balance.Power;
+		w._wponRigid.velocity = new Vector3(20, 0, 0);
+		PlayerLoop.Run(0.3f);
+		Assert.Equal(new Vector3(0.195f, -0.23f, 0.24f), w.PointTrans.localPosition);
+		Assert.Equal(power - 12f, target.Balance.Power, 3);
+		Assert.Equal(12f, target.Velocity.x, 3);
+		Assert.Null(w.Container);
+	}
+
+	[Fact]
+	public void FingerWeaponPushesItsHolderOutOfAnotherBodyInStateWepon()
+	{
+		Fresh();
+		var holder = Player(Vector3.zero, true);
+		var other = Player(new Vector3(3, 0, 0));
+		other.gameObject.layer = LayerMask.NameToLayer("ActionPlayer");
+		var w = Melee<SHWponLogic_Finger>(new Vector3(3, 1.2f, 0), 1);
+		w.Equip(holder);
+		holder.CurState = PlayerCtrl.StateType.Wepon;
+		float y = holder.body.transform.position.y;
+		PlayerLoop.Run(0.5f);
+		Assert.True(holder.body.transform.position.y > y + 0.5f);
+		Assert.True(holder.OutterT > 0f);
+	}
+
+	[Fact]
+	public void RangedWeaponPosesThroughItsJointDrives()
+	{
+		Fresh();
+		var holder = Player(Vector3.zero, true);
+		var gun = Object.Instantiate(Resources.Load<GameObject>(GameData.Weapon.Ak47));
+		gun.SetActive(true);
+		var logic = gun.GetComponent<RangedWponLogic>();
+		var joint = logic.Joint;
+		logic.Equip(holder);
+		var cached = (System.Collections.Generic.List<Collider>)typeof(RangedWponLogic).GetField("_colliders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
+		Assert.Equal(holder.GetComponentsInChildren<Collider>(), cached);
+		logic.SetTakePose(holder);
+		Assert.Equal((RotationDriveMode.Slerp, 150f), (joint.rotationDriveMode, joint.slerpDrive.positionSpring));
+		gun.transform.localRotation = Quaternion.Euler(0, 10, 0);
+		logic.SetAttackPose();
+		Assert.Equal(RotationDriveMode.XYAndZ, joint.rotationDriveMode);
+		Assert.Equal((0f, 100f, 0f, 1f), (joint.angularXDrive.positionSpring, joint.angularXDrive.maximumForce, joint.angularYZDrive.positionSpring, joint.slerpDrive.maximumForce));
+		Assert.True(Near(Quaternion.Euler(0, 20, 0), joint.targetRotation));
+		logic.Drop();
+		Assert.Equal((RotationDriveMode.Slerp, logic.DropSpring), (joint.rotationDriveMode, joint.slerpDrive.positionSpring));
+		Assert.True(Near(Quaternion.identity, joint.targetRotation));
+		logic.ActionFx(true);
+		var fx = Object.FindObjectsOfType<Transform>().Single(t => t.name.StartsWith("HitFx(Clone)"));
+		Assert.True(fx.gameObject.activeSelf);
+		Assert.Equal(logic.BulletPoint.position, fx.position);
+	}
+
+	[Fact]
+	public void HandImpactKnocksOutAPlayerDetachesTheBallAndKillsAfterTheSpin()
+	{
+		Fresh();
+		var victim = Player(new Vector3(0, 0, 0));
+		var sticky = victim.gameObject.AddComponent<StickyNinjaCtrl>();
+		sticky.isAttachBallToCheek = true;
+		var glove = Box("Untagged", new Vector3(6, 1, 0), 0.4f);
+		glove.AddComponent<HandImpact>();
+		PlayerLoop.Run(0.1f);
+		Assert.False(victim.isGameOvered);
+		glove.transform.position = new Vector3(0, 1, 0);
+		PlayerLoop.Run(0.05f);
+		Assert.True(victim.isGameOvered);
+		Assert.False(sticky.isAttachBallToCheek);
+		var ball = GameObject.Find("SpinBall");
+		Assert.NotNull(ball);
+		Assert.True(victim.gameObject.activeSelf);
+		PlayerLoop.Run(1.5f);
+		Assert.False(victim.gameObject.activeSelf);
+		Assert.True(ball == null);
+	}
+
+	static Transform MainCamera(PlayerCtrl p)
+	{
+		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>();
+		cam.transform.position = new Vector3(0, 10, -10);
+		p.CamFollower = cam.AddComponent<CameraFollow>();
+		return cam.transform;
+	}
+
+	static float Shake(Transform cam, float seconds)
+	{
+		var rest = new Vector3(0, 10, -10);
+		float max = 0f;
+		for (float t = 0f; t < seconds; t += 1f / 60f)
+		{
+			PlayerLoop.RunFrame(1f / 60f);
+			max = Math.Max(max, (cam.position - rest).magnitude);
+		}
+		return max;
+	}
+
+	[Fact]
+	public void FeetShakeTheCameraByTheTagLevelAtMostEverySixTenths()
+	{
+		Fresh();
+		var p = Player(Vector3.zero, true);
+		var cam = MainCamera(p);
+		PlayerLoop.Run(0.1f);
+		Box("Finish", new Vector3(0, 0, 0), 0.2f);
+		Assert.Equal(0f, Shake(cam, 0.1f));
+		Box("Player", new Vector3(0.1f, 0, 0), 0.2f);
+		float s = Shake(cam, 1.05f);
+		Assert.True(s > 0f && s <= 0.1f);
+		Assert.Equal(0f, Shake(cam, 0.2f));
+		Box("Untagged", new Vector3(-0.1f, 0, 0), 0.2f);
+		Assert.Equal(0f, Shake(cam, 0.1f));
+		Box("Player", new Vector3(0, 0, 0.1f), 0.2f);
+		Assert.Equal(0f, Shake(cam, 0.6f));
+		Box("TurretHead", new Vector3(0, 0, -0.1f), 0.2f);
+		s = Shake(cam, 0.5f);
+		Assert.True(s > 0.1f && s <= 0.3f);
+	}
+
+	[Fact]
+	public void HandShakesOnFastBodiesHeadOnContactOnlyForTheMainPlayer()
+	{
+		Fresh();
+		var p = Player(Vector3.zero, true);
+		var cam = MainCamera(p);
+		var hand = p.transform.Find("Arm_R/Hand_R").position;
+		var slow = Box("Player", hand, 0.2f).AddComponent<Rigidbody>();
+		slow.isKinematic = true;
+		slow.velocity = new Vector3(5, 0, 0);
+		Assert.Equal(0f, Shake(cam, 0.2f));
+		var fast = Box("Player", hand, 0.2f).AddComponent<Rigidbody>();
+		fast.isKinematic = true;
+		fast.velocity = new Vector3(20, 0, 0);
+		Assert.True(Shake(cam, 1.05f) > 0f);
+		Box("BeCatcher", p.transform.Find("Head").position, 0.1f);
+		Assert.True(Shake(cam, 1.05f) > 0f);
+		Assert.Equal(0f, Shake(cam, 0.2f));
+		PlayerManager.Instance.mainPlayer = null;
+		Box("TurretHead", p.transform.Find("Head").position, 0.1f);
+		Assert.Equal(0f, Shake(cam, 0.5f));
+	}
+
+	[Fact]
+	public void BlockManagerPopsAnyBlockRescansAndLaunchesTheMainPlayer()
+	{
+		Fresh();
+		var astar = new GameObject("AstarPath").AddComponent<AstarPath>();
+		astar.data.gridGraph.width = astar.data.gridGraph.depth = 11;
+		var p = Player(new Vector3(30, 0, 0), true);
+		var root = new GameObject("Blocks");
+		var blocks = Enumerable.Range(0, 2).Select(i =>
+		{
+			var b = Box("Untagged", new Vector3(i * 3, 0, 0), 1f, true);
+			b.transform.SetParent(root.transform, false);
+			return b.AddComponent<ElasticBlock>();
+		}).ToArray();
+		root.AddComponent<BlockManager>().force = 7f;
+		PlayerLoop.RunFrame(1f / 60f);
+		Assert.All(blocks, b => Assert.Equal(7f, b.force));
+		Assert.Equal(7f, p.Velocity.y, 3);
+		var up = blocks.Single(b => b.transform.localPosition.y == 1f);
+		Assert.Equal(1.5f, astar.GetNearest(up.transform.position).position.y, 3);
+		PlayerLoop.Run(0.6f);
+		Assert.Equal(0f, up.transform.localPosition.y);
+		var picked = new bool[2];
+		for (int f = 0; f < 60 * 40; f++)
+		{
+			PlayerLoop.RunFrame(1f / 60f);
+			for (int i = 0; i < 2; i++) picked[i] |= blocks[i].transform.localPosition.y > 0f;
+		}
+		Assert.True(picked[0] && picked[1]);
+	}
+
+	static GunInScene Turret(out GameObject bullet)
+	{
+		bullet = new GameObject("Bullet");
+		bullet.transform.position = new Vector3(0, -50, 0);
+		bullet.AddComponent<Animator>();
+		bullet.AddComponent<Rigidbody>().useGravity = false;
+		bullet.AddComponent<Collider2D>();
+		bullet.AddComponent<GunBullet>();
+		var gun = new GameObject("Gun");
+		var muzzle = new GameObject("Muzzle").transform;
+		muzzle.SetParent(gun.transform, false);
+		muzzle.localPosition = new Vector3(2, 0, 0);
+		var t = gun.AddComponent<GunInScene>();
+		(t.bulletPosition, t.bullet, t.rotateSpeed, t.cdMin, t.cdMax) = (muzzle, bullet, 3f, 0f, 1f);
+		return t;
+	}
+
+	[Fact]
+	public void TurretTurnsFasterAsItChargesThenFiresAndReloads()
+	{
+		Fresh();
+		Player(new Vector3(-1, -1, 0), true);
+		var gun = Turret(out var template);
+		PlayerLoop.RunFrame(1f / 60f);
+		Assert.Equal(3, gun.GetComponentsInChildren<GunBullet>().Length);
+		var charged = Object.FindObjectsOfType<GunBullet>().Single(b => b.transform.parent == null && b.gameObject != template);
+		Assert.Equal(new Vector3(2, 0, 0), charged.transform.position);
+		Assert.False(charged.GetComponent<Collider2D>().enabled);
+		Vector3 r0 = gun.transform.right;
+		PlayerLoop.Run(0.1f);
+		float early = Vector3.Angle(r0, gun.transform.right);
+		PlayerLoop.Run(0.6f);
+		Vector3 r1 = gun.transform.right;
+		PlayerLoop.Run(0.1f);
+		Assert.True(Vector3.Angle(r1, gun.transform.right) > early * 2f);
+		PlayerLoop.Run(0.4f);
+		Assert.True(charged.GetComponent<Collider2D>().enabled);
+		Assert.Equal(1f, charged.GetComponent<Animator>().speed);
+		Vector3 v = charged.GetComponent<Rigidbody>().velocity;
+		Assert.True(v.magnitude > 5f && Vector3.Angle(v, charged.transform.right) < 1f);
+		Assert.Equal(3, gun.GetComponentsInChildren<GunBullet>().Length);
+		Assert.Equal(6, Object.FindObjectsOfType<GunBullet>().Length);
+	}
+
+	[Fact]
+	public void TurretWithNoPlayerNeitherLoadsNorFires()
+	{
+		Fresh();
+		var log = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(log);
+		try
+		{
+			var gun = Turret(out _);
+			PlayerLoop.Run(1.5f);
+			Assert.Empty(gun.GetComponentsInChildren<GunBullet>());
+			Assert.Single(Object.FindObjectsOfType<GunBullet>());
+		}
+		finally { Console.SetOut(stdout); }
+		Assert.Contains("NullReferenceException", log.ToString());
+	}
+
+	[Fact]
+	public void LibraryCallsDistanceAndJointTargetRotation()
+	{
+		PlayerLoop.Reset();
+		Assert.Equal(25f, FightTool.GetDisSqrXZ(new Vector3(1, 5, 2), new Vector3(4, -3, 6)));
+		var joint = new GameObject("Joint").AddComponent<ConfigurableJoint>();
+		joint.axis = new Vector3(0, 0, 1);
+		joint.secondaryAxis = new Vector3(1, 0, 0);
+		joint.SetTargetRotationLocal(Quaternion.AngleAxis(30, joint.axis), Quaternion.identity);
+		Assert.True(Near(Quaternion.AngleAxis(-30, Vector3.right), joint.targetRotation));
+		joint.SetTargetRotation(Quaternion.AngleAxis(30, joint.axis), Quaternion.AngleAxis(20, joint.secondaryAxis));
+		Assert.True(Near(Quaternion.AngleAxis(20, Vector3.up) * Quaternion.AngleAxis(-30, Vector3.right), joint.targetRotation));
+	}
+}
