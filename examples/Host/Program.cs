@@ -1,5 +1,5 @@
 // examples/Host: plays Unity's part. It instantiates the start prefabs (the objects a scene would hold) from
-// their views in the asset catalog, runs the frame loop for the given seconds and prints the log.
+// their views in the asset catalog, runs the frame loop for the given seconds, then sends the focus loss of a closing app, and prints the log.
 // usage: dotnet run --project examples/Host -- [seconds] [prefab key ...]
 using System;
 using System.Globalization;
@@ -20,6 +20,7 @@ public static class Program
 			UnityEngine.Object.Instantiate(prefab).name = prefab.name;
 		}
 		PlayerLoop.Run(seconds);
+		PlayerLoop.SendApplicationFocus(false);
 		return 0;
 	}
 }
