@@ -18,8 +18,6 @@ public class AnimatorStateComponent
 
     public void Init(PlayerCtrl ctrl)
     {
-        _ctrl = ctrl;
-        Params = new AnimatorStateComponent.AnimatorParam();
         Upper = new UpperStateMachine();
         Upper.Init(ctrl);
         Lower = new LowerStateMachine();

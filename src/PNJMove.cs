@@ -6,7 +6,7 @@ public enum PNJState
 	Hover
 }
 
-// The player's locomotion: walks the root body along a direction while it stands on ground.
+// The player's locomotion.
 public class PNJMove
 {
 	public float JumpSpeed = 10f;

@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-// The fighter: the MonoBehaviour on the player prefab root. It owns its components and state machines,
-// Inits them in Awake and ticks them each frame.
 public class PlayerCtrl : MonoBehaviour
 {
 	// -- game flow
@@ -44,7 +42,6 @@ public class PlayerCtrl : MonoBehaviour
 
 	private readonly Dictionary<PlayerState, PlayerStateBase> _playerStates = new Dictionary<PlayerState, PlayerStateBase>();
 
-	// what the combat, catch and move code reach
 	public Animator Animal, ArmAnimator;
 	public Rigidbody _rigid;
 	public AudioSource _audioSource;
@@ -67,7 +64,6 @@ public class PlayerCtrl : MonoBehaviour
 	public Vector3 CurMoveDirection { get; set; }
 	public PNJState CurAnimalState { get; set; }
 
-	// the entity layer the weapon states reach
 	public PlayerEntity myEntity = new PlayerEntity();
 	public StateMgr MyStateMgr = new StateMgr();
 	public StateInfo stateInfo = new StateInfo();
@@ -113,7 +109,7 @@ public class PlayerCtrl : MonoBehaviour
 				continue;
 			}
 			PlayerStateBase state = (PlayerStateBase)System.Activator.CreateInstance(type);
-			state.Setup(this, key);
+			state.Setup(this);
 			_playerStates[key] = state;
 		}
 		AnimStates = new AnimatorStateComponent();
@@ -137,7 +133,6 @@ public class PlayerCtrl : MonoBehaviour
 		AnimStates.OnFixedUpdate();
 	}
 
-	// End the current player state, then Init and Start the new one (none for a state with no class).
 	public void ChangePlayerState(PlayerState state)
 	{
 		PlayerStateBase next;

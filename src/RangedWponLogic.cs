@@ -119,7 +119,6 @@ public class RangedWponLogic : WponLogicBase
 		Object.Instantiate(HitFx, pos, Quaternion.identity).SetActive(true);
 	}
 
-	// asked by the ranged attack state (fighter area)
 	public bool IsReloadLenByAtkTimeSequence, IsMainWpon = true;
 
 	public RangedWponConfig RangedWponCfg = new RangedWponConfig();

@@ -3,5 +3,5 @@ using UnityEngine;
 
 public class ScrollMapImgManager : MonoBehaviour
 {
-    public List<Sprite> sprites;
+	public List<Sprite> sprites;
 }

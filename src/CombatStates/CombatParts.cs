@@ -15,7 +15,6 @@ public class ControlledJumpAnimation : MonoBehaviour
 	public bool playing;
 }
 
-// The arm root and the tween that turns it.
 public class ArmRoot : MonoBehaviour
 {
 	public ArmTween _tw;

@@ -1,9 +1,8 @@
-public enum AnimatorLayer
-{
-	ACT,
-	ACT_IDLE,
-	LowerBody,
-	UpperBody,
-	Base,
-	BehaviorTree
+public enum AnimatorLayer {
+    ACT,
+    ACT_IDLE,
+    LowerBody,
+    UpperBody,
+    Base,
+    BehaviorTree
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public abstract class AnimatorState {
@@ -15,17 +17,6 @@ public abstract class AnimatorState {
     protected TimerMgr GTimerMgr = new TimerMgr();
     protected AnimSpeedCtrl AnimatorSpeedCtrl = new AnimSpeedCtrl();
 
-    public void Setup(PlayerCtrl ctrl) {
-        Name = GetType().Name;
-        _ctrl = ctrl;
-        _animator = ctrl.AnimStates;
-        _joints = ctrl.Joints;
-        _transitionList = new List<TransitionBase>();
-    }
-
-    protected void CreateWpon() {
-    }
-
     public virtual void Init() {
     }
 
@@ -38,5 +29,25 @@ public abstract class AnimatorState {
     }
 
     public virtual void FixUpdate() {
+    }
+
+    public static void SetupAll(object machine, PlayerCtrl ctrl) {
+        foreach (FieldInfo f in machine.GetType().GetFields())
+            if (!f.FieldType.IsAbstract) {
+                AnimatorState state = (AnimatorState)Activator.CreateInstance(f.FieldType);
+                state._ctrl = ctrl;
+                state._animator = ctrl.AnimStates;
+                f.SetValue(machine, state);
+            }
+    }
+
+    public static void Enter(ref AnimatorState cur, AnimatorState state) {
+        cur?.End();
+        cur = state;
+        state.Init();
+        if (cur == state) state.Start();
+    }
+
+    protected void CreateWpon() {
     }
 }

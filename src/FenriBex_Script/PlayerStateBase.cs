@@ -8,9 +8,8 @@ public abstract class PlayerStateBase {
         private set;
     }
 
-    public void Setup(PlayerCtrl ctrl, PlayerState name) {
+    public void Setup(PlayerCtrl ctrl) {
         _ctrl = ctrl;
-        Name = name;
     }
 
     public abstract void Init(string param);

@@ -1,6 +1,3 @@
-using System;
-using System.Reflection;
-
 public class UpperStateMachine
 {
     public State_UpperRun UpperRun;
@@ -29,21 +26,8 @@ public class UpperStateMachine
     private AnimatorState _curState;
     public AnimatorState CurState => _curState;
 
-    public void Init(PlayerCtrl ctrl){
-        foreach (FieldInfo f in GetType().GetFields())
-            if (!f.FieldType.IsAbstract) {
-                AnimatorState state = (AnimatorState)Activator.CreateInstance(f.FieldType);
-                state.Setup(ctrl);
-                f.SetValue(this, state);
-            }
-        SetCurState(UpperIdle);
-    }
-    public void SetCurState(AnimatorState state){
-        _curState?.End();
-        _curState = state;
-        state.Init();
-        if (_curState == state) state.Start();
-    }
+    public void Init(PlayerCtrl ctrl){ AnimatorState.SetupAll(this, ctrl); SetCurState(UpperIdle); }
+    public void SetCurState(AnimatorState state){ AnimatorState.Enter(ref _curState, state); }
     public void OnUpdate(){ _curState.Update(); }
     public void OnFixedUpdate(){ _curState.FixUpdate(); }
     void OnAnimationFinish(string animaName){}

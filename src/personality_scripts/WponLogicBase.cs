@@ -72,7 +72,6 @@ public abstract class WponLogicBase:MonoBehaviour
     void GetColliders() { }
     public virtual void PlayAttackClip() { }
     public virtual void PlayHitClip() { }
-    // asked by the weapon states (fighter area)
     public float CombatValue;
     public void CalculateCombatValue(float value) { CombatValue += value; }
     public void ResumeColor() { }

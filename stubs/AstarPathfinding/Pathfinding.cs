@@ -30,9 +30,7 @@ namespace Pathfinding
 
 	public class GridGraph
 	{
-		public Vector3 center;
 		public int width = 100, depth = 100;
-		public float nodeSize = 1f;
 		GraphNode[] nodes;
 
 		// A node is walkable when a ray cast down from above it hits a collider; with no collider under the grid, all are.
@@ -43,7 +41,7 @@ namespace Pathfinding
 			for (int z = 0; z < depth; z++)
 				for (int x = 0; x < width; x++)
 				{
-					Vector3 p = center + new Vector3((x - (width - 1) * 0.5f) * nodeSize, 0f, (z - (depth - 1) * 0.5f) * nodeSize);
+					Vector3 p = new Vector3(x - (width - 1) * 0.5f, 0f, z - (depth - 1) * 0.5f);
 					bool hit = Physics.Raycast(p + Vector3.up * 100f, Vector3.down, out RaycastHit h, 200f);
 					nodes[z * width + x] = new GraphNode { position = hit ? h.point : p, Walkable = hit };
 					any |= hit;
@@ -69,7 +67,7 @@ namespace Pathfinding
 		public IEnumerable<Vector3> GetWalkableNodes(Vector3 position)
 		{
 			if (nodes == null) Scan();
-			float r = nodeSize * 1.01f;
+			const float r = 1.01f;
 			foreach (GraphNode n in nodes)
 				if (n.Walkable && Mathf.Abs(n.position.x - position.x) <= r && Mathf.Abs(n.position.z - position.z) <= r)
 					yield return n.position;

@@ -3,15 +3,12 @@ namespace BehaviorDesigner.Runtime
 {
 	public abstract class SharedVariable
 	{
-		public string Name { get; set; }
-		public abstract object GetValue();
 		public abstract void SetValue(object value);
 	}
 
 	public abstract class SharedVariable<T> : SharedVariable
 	{
 		public T Value { get; set; }
-		public override object GetValue() => Value;
 		public override void SetValue(object value) => Value = (T)value;
 	}
 }

@@ -12,7 +12,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 		protected Transform transform;
 		internal bool interrupted;
 
-		public BehaviorTree Owner { get; private set; }
+		internal BehaviorTree Owner { get; private set; }
 
 		internal void Bind(BehaviorTree owner)
 		{

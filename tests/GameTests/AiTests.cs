@@ -1,37 +1,25 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
+using System.Linq;
 using ARP.APR.Scripts;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using Framework.Managers;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 using Object = UnityEngine.Object;
 
 // AI fighters (issue 7): behaviour tasks run by a BehaviorTree on the AI fighter view, the APR controller, contacts, events.
 public class AiTests
 {
-	// Loads the AI fighter view with the given task list (null keeps the view's own tree) and places it in the scene.
-	static APRController Fighter(string[] tasks, Vector3 pos = default, Action<APRController> setup = null)
+	// The AI fighter view with the given task list (null keeps the view's own tree), set up before its Awake.
+	static APRController Fighter(string[] tasks, Action<APRController> setup = null)
 	{
 		GameObject prefab = Resources.Load<GameObject>("AIFighter");
 		if (tasks != null) prefab.GetComponent<BehaviorTree>().taskTypes = new List<string>(tasks);
 		setup?.Invoke(prefab.GetComponent<APRController>());
-		APRController c = Object.Instantiate(prefab).GetComponent<APRController>();
-		c.transform.position = pos;
-		return c;
-	}
-
-	// The level's part: a scanned A* grid (all walkable, y = 0).
-	static void Astar() => new GameObject("A*").AddComponent<AstarPath>().Scan();
-
-	static GameObject Box(string name, Vector3 pos, float size)
-	{
-		var g = new GameObject(name);
-		g.transform.position = pos;
-		g.AddComponent<BoxCollider>().size = Vector3.one * size;
-		return g;
+		return Object.Instantiate(prefab).GetComponent<APRController>();
 	}
 
 	static TaskStatus Status(APRController c) => c.GetComponent<BehaviorTree>().tasks[0].OnUpdate();
@@ -39,45 +27,36 @@ public class AiTests
 	[Fact]
 	public void AttackTasksSendTheirStateInputsInTurn()
 	{
-		PlayerLoop.Reset();
+		Fresh();
 		var c = Fighter(new[] { "Behaviour_PlayPunch", "Behaviour_PlayHeadAtk", "Behaviour_PlayKickAtk", "Behaviour_PlayCatch",
 			"Behaviour_PlayThrow", "Behaviour_PlayTornadoThrow", "Behaviour_PlayWpon" });
 		int[][] expected = { new[] { 13, 14, 15, 16, 17 }, new[] { 3, 4, 5, 6, 7 }, new[] { 10, 11 }, new[] { 6 }, new[] { 1, 19 }, new[] { 20, 21 }, new[] { 12, 18 } };
 		for (int round = 0; round < 3; round++)
 			foreach (int[] ids in expected)
 			{
-				PlayerLoop.RunFrame(1f / 60f);
+				PlayerLoop.RunFrame(Frame);
 				Assert.Contains(c.CurrentStateType, ids);
 			}
 	}
 
 	[Fact]
-	public void TaskWithoutControllerSucceedsAndDoesNothing()
+	public void TasksWithADeadControllerOrNoneSucceedAndSendNothing()
 	{
-		PlayerLoop.Reset();
+		Fresh();
+		var c = Fighter(new[] { "Behaviour_PlayPunch", "Behaviour_PlayHeadAtk", "Behaviour_PlayKickAtk", "Behaviour_PlayThrow" }, p => p.Hp = 0);
 		var go = new GameObject("Tree");
 		go.SetActive(false);
 		var tree = go.AddComponent<BehaviorTree>();
 		tree.taskTypes.Add("Behaviour_PlayThrow");
 		go.SetActive(true);
-		PlayerLoop.Run(0.1f);
-		Assert.Equal(TaskStatus.Success, tree.tasks[0].OnUpdate());
-	}
-
-	[Fact]
-	public void DeadControllerGetsNoAttackInputs()
-	{
-		PlayerLoop.Reset();
-		var c = Fighter(new[] { "Behaviour_PlayPunch", "Behaviour_PlayHeadAtk", "Behaviour_PlayKickAtk", "Behaviour_PlayThrow" }, default, p => p.Hp = 0);
 		PlayerLoop.Run(0.2f);
-		Assert.Equal(0, c.CurrentStateType);
-		Assert.Equal(TaskStatus.Success, Status(c));
+		Assert.Equal((0, TaskStatus.Success, TaskStatus.Success), (c.CurrentStateType, Status(c), tree.tasks[0].OnUpdate()));
 	}
 
 	[Fact]
 	public void BlockedHandMakesThrowAndWeaponTasksSendTwo()
 	{
-		PlayerLoop.Reset();
+		Fresh();
 		var c = Fighter(new[] { "Behaviour_PlayThrow", "Behaviour_PlayTornadoThrow", "Behaviour_PlayWpon" });
 		c.transform.Find("HandL").GetComponent<HandContact>().hasJoint = true;
 		Box("Wall", new Vector3(-0.5f, 0.3f, 0.3f), 0.1f);
@@ -85,7 +64,7 @@ public class AiTests
 		Assert.True(c.IsBlock());
 		for (int i = 0; i < 6; i++)
 		{
-			PlayerLoop.RunFrame(1f / 60f);
+			PlayerLoop.RunFrame(Frame);
 			Assert.Equal(2, c.CurrentStateType);
 		}
 		c.SM.StateInput(13, true);
@@ -95,9 +74,9 @@ public class AiTests
 	[Fact]
 	public void MoveToDropPointBoostsAndWalksToThePathEnd()
 	{
-		PlayerLoop.Reset();
-		Astar();
-		var c = Fighter(new[] { "Behaviour_MoveToDropPoint needAstar=true" }, default, p => p.Destination = new Vector3(10f, 0f, 0f));
+		Fresh();
+		Grid(100).Scan();
+		var c = Fighter(new[] { "Behaviour_MoveToDropPoint needAstar=true" }, p => p.Destination = new Vector3(10f, 0f, 0f));
 		PlayerLoop.Run(1f);
 		Assert.InRange(c.transform.position.x, 3.5f, 4.5f); // walk speed 2, doubled by TurboMove
 		PlayerLoop.Run(2f);
@@ -108,9 +87,9 @@ public class AiTests
 	[Fact]
 	public void MoveToClimbPointSucceedsWhenTheMoverStops()
 	{
-		PlayerLoop.Reset();
-		Astar();
-		var c = Fighter(new[] { "Behaviour_MoveToClimbPoint needAstar=true" }, default, p => p.Destination = new Vector3(3f, 0f, 0f));
+		Fresh();
+		Grid(100).Scan();
+		var c = Fighter(new[] { "Behaviour_MoveToClimbPoint needAstar=true" }, p => p.Destination = new Vector3(3f, 0f, 0f));
 		PlayerLoop.Run(0.5f);
 		Assert.True(c.SM.NavMeshPlayer.IsMoving);
 		Assert.NotEqual(TaskStatus.Success, Status(c));
@@ -123,14 +102,13 @@ public class AiTests
 	[Fact]
 	public void MoveToSafePointFleesTheOpponentUntilDead()
 	{
-		PlayerLoop.Reset();
+		Fresh();
 		var threat = new GameObject("Threat").AddComponent<APRController>();
 		threat.transform.position = new Vector3(3f, 0f, 0f);
 		var c = Fighter(null);
 		PlayerLoop.Run(2f);
 		Assert.True(c.transform.position.x < -3f);
-		Assert.Equal(Vector3.right, c.RuntimeData.CurrentEscapeDirection);
-		Assert.Equal(TaskStatus.Failure, Status(c));
+		Assert.Equal((Vector3.right, TaskStatus.Failure), (c.RuntimeData.CurrentEscapeDirection, Status(c)));
 		c.Hp = 0;
 		Assert.Equal(TaskStatus.Success, Status(c));
 	}
@@ -139,9 +117,9 @@ public class AiTests
 	static void OnHand(object[] a) => handBlocks.Add(a);
 	static void OnBlood(object[] a) => bloods.Add(a);
 
-	static APRController ContactScene(int state, bool joint)
+	static APRController ContactScene(int state, bool joint, bool listen = true)
 	{
-		PlayerLoop.Reset();
+		Fresh();
 		handBlocks.Clear();
 		bloods.Clear();
 		var c = Fighter(new string[0]);
@@ -149,8 +127,11 @@ public class AiTests
 		if (state != 0) c.SM.StateInput(state, true);
 		Box("Wall", new Vector3(-0.5f, 0.3f, 0.3f), 0.1f);
 		Box("Bullet", Vector3.zero, 0.2f);
-		EventSys.Instance.notify.add<object[]>(Events.OnHandBlock, OnHand);
-		EventSys.Instance.notify.add<object[]>(Events.OnGunBlood, OnBlood);
+		if (listen)
+		{
+			EventSys.Instance.notify.add<object[]>(Events.OnHandBlock, OnHand);
+			EventSys.Instance.notify.add<object[]>(Events.OnGunBlood, OnBlood);
+		}
 		try { PlayerLoop.Run(0.1f); }
 		finally
 		{
@@ -175,25 +156,18 @@ public class AiTests
 	public void ImpactIgnoredInStates9And103AndHandWithoutJointSilent(int state)
 	{
 		var c = ContactScene(state, false);
-		Assert.Empty(handBlocks);
-		Assert.Empty(bloods);
-		Assert.Equal(state, c.CurrentStateType);
-		Assert.False(c.IsBlock());
+		Assert.Empty(handBlocks.Concat(bloods));
+		Assert.Equal((state, false), (c.CurrentStateType, c.IsBlock()));
 	}
 
 	[Fact]
 	public void ImpactWithNoBloodListenerStillHitsTheFighter()
 	{
-		PlayerLoop.Reset();
-		var c = Fighter(new string[0]);
-		Box("Bullet", Vector3.zero, 0.2f);
-		TextWriter old = Console.Out;
-		var log = new StringWriter();
-		Console.SetOut(log);
-		try { PlayerLoop.Run(0.1f); } finally { Console.SetOut(old); }
+		APRController c = null;
+		string log = Logged(() => c = ContactScene(0, false, false));
 		Assert.Equal(12, c.CurrentStateType);
-		Assert.Contains("[Error] ImpactContact", log.ToString());
-		Assert.DoesNotContain("[Exception]", log.ToString());
+		Assert.Contains("[Error] ImpactContact", log);
+		Assert.DoesNotContain("[Exception]", log);
 	}
 
 	static void Holds<T>(T expected, SharedVariable<T> shared) => Assert.Equal(expected, shared.Value);
@@ -201,30 +175,26 @@ public class AiTests
 	[Fact]
 	public void SharedVariablesConvertFromTheirValues()
 	{
-		PlayerLoop.Reset();
+		Fresh();
 		var go = new GameObject("G");
-		var col = go.AddComponent<BoxCollider>();
-		var beh = go.AddComponent<BehaviorTree>();
+		Collider col = go.AddComponent<BoxCollider>();
+		Behaviour beh = go.AddComponent<BehaviorTree>();
+		Transform tr = go.transform;
 		var mat = new Material();
 		var curve = new AnimationCurve();
 		var gos = new List<GameObject> { go };
 		var objs = new List<Object> { go };
-		var trs = new List<Transform> { go.transform };
-		LayerMask mask = 5;
-		SharedBool b = true; SharedFloat f = 2.5f; SharedInt i = 7; SharedUInt u = 7u; SharedString s = "s";
-		SharedGameObject g = go; SharedTransform t = go.transform; SharedMaterial m = mat; SharedCollider c = col;
-		SharedAnimationCurve ac = curve; SharedGameObjectList gl = gos; SharedObjectList ol = objs; SharedTransformList tl = trs;
-		SharedColor co = Color.red; SharedLayerMask lm = mask; SharedQuaternion q = Quaternion.identity; SharedRect r = new Rect(1, 2, 3, 4);
-		SharedVector2 v2 = Vector2.one; SharedVector2Int v2i = new Vector2Int(1, 2); SharedVector3 v3 = Vector3.one;
-		SharedVector3Int v3i = new Vector3Int(1, 2, 3); SharedVector4 v4 = new Vector4(1, 2, 3, 4);
-		Holds(true, b); Holds(2.5f, f); Holds(7, i); Holds(7u, u); Holds("s", s);
-		Holds(go, g); Holds(go.transform, t); Holds(mat, m); Holds<Collider>(col, c);
-		Holds(curve, ac); Holds(gos, gl); Holds(objs, ol); Holds(trs, tl);
-		Holds(Color.red, co); Assert.Equal(5, lm.Value.value); Holds(Quaternion.identity, q); Holds(new Rect(1, 2, 3, 4), r);
-		Holds(Vector2.one, v2); Holds(new Vector2Int(1, 2), v2i); Holds(Vector3.one, v3);
-		Holds(new Vector3Int(1, 2, 3), v3i); Holds(new Vector4(1, 2, 3, 4), v4);
-		Holds<Behaviour>(beh, (SharedBehaviour)(Behaviour)beh);
-		Holds<Object>(go, (SharedObject)(Object)go);
+		var trs = new List<Transform> { tr };
+		var rect = new Rect(1, 2, 3, 4);
+		var v2i = new Vector2Int(1, 2);
+		var v3i = new Vector3Int(1, 2, 3);
+		var v4 = new Vector4(1, 2, 3, 4);
+		Holds(true, (SharedBool)true); Holds(2.5f, (SharedFloat)2.5f); Holds(7, (SharedInt)7); Holds(7u, (SharedUInt)7u); Holds("s", (SharedString)"s");
+		Holds(go, (SharedGameObject)go); Holds(tr, (SharedTransform)tr); Holds(mat, (SharedMaterial)mat); Holds(col, (SharedCollider)col);
+		Holds(curve, (SharedAnimationCurve)curve); Holds(gos, (SharedGameObjectList)gos); Holds(objs, (SharedObjectList)objs); Holds(trs, (SharedTransformList)trs);
+		Holds(Color.red, (SharedColor)Color.red); Assert.Equal(5, ((SharedLayerMask)(LayerMask)5).Value.value); Holds(Quaternion.identity, (SharedQuaternion)Quaternion.identity);
+		Holds(rect, (SharedRect)rect); Holds(Vector2.one, (SharedVector2)Vector2.one); Holds(Vector3.one, (SharedVector3)Vector3.one);
+		Holds(v2i, (SharedVector2Int)v2i); Holds(v3i, (SharedVector3Int)v3i); Holds(v4, (SharedVector4)v4);
+		Holds(beh, (SharedBehaviour)beh); Holds<Object>(go, (SharedObject)(Object)go);
 	}
 }
-

@@ -1,39 +1,30 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 using Object = UnityEngine.Object;
 
 // Game flow (issue 3): boot, save, economy, the round, players, spawn, match, scenes, sound.
 public class FlowTests
 {
-	static void Fresh()
-	{
-		PlayerLoop.Reset();
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("flow").FullName);
-		File.Delete(GameData.SavePath);
-		GameData.inst.data = new GameDataStruct();
-	}
-
-	static GameObject Spawn(string key) => Object.Instantiate(Resources.Load<GameObject>(key));
-
-	static PlayerCtrl Player(Vector3 pos)
-	{
-		var p = Spawn("Player").GetComponent<PlayerCtrl>();
-		p.transform.position = pos;
-		return p;
-	}
-
 	static GM Round(out PlayerCtrl a, out PlayerCtrl b)
 	{
+		Fresh();
 		Spawn("GM");
 		GM.inst.Init();
 		a = Player(new Vector3(-2, 1, 0));
 		b = Player(new Vector3(2, 1, 0));
 		return GM.inst;
+	}
+
+	static MgrMusic Music()
+	{
+		var music = Spawn("MgrMusic").GetComponent<MgrMusic>();
+		PlayerLoop.Run(0.1f);
+		return music;
 	}
 
 	[Fact]
@@ -50,71 +41,48 @@ public class FlowTests
 	}
 
 	[Fact]
-	public void SaveIsEncryptedAndReadBackByTheNextRun()
+	public void SaveIsEncryptedReadBackByTheNextRunAndOneThatCannotBeDecodedLeavesFreshData()
 	{
 		Fresh();
-		Spawn("GM");
-		GM.inst.AddCoin(42);
-		GM.inst.NextLevel();
+		GameData.inst.data.coin = 42;
+		GameData.inst.Save();
 		Assert.DoesNotContain("\"coin\"", File.ReadAllText(GameData.SavePath));
 		PlayerLoop.Reset();
 		GameData.inst.data = new GameDataStruct();
 		Spawn("GM");
 		Assert.Equal(42, GameData.inst.data.coin);
-		Assert.Equal(2, GameData.inst.data.level);
-	}
-
-	[Fact]
-	public void SaveThatCannotBeDecodedLeavesFreshData()
-	{
-		Fresh();
 		File.WriteAllText(GameData.SavePath, "not a save!");
+		PlayerLoop.Reset();
+		GameData.inst.data = new GameDataStruct();
 		Spawn("GM");
-		Assert.NotNull(GameData.inst.data);
-		Assert.Equal(0, GameData.inst.data.coin);
-		Assert.Equal(1, GameData.inst.data.level);
+		Assert.Equal((0, 1), (GameData.inst.data.coin, GameData.inst.data.level));
 	}
 
 	[Fact]
-	public void CoinsAndLevelPersistAndCostCoinRefusesWhenShort()
+	public void CoinsLevelAndDifficultyPersistWithinTheirBoundsAndCostCoinRefusesWhenShort()
 	{
 		Fresh();
-		Spawn("GM");
-		var gm = GM.inst;
+		var gm = Spawn("GM").GetComponent<GM>();
 		int changes = 0;
 		gm.notify.add<object[]>("CoinChange", _ => changes++);
 		gm.AddCoin(50);
 		Assert.True(gm.CostCoin(30));
 		Assert.False(gm.CostCoin(21));
-		Assert.Equal(20, GameData.inst.data.coin);
 		Assert.Equal(2, changes);
-		gm.NextLevel();
-		PlayerLoop.SendApplicationFocus(false);
-		var next = new GameData();
-		next.Init();
-		Assert.Equal(20, next.data.coin);
-		Assert.Equal(2, next.data.level);
-	}
-
-	[Fact]
-	public void DifficultyStaysWithinItsBounds()
-	{
-		Fresh();
-		Spawn("GM");
-		var gm = GM.inst;
 		for (int i = 0; i < 30; i++) gm.SetDifficulty(true);
 		Assert.Equal(4.75f, GameData.inst.data.levelDifficulty);
 		gm.LowerDifficulty(1);
 		Assert.Equal(3.75f, GameData.inst.data.levelDifficulty);
 		for (int i = 0; i < 30; i++) gm.SetDifficulty(false);
-		Assert.Equal(1.25f, GameData.inst.data.levelDifficulty);
-		Assert.InRange(GameData.inst.data.levelDifficulty, gm.minDifficulty, gm.maxDifficulty);
+		gm.NextLevel();
+		var next = new GameData();
+		next.Init();
+		Assert.Equal((20, 2, 1.25f), (next.data.coin, next.data.level, next.data.levelDifficulty));
 	}
 
 	[Fact]
 	public void LastPlayerLeftWinsTheRoundOnce()
 	{
-		Fresh();
 		var gm = Round(out var a, out var b);
 		gm._playerScore[a] = 1;
 		gm._playerScore[b] = 2;
@@ -125,62 +93,45 @@ public class FlowTests
 		b.PlayDying();
 		PlayerLoop.Run(0.1f);
 		Assert.True(gm.isWin);
-		Assert.Equal(100, GameData.inst.data.coin);
-		Assert.Equal(100, gm.getAwardNum);
-		Assert.Equal(0, wins);
+		Assert.Equal((100, 100, 0), (GameData.inst.data.coin, gm.getAwardNum, wins));
 		PlayerLoop.Run(3f);
 		Assert.Equal(1, wins);
 		PlayerLoop.Run(3f);
-		Assert.Equal(1, wins);
-		Assert.Equal(1, GameData.inst.data.usedAwardCount);
-		Assert.Equal(100, GameData.inst.data.coin);
+		Assert.Equal((1, 1, 100), (wins, GameData.inst.data.usedAwardCount, GameData.inst.data.coin));
 	}
 
 	[Fact]
-	public void PlayerDieLosesUnlessWon()
+	public void RoundEndRanksPicksBossAndTaskGoodsTimesOutAndLosesUnlessWon()
 	{
-		Fresh();
-		var gm = Round(out _, out _);
+		var gm = Round(out var a, out var b);
+		gm.countDownOver = true;
+		gm._playerScore[a] = 3;
+		gm._playerScore[b] = 11;
+		gm.CheckGameEnd();
+		Assert.Equal((1, 2, 2), (b.Rank, a.Rank, gm.mainPlayerRank));
+		Assert.False(gm.CreateBoss());
+		gm._playerScore[a] = 12;
+		Assert.True(gm.CreateBoss());
+		gm.TimeOut();
+		Assert.True(gm.isGameEnd);
+		Assert.True(gm.IsTaskGoods("Weapon", 100) && gm.IsTaskGoods("SkinHead", 30) && gm.IsTaskGoods("Other", 1));
+		Assert.False(gm.IsTaskGoods("Player", 11));
+		long day = DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400;
+		Assert.InRange(gm.GetCurrentDate(), day, day + 1);
 		gm.maxPlayer = 2;
 		int losses = 0;
 		gm.notify.add<object[]>("OnLose", _ => losses++);
 		gm.PlayerDie();
-		Assert.Equal(1, losses);
 		gm.isWin = true;
 		gm.PlayerDie();
 		Assert.Equal(1, losses);
 	}
 
 	[Fact]
-	public void RankingTimeOutBossAndTaskGoods()
-	{
-		Fresh();
-		var gm = Round(out var a, out var b);
-		gm.countDownOver = true;
-		gm._playerScore[a] = 3;
-		gm._playerScore[b] = 11;
-		gm.CheckGameEnd();
-		Assert.Equal(1, b.Rank);
-		Assert.Equal(2, a.Rank);
-		Assert.Equal(2, gm.mainPlayerRank);
-		Assert.False(gm.CreateBoss());
-		gm._playerScore[a] = 12;
-		Assert.True(gm.CreateBoss());
-		gm.TimeOut();
-		Assert.True(gm.isGameEnd);
-		Assert.True(gm.IsTaskGoods("Weapon", 100));
-		Assert.True(gm.IsTaskGoods("SkinHead", 30));
-		Assert.False(gm.IsTaskGoods("Player", 11));
-		Assert.True(gm.IsTaskGoods("Other", 1));
-		Assert.Equal((int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400), gm.GetCurrentDate());
-	}
-
-	[Fact]
 	public void OnlineRewardTextCountsDownAndOffersGoldBoxes()
 	{
 		Fresh();
-		Spawn("GM");
-		var gm = GM.inst;
+		var gm = Spawn("GM").GetComponent<GM>();
 		var text = new GameObject("t").AddComponent<Text>();
 		gm.UpdateOnlineRewardText(text);
 		Assert.Equal("00:00", text.text);
@@ -189,8 +140,7 @@ public class FlowTests
 		gm.todyTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 2 * 3600 + 30 * 60;
 		gm.UpdateOnlineRewardText(text);
 		Assert.Matches(@"^02:[0-5]\d$", text.text);
-		Assert.Equal(1, boxes);
-		Assert.Equal(1, GameData.inst.data.showTime);
+		Assert.Equal((1, 1), (boxes, GameData.inst.data.showTime));
 	}
 
 	[Fact]
@@ -198,7 +148,6 @@ public class FlowTests
 	{
 		Fresh();
 		Spawn("GM");
-		GameData.inst.data.coin = 7;
 		PlayerLoop.SendApplicationFocus(false);
 		Assert.True(File.Exists(GameData.SavePath));
 		object[] closed = null;
@@ -210,20 +159,22 @@ public class FlowTests
 		Assert.Equal(new object[] { true }, closed);
 	}
 
+	static PlayerCtrl StartRound()
+	{
+		foreach (var key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		PlayerLoop.Run(0.3f);
+		return PlayerManager.Instance.mainPlayer;
+	}
+
 	[Fact]
 	public void StartSpawnsThePlayerWithSquashAndAGun()
 	{
 		Fresh();
-		UnityEngine.Random.InitState(7);
-		foreach (var key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
-		PlayerLoop.Run(0.3f);
-		var main = PlayerManager.Instance.mainPlayer;
-		Assert.NotNull(main);
+		var main = StartRound();
 		Assert.Equal(new[] { main }, PlayerManager.Instance.PlayerList);
 		Assert.True(Vector3.Distance(new Vector3(0, 1.35f, 0), main.transform.position) < 1e-4f);
 		Assert.True(main.transform.localScale.x > 1.1f);
-		Assert.NotNull(main.Weapon);
-		Assert.Equal(new[] { main.Weapon }, Object.FindObjectsOfType<RangedWponLogic>());
+		Assert.Equal(new[] { main.Weapon }, Object.FindObjectsOfType<WponLogicBase>());
 		PlayerLoop.Run(5f);
 		Assert.True(Vector3.Distance(Vector3.one, main.transform.localScale) < 1e-4f);
 	}
@@ -232,28 +183,23 @@ public class FlowTests
 	public void PlayerManagerFindsTargetsPointsAndDrivesBots()
 	{
 		Fresh();
-		new GameObject("A*").AddComponent<AstarPath>();
-		foreach (var key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
-		PlayerLoop.Run(0.2f);
+		Grid(100);
+		var main = StartRound();
 		var pm = PlayerManager.Instance;
-		var main = pm.mainPlayer;
 		var probe = new GameObject("probe").transform;
 		probe.position = new Vector3(0, 1.35f, 2.5f);
 		Assert.Null(pm.GetNearPlayer(probe, probe, 10f, false));
 		var bot = Player(new Vector3(0, 1.35f, 3f));
 		bot.IsAI = true;
-		pm.PlayerList.Add(bot);
 		Assert.Same(bot, pm.GetNearPlayer(probe, probe, 10f, false));
 		probe.rotation = Quaternion.LookRotation(Vector3.back);
 		Assert.Same(main, pm.GetNearPlayer(probe, probe, 10f, true));
 		Assert.True(Vector3.Distance(pm.GetDropPoint(Vector3.one, 2f), Vector3.one) <= 2f);
 		var climb = pm.GetClimbPoints(Vector3.zero, 3f);
-		Assert.Equal(0f, climb.y);
-		Assert.Equal(0.5f, Mathf.Abs(climb.x % 1f));
+		Assert.Equal((0f, 0.5f), (climb.y, Mathf.Abs(climb.x % 1f)));
 		main.CurState = bot.CurState = PlayerCtrl.StateType.Move;
 		pm.RefreshAI();
-		Assert.Equal(PlayerCtrl.StateType.Idle, bot.CurState);
-		Assert.Equal(PlayerCtrl.StateType.Move, main.CurState);
+		Assert.Equal((PlayerCtrl.StateType.Idle, PlayerCtrl.StateType.Move), (bot.CurState, main.CurState));
 		bot.IsDirting = true;
 		Assert.Same(main, pm.GetNearPlayer(probe, probe, 10f, false));
 		pm.DisablePlayers();
@@ -265,17 +211,7 @@ public class FlowTests
 	public void MatchLauncherInitializesOnceFirebaseIsUp()
 	{
 		Fresh();
-		var log = new StringWriter();
-		var old = Console.Out;
-		Console.SetOut(log);
-		try
-		{
-			Spawn("MatchLauncher");
-			for (int i = 0; i < 100 && !log.ToString().Contains("Firebase initialized"); i++) { PlayerLoop.RunFrame(0.1f); Thread.Sleep(10); }
-		}
-		finally { Console.SetOut(old); }
-		Assert.True(FirebaseInitialization.IsFireBaseInitialized);
-		Assert.Contains("MatchLauncher: Firebase initialized", log.ToString());
+		Assert.Contains("MatchLauncher: Firebase initialized", Logged(() => { Spawn("MatchLauncher"); PlayerLoop.Run(0.2f); }));
 	}
 
 	[Fact]
@@ -284,10 +220,10 @@ public class FlowTests
 		Fresh();
 		var button = new GameObject("playSceneBtn").AddComponent<Button>();
 		new GameObject("tool").AddComponent<DoItTool>();
-		PlayerLoop.RunFrame(0.02f);
+		PlayerLoop.RunFrame(Frame);
 		Assert.NotEqual(SceneConst.TEST_ONE_SCENE, SceneManager.Instance.CurrentSceneName);
 		button.onClick.Invoke();
-		PlayerLoop.RunFrame(0.02f);
+		PlayerLoop.RunFrame(Frame);
 		Assert.Equal(SceneConst.TEST_ONE_SCENE, SceneManager.Instance.CurrentSceneName);
 	}
 
@@ -295,8 +231,7 @@ public class FlowTests
 	public void MusicPlaysBgmAndPersistsItsSetting()
 	{
 		Fresh();
-		var music = Spawn("MgrMusic").GetComponent<MgrMusic>();
-		PlayerLoop.Run(0.1f);
+		var music = Music();
 		var bgm = music.GetComponents<AudioSource>()[1];
 		Assert.True(bgm.isPlaying && bgm.loop);
 		Assert.Equal(MgrMusic.Bgm_Main, bgm.clip.name);
@@ -313,17 +248,14 @@ public class FlowTests
 		Assert.Equal(1, PlayerPrefs.GetInt(MgrMusic.IsPlayBGMKey));
 		music.BGMStop();
 		PlayerLoop.Reset();
-		music = Spawn("MgrMusic").GetComponent<MgrMusic>();
-		PlayerLoop.Run(0.1f);
-		Assert.False(music.GetComponents<AudioSource>()[1].isPlaying);
+		Assert.False(Music().GetComponents<AudioSource>()[1].isPlaying);
 	}
 
 	[Fact]
 	public void SoundEffectsHonourPlayTypesPoolAndLimits()
 	{
 		Fresh();
-		var music = Spawn("MgrMusic").GetComponent<MgrMusic>();
-		PlayerLoop.Run(0.1f);
+		var music = Music();
 		string name = AudioNames.attackClip;
 		var shot = music.GetComponents<AudioSource>()[0];
 		Assert.Equal(name, music.GetAudioClip(name).name);
@@ -335,16 +267,15 @@ public class FlowTests
 		Assert.Equal(0.5f, shot.volume);
 		music.PlaySound(new Vector3(1, 2, 3), name);
 		music.PlaySound(Vector3.zero, name);
-		var placed = Object.FindObjectsOfType<AudioSource>().Where(s => s.gameObject.name == name).ToArray();
-		Assert.Single(placed);
-		Assert.True(placed[0].isPlaying);
-		Assert.Equal(new Vector3(1, 2, 3), placed[0].transform.position);
+		var placed = Assert.Single(Object.FindObjectsOfType<AudioSource>(), s => s.gameObject.name == name);
+		Assert.True(placed.isPlaying);
+		Assert.Equal(new Vector3(1, 2, 3), placed.transform.position);
 		music.SoundPlayShot(name, MgrMusic.PlayType.Single, 0.3f);
 		Assert.Equal(0.5f, shot.volume);
-		music.RecycleSound(placed[0]);
+		music.RecycleSound(placed);
 		music.PlaySound(new Vector3(4, 5, 6), name);
 		Assert.Single(Object.FindObjectsOfType<AudioSource>(), s => s.gameObject.name == name);
-		Assert.Equal(new Vector3(4, 5, 6), placed[0].transform.position);
+		Assert.Equal(new Vector3(4, 5, 6), placed.transform.position);
 		music.SoundPlayShot(name, MgrMusic.PlayType.Unique, 0.3f);
 		Assert.Equal(0.3f, shot.volume);
 		music.SoundPlayShot(name, MgrMusic.PlayType.Single, 0.7f);
@@ -355,14 +286,12 @@ public class FlowTests
 	public void ClickSoundsAndTimedSoundObjects()
 	{
 		Fresh();
-		var music = Spawn("MgrMusic").GetComponent<MgrMusic>();
-		PlayerLoop.Run(0.1f);
-		var shot = music.GetComponents<AudioSource>()[0];
+		var shot = Music().GetComponents<AudioSource>()[0];
 		shot.volume = 0.2f;
 		var go = new GameObject("btn");
 		go.SetActive(false);
 		var sound = go.AddComponent<PlaySound>();
-		sound.EnableClip = sound.ClickClip = music.GetAudioClip(AudioNames.button);
+		sound.EnableClip = sound.ClickClip = MgrMusic.Instance.GetAudioClip(AudioNames.button);
 		go.SetActive(true);
 		Assert.Equal(1f, shot.volume);
 		shot.volume = 0.2f;

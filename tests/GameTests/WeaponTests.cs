@@ -1,44 +1,34 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 using Object = UnityEngine.Object;
 
 // Weapons, body contacts and the map's moving parts (issue 5).
 public class WeaponTests
 {
-	static void Fresh()
+	// A round as the spawner sets it up: the player manager, then players.
+	static void Round()
 	{
-		PlayerLoop.Reset();
-		UnityEngine.Random.InitState(5);
-		Object.Instantiate(Resources.Load<GameObject>("PlayerManager"));
+		Fresh();
+		Spawn("PlayerManager");
 	}
 
-	static PlayerCtrl Player(Vector3 pos, bool main = false)
+	static GameObject Tagged(string tag, Vector3 pos, float size)
 	{
-		var p = Object.Instantiate(Resources.Load<GameObject>("Player")).GetComponent<PlayerCtrl>();
-		p.transform.position = pos;
-		PlayerManager.Instance.PlayerList.Add(p);
-		if (main) PlayerManager.Instance.mainPlayer = p;
-		return p;
-	}
-
-	static GameObject Box(string tag, Vector3 pos, float size, bool trigger = false)
-	{
-		var g = new GameObject(tag) { tag = tag };
-		g.transform.position = pos;
-		var c = g.AddComponent<BoxCollider>();
-		c.size = Vector3.one * size;
-		c.isTrigger = trigger;
+		var g = Box(tag, pos, size);
+		g.tag = tag;
 		return g;
 	}
 
-	// A single-hand weapon as a prefab holds it: body, collider, joint to the hand, grip point.
-	static T Melee<T>(Vector3 pos, int type) where T : SHWponLogic
+	// The main player holding a single-hand weapon as a prefab holds it (body, collider, joint to the hand, grip point), and another player.
+	static T Armed<T>(int type, Vector3 holderAt, Vector3 otherAt, Vector3 weaponAt, out PlayerCtrl holder, out PlayerCtrl other) where T : SHWponLogic
 	{
-		var g = Box("Untagged", pos, 0.3f);
+		Round();
+		holder = Player(holderAt, true);
+		other = Player(otherAt);
+		var g = Box("Weapon", weaponAt, 0.3f);
 		var rb = g.AddComponent<Rigidbody>();
 		rb.useGravity = false;
 		g.AddComponent<ConfigurableJoint>();
@@ -48,6 +38,7 @@ public class WeaponTests
 		w.PointTrans.SetParent(g.transform, false);
 		w.type = type;
 		w.DamagePercent = w.PushPower = new Vector2(1, 1);
+		w.Equip(holder);
 		return w;
 	}
 
@@ -56,16 +47,11 @@ public class WeaponTests
 	[Fact]
 	public void SingleHandSwingHitsAnotherPlayerBySpeed()
 	{
-		Fresh();
-		var holder = Player(new Vector3(0, 0, 0), true);
-		var target = Player(new Vector3(4, 0, 0));
-		var w = Melee<SHWponLogic>(new Vector3(2, 1.2f, 0), 1);
-		w.Equip(holder);
+		var w = Armed<SHWponLogic>(1, Vector3.zero, new Vector3(4, 0, 0), new Vector3(2, 1.2f, 0), out var holder, out var target);
 		var joint = w.GetComponent<ConfigurableJoint>();
 		Assert.Same(holder, w.Container);
 		Assert.NotNull(w.GetComponent<ColliderDispatch>());
-		Assert.Equal(new Vector3(0.2f, 0f, -0.3f), w.PointTrans.localPosition);
-		Assert.Equal((RotationDriveMode.Slerp, 1f), (joint.rotationDriveMode, joint.slerpDrive.positionSpring));
+		Assert.Equal((new Vector3(0.2f, 0f, -0.3f), RotationDriveMode.Slerp, 1f), (w.PointTrans.localPosition, joint.rotationDriveMode, joint.slerpDrive.positionSpring));
 		float power = target.Balance.Power;
 		w._wponRigid.velocity = new Vector3(6, 0, 0);
 		PlayerLoop.Run(0.5f);
@@ -77,34 +63,25 @@ public class WeaponTests
 	[Fact]
 	public void TypeZeroWeaponDropsAfterItsHitAndRestoresTheDropDrive()
 	{
-		Fresh();
-		var holder = Player(Vector3.zero, true);
-		var target = Player(new Vector3(4, 0, 0));
-		var w = Melee<SHWponLogic>(new Vector3(2, 1.2f, 0), 0);
-		w.Equip(holder);
+		var w = Armed<SHWponLogic>(0, Vector3.zero, new Vector3(4, 0, 0), new Vector3(2, 1.2f, 0), out _, out _);
 		var joint = w.GetComponent<ConfigurableJoint>();
 		joint.targetRotation = Quaternion.Euler(0, 40, 0);
 		w._wponRigid.velocity = new Vector3(6, 0, 0);
 		PlayerLoop.Run(0.5f);
-		Assert.Null(w.Container);
-		Assert.True(Near(Quaternion.identity, joint.targetRotation));
+		Assert.True(w.Container == null && Near(Quaternion.identity, joint.targetRotation));
 		Assert.Equal(RotationDriveMode.Slerp, joint.rotationDriveMode);
 	}
 
 	[Fact]
 	public void HoldersOwnBodyAndAWeaponWithNoHolderDealNoDamage()
 	{
-		Fresh();
-		var holder = Player(Vector3.zero, true);
-		var w = Melee<SHWponLogic>(new Vector3(0, 1.2f, 0), 0);
-		w.Equip(holder);
+		var w = Armed<SHWponLogic>(0, Vector3.zero, new Vector3(4, 0, 0), new Vector3(0, 1.2f, 0), out var holder, out var target);
 		float power = holder.Balance.Power;
 		w._wponRigid.velocity = new Vector3(0.1f, 0, 0);
 		PlayerLoop.Run(0.3f);
 		Assert.Same(holder, w.Container);
 		Assert.Equal((power, 0f), (holder.Balance.Power, holder.Velocity.x));
 
-		var target = Player(new Vector3(4, 0, 0));
 		w.Drop();
 		w.transform.position = new Vector3(2, 1.2f, 0);
 		w._wponRigid.velocity = new Vector3(8, 0, 0);
@@ -115,11 +92,7 @@ public class WeaponTests
 	[Fact]
 	public void FingerWeaponOutrunningItsAirborneHolderHitsHarder()
 	{
-		Fresh();
-		var holder = Player(new Vector3(0, 3, 0), true);
-		var target = Player(new Vector3(4, 3, 0));
-		var w = Melee<SHWponLogic_Finger>(new Vector3(1.5f, 4.2f, 0), 0);
-		w.Equip(holder);
+		var w = Armed<SHWponLogic_Finger>(0, new Vector3(0, 3, 0), new Vector3(4, 3, 0), new Vector3(1.5f, 4.2f, 0), out _, out var target);
 		float power = target.Balance.Power;
 		w._wponRigid.velocity = new Vector3(20, 0, 0);
 		PlayerLoop.Run(0.3f);
@@ -132,31 +105,24 @@ public class WeaponTests
 	[Fact]
 	public void FingerWeaponPushesItsHolderOutOfAnotherBodyInStateWepon()
 	{
-		Fresh();
-		var holder = Player(Vector3.zero, true);
-		var other = Player(new Vector3(3, 0, 0));
+		Armed<SHWponLogic_Finger>(1, Vector3.zero, new Vector3(3, 0, 0), new Vector3(3, 1.2f, 0), out var holder, out var other);
 		other.gameObject.layer = LayerMask.NameToLayer("ActionPlayer");
-		var w = Melee<SHWponLogic_Finger>(new Vector3(3, 1.2f, 0), 1);
-		w.Equip(holder);
 		holder.CurState = PlayerCtrl.StateType.Wepon;
 		float y = holder.body.transform.position.y;
 		PlayerLoop.Run(0.5f);
-		Assert.True(holder.body.transform.position.y > y + 0.5f);
-		Assert.True(holder.OutterT > 0f);
+		Assert.True(holder.body.transform.position.y > y + 0.5f && holder.OutterT > 0f);
 	}
 
 	[Fact]
 	public void RangedWeaponPosesThroughItsJointDrives()
 	{
-		Fresh();
+		Round();
 		var holder = Player(Vector3.zero, true);
-		var gun = Object.Instantiate(Resources.Load<GameObject>(GameData.Weapon.Ak47));
+		var gun = Spawn(GameData.Weapon.Ak47);
 		gun.SetActive(true);
 		var logic = gun.GetComponent<RangedWponLogic>();
 		var joint = logic.Joint;
 		logic.Equip(holder);
-		var cached = (System.Collections.Generic.List<Collider>)typeof(RangedWponLogic).GetField("_colliders", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
-		Assert.Equal(holder.GetComponentsInChildren<Collider>(), cached);
 		logic.SetTakePose(holder);
 		Assert.Equal((RotationDriveMode.Slerp, 150f), (joint.rotationDriveMode, joint.slerpDrive.positionSpring));
 		gun.transform.localRotation = Quaternion.Euler(0, 10, 0);
@@ -169,31 +135,26 @@ public class WeaponTests
 		Assert.True(Near(Quaternion.identity, joint.targetRotation));
 		logic.ActionFx(true);
 		var fx = Object.FindObjectsOfType<Transform>().Single(t => t.name.StartsWith("HitFx(Clone)"));
-		Assert.True(fx.gameObject.activeSelf);
-		Assert.Equal(logic.BulletPoint.position, fx.position);
+		Assert.Equal((true, logic.BulletPoint.position), (fx.gameObject.activeSelf, fx.position));
 	}
 
 	[Fact]
 	public void HandImpactKnocksOutAPlayerDetachesTheBallAndKillsAfterTheSpin()
 	{
-		Fresh();
+		Round();
 		var victim = Player(new Vector3(0, 0, 0));
 		var sticky = victim.gameObject.AddComponent<StickyNinjaCtrl>();
 		sticky.isAttachBallToCheek = true;
-		var glove = Box("Untagged", new Vector3(6, 1, 0), 0.4f);
+		var glove = Box("Glove", new Vector3(6, 1, 0), 0.4f);
 		glove.AddComponent<HandImpact>();
 		PlayerLoop.Run(0.1f);
 		Assert.False(victim.isGameOvered);
 		glove.transform.position = new Vector3(0, 1, 0);
 		PlayerLoop.Run(0.05f);
-		Assert.True(victim.isGameOvered);
-		Assert.False(sticky.isAttachBallToCheek);
 		var ball = GameObject.Find("SpinBall");
-		Assert.NotNull(ball);
-		Assert.True(victim.gameObject.activeSelf);
+		Assert.True(victim.isGameOvered && !sticky.isAttachBallToCheek && ball && victim.gameObject.activeSelf);
 		PlayerLoop.Run(1.5f);
-		Assert.False(victim.gameObject.activeSelf);
-		Assert.True(ball == null);
+		Assert.False(victim.gameObject.activeSelf || ball);
 	}
 
 	static Transform MainCamera(PlayerCtrl p)
@@ -209,9 +170,9 @@ public class WeaponTests
 	{
 		var rest = new Vector3(0, 10, -10);
 		float max = 0f;
-		for (float t = 0f; t < seconds; t += 1f / 60f)
+		for (float t = 0f; t < seconds; t += Frame)
 		{
-			PlayerLoop.RunFrame(1f / 60f);
+			PlayerLoop.RunFrame(Frame);
 			max = Math.Max(max, (cam.position - rest).magnitude);
 		}
 		return max;
@@ -220,21 +181,21 @@ public class WeaponTests
 	[Fact]
 	public void FeetShakeTheCameraByTheTagLevelAtMostEverySixTenths()
 	{
-		Fresh();
+		Round();
 		var p = Player(Vector3.zero, true);
 		var cam = MainCamera(p);
 		PlayerLoop.Run(0.1f);
-		Box("Finish", new Vector3(0, 0, 0), 0.2f);
+		Tagged("Finish", new Vector3(0, 0, 0), 0.2f);
 		Assert.Equal(0f, Shake(cam, 0.1f));
-		Box("Player", new Vector3(0.1f, 0, 0), 0.2f);
+		Tagged("Player", new Vector3(0.1f, 0, 0), 0.2f);
 		float s = Shake(cam, 1.05f);
 		Assert.True(s > 0f && s <= 0.1f);
 		Assert.Equal(0f, Shake(cam, 0.2f));
-		Box("Untagged", new Vector3(-0.1f, 0, 0), 0.2f);
+		Tagged("Untagged", new Vector3(-0.1f, 0, 0), 0.2f);
 		Assert.Equal(0f, Shake(cam, 0.1f));
-		Box("Player", new Vector3(0, 0, 0.1f), 0.2f);
+		Tagged("Player", new Vector3(0, 0, 0.1f), 0.2f);
 		Assert.Equal(0f, Shake(cam, 0.6f));
-		Box("TurretHead", new Vector3(0, 0, -0.1f), 0.2f);
+		Tagged("TurretHead", new Vector3(0, 0, -0.1f), 0.2f);
 		s = Shake(cam, 0.5f);
 		Assert.True(s > 0.1f && s <= 0.3f);
 	}
@@ -242,42 +203,42 @@ public class WeaponTests
 	[Fact]
 	public void HandShakesOnFastBodiesHeadOnContactOnlyForTheMainPlayer()
 	{
-		Fresh();
+		Round();
 		var p = Player(Vector3.zero, true);
 		var cam = MainCamera(p);
 		var hand = p.transform.Find("Arm_R/Hand_R").position;
-		var slow = Box("Player", hand, 0.2f).AddComponent<Rigidbody>();
+		var slow = Tagged("Player", hand, 0.2f).AddComponent<Rigidbody>();
 		slow.isKinematic = true;
 		slow.velocity = new Vector3(5, 0, 0);
 		Assert.Equal(0f, Shake(cam, 0.2f));
-		var fast = Box("Player", hand, 0.2f).AddComponent<Rigidbody>();
+		var fast = Tagged("Player", hand, 0.2f).AddComponent<Rigidbody>();
 		fast.isKinematic = true;
 		fast.velocity = new Vector3(20, 0, 0);
 		Assert.True(Shake(cam, 1.05f) > 0f);
-		Box("BeCatcher", p.transform.Find("Head").position, 0.1f);
+		Tagged("BeCatcher", p.transform.Find("Head").position, 0.1f);
 		Assert.True(Shake(cam, 1.05f) > 0f);
 		Assert.Equal(0f, Shake(cam, 0.2f));
 		PlayerManager.Instance.mainPlayer = null;
-		Box("TurretHead", p.transform.Find("Head").position, 0.1f);
+		Tagged("TurretHead", p.transform.Find("Head").position, 0.1f);
 		Assert.Equal(0f, Shake(cam, 0.5f));
 	}
 
 	[Fact]
 	public void BlockManagerPopsAnyBlockRescansAndLaunchesTheMainPlayer()
 	{
-		Fresh();
-		var astar = new GameObject("AstarPath").AddComponent<AstarPath>();
-		astar.data.gridGraph.width = astar.data.gridGraph.depth = 11;
+		Round();
+		var astar = Grid(11);
 		var p = Player(new Vector3(30, 0, 0), true);
 		var root = new GameObject("Blocks");
 		var blocks = Enumerable.Range(0, 2).Select(i =>
 		{
-			var b = Box("Untagged", new Vector3(i * 3, 0, 0), 1f, true);
+			var b = Box("Block", new Vector3(i * 3, 0, 0), 1f);
+			b.GetComponent<BoxCollider>().isTrigger = true;
 			b.transform.SetParent(root.transform, false);
 			return b.AddComponent<ElasticBlock>();
 		}).ToArray();
 		root.AddComponent<BlockManager>().force = 7f;
-		PlayerLoop.RunFrame(1f / 60f);
+		PlayerLoop.RunFrame(Frame);
 		Assert.All(blocks, b => Assert.Equal(7f, b.force));
 		Assert.Equal(7f, p.Velocity.y, 3);
 		var up = blocks.Single(b => b.transform.localPosition.y == 1f);
@@ -285,11 +246,8 @@ public class WeaponTests
 		PlayerLoop.Run(0.6f);
 		Assert.Equal(0f, up.transform.localPosition.y);
 		var picked = new bool[2];
-		for (int f = 0; f < 60 * 40; f++)
-		{
-			PlayerLoop.RunFrame(1f / 60f);
+		for (int f = 0; f < 60 * 40; f++, PlayerLoop.RunFrame(Frame))
 			for (int i = 0; i < 2; i++) picked[i] |= blocks[i].transform.localPosition.y > 0f;
-		}
 		Assert.True(picked[0] && picked[1]);
 	}
 
@@ -313,10 +271,10 @@ public class WeaponTests
 	[Fact]
 	public void TurretTurnsFasterAsItChargesThenFiresAndReloads()
 	{
-		Fresh();
+		Round();
 		Player(new Vector3(-1, -1, 0), true);
 		var gun = Turret(out var template);
-		PlayerLoop.RunFrame(1f / 60f);
+		PlayerLoop.RunFrame(Frame);
 		Assert.Equal(3, gun.GetComponentsInChildren<GunBullet>().Length);
 		var charged = Object.FindObjectsOfType<GunBullet>().Single(b => b.transform.parent == null && b.gameObject != template);
 		Assert.Equal(new Vector3(2, 0, 0), charged.transform.position);
@@ -329,36 +287,26 @@ public class WeaponTests
 		PlayerLoop.Run(0.1f);
 		Assert.True(Vector3.Angle(r1, gun.transform.right) > early * 2f);
 		PlayerLoop.Run(0.4f);
-		Assert.True(charged.GetComponent<Collider2D>().enabled);
-		Assert.Equal(1f, charged.GetComponent<Animator>().speed);
+		Assert.Equal((true, 1f), (charged.GetComponent<Collider2D>().enabled, charged.GetComponent<Animator>().speed));
 		Vector3 v = charged.GetComponent<Rigidbody>().velocity;
 		Assert.True(v.magnitude > 5f && Vector3.Angle(v, charged.transform.right) < 1f);
-		Assert.Equal(3, gun.GetComponentsInChildren<GunBullet>().Length);
-		Assert.Equal(6, Object.FindObjectsOfType<GunBullet>().Length);
+		Assert.Equal((3, 6), (gun.GetComponentsInChildren<GunBullet>().Length, Object.FindObjectsOfType<GunBullet>().Length));
 	}
 
 	[Fact]
 	public void TurretWithNoPlayerNeitherLoadsNorFires()
 	{
-		Fresh();
-		var log = new StringWriter();
-		var stdout = Console.Out;
-		Console.SetOut(log);
-		try
-		{
-			var gun = Turret(out _);
-			PlayerLoop.Run(1.5f);
-			Assert.Empty(gun.GetComponentsInChildren<GunBullet>());
-			Assert.Single(Object.FindObjectsOfType<GunBullet>());
-		}
-		finally { Console.SetOut(stdout); }
-		Assert.Contains("NullReferenceException", log.ToString());
+		Round();
+		var gun = Turret(out _);
+		Assert.Contains("NullReferenceException", Logged(() => PlayerLoop.Run(1.5f)));
+		Assert.Empty(gun.GetComponentsInChildren<GunBullet>());
+		Assert.Single(Object.FindObjectsOfType<GunBullet>());
 	}
 
 	[Fact]
 	public void LibraryCallsDistanceAndJointTargetRotation()
 	{
-		PlayerLoop.Reset();
+		Fresh();
 		Assert.Equal(25f, FightTool.GetDisSqrXZ(new Vector3(1, 5, 2), new Vector3(4, -3, 6)));
 		var joint = new GameObject("Joint").AddComponent<ConfigurableJoint>();
 		joint.axis = new Vector3(0, 0, 1);

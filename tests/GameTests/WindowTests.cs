@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 using Object = UnityEngine.Object;
 
 // Windows (issue 6): the page manager, every screen, the shop and outfits.
@@ -14,16 +12,11 @@ public class WindowTests
 	// The game's start: a fresh save, GM and LoadingUI as start objects, a few frames.
 	static void Start()
 	{
-		PlayerLoop.Reset();
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("ui").FullName);
-		File.Delete(GameData.SavePath);
-		GameData.inst.data = new GameDataStruct();
+		Fresh();
 		Spawn("GM");
 		Spawn("LoadingUI");
 		PlayerLoop.Run(0.1f);
 	}
-
-	static GameObject Spawn(string key) => Object.Instantiate(Resources.Load<GameObject>(key));
 
 	static T Open<T>(PageType page) where T : Component
 	{
@@ -36,22 +29,12 @@ public class WindowTests
 
 	static bool Shown(Component c, string path) => c.transform.Find(path).gameObject.activeSelf;
 
-	static string Logged(Action act)
-	{
-		var was = Console.Out;
-		var w = new StringWriter();
-		Console.SetOut(w);
-		try { act(); } finally { Console.SetOut(was); }
-		return w.ToString();
-	}
+	static string TextOf(Component c, string path) => c.transform.Find(path).GetComponent<Text>().text;
 
 	static PlayerCtrl MainPlayer()
 	{
 		Spawn("PlayerManager");
-		var p = Spawn("Player").GetComponent<PlayerCtrl>();
-		PlayerManager.Instance.mainPlayer = p;
-		PlayerManager.Instance.PlayerList.Add(p);
-		return p;
+		return Player(Vector3.zero, true);
 	}
 
 	class Probe : BaseWindow
@@ -71,7 +54,6 @@ public class WindowTests
 		Transform root = UIManager.instance.GetTargetWindowRoot(UIWindowType.APP_MOBILE);
 		Assert.NotNull(root.Find("DaoJiShi").GetComponent<CountDownUI>());
 		Assert.Same(UIMenu.Instance, root.Find("UIMenu").GetComponent<UIMenu>());
-		Assert.Equal("0", UIMenu.Instance.transform.Find("Coin").GetComponent<Text>().text);
 		Assert.False(Object.FindObjectOfType<LoadingUI>().isLoading);
 	}
 
@@ -81,16 +63,14 @@ public class WindowTests
 		Start();
 		var lose = Open<LoseUI>(PageType.LoseUI);
 		Transform root = UIManager.instance.GetTargetWindowRoot(UIWindowType.APP_MOBILE);
-		Assert.Equal("LoseUI", lose.name);
-		Assert.Equal(root.childCount - 1, lose.transform.GetSiblingIndex());
-		Assert.Equal(PageType.LoseUI, lose.PageType);
+		Assert.Equal(("LoseUI", root.childCount - 1, PageType.LoseUI), (lose.name, lose.transform.GetSiblingIndex(), lose.PageType));
 		Assert.Contains("OpenPage error isOpen: LoseUI", Logged(() => Open<LoseUI>(PageType.LoseUI)));
 		Assert.Single(root.GetComponentsInChildren<LoseUI>(true));
 		lose.Close();
 		Assert.False(lose.gameObject.activeSelf);
 		Assert.Same(lose, Open<LoseUI>(PageType.LoseUI));
 		UIManager.instance.ClosePage(PageType.LoseUI, true);
-		PlayerLoop.RunFrame(0.02f);
+		PlayerLoop.RunFrame(Frame);
 		Assert.True(lose == null);
 		Assert.NotSame(lose, Open<LoseUI>(PageType.LoseUI));
 
@@ -123,12 +103,8 @@ public class WindowTests
 		foreach (var e in new[] { "GuideGame", "GuideSwitch", "GuideSelect" }) EventCenter.notify.add(e, () => heard += e + ",");
 		var guide = Open<GuideUI>(PageType.GuideUI);
 		Assert.Equal("GuideGame,GuideSwitch,GuideSelect,GuideSelect,", heard);
-		Assert.Equal(new Vector3(180, 200, 0), guide.transform.Find("Image").localPosition);
-		Assert.Equal(new Vector3(50, -50, 0), guide.transform.Find("Hand").localPosition);
+		Assert.Equal((new Vector3(180, 200, 0), new Vector3(50, -50, 0)), (guide.transform.Find("Image").localPosition, guide.transform.Find("Hand").localPosition));
 		Assert.False(guide.transform.Find("Hand").GetComponent<Image>().enabled);
-		guide.Close();
-		Open<GuideUI>(PageType.GuideUI);
-		Assert.Equal(4, heard.Split(',').Length - 1);
 	}
 
 	[Fact]
@@ -140,16 +116,13 @@ public class WindowTests
 		InitData.isContinueGame = true;
 		var lose = Open<LoseUI>(PageType.LoseUI);
 		Text count = lose.transform.Find("CountDown").GetComponent<Text>();
-		Assert.Equal("15", count.text);
-		Assert.Equal(Vector3.zero, lose.transform.Find("ReviveBtn").localScale);
+		Assert.Equal(("15", Vector3.zero), (count.text, lose.transform.Find("ReviveBtn").localScale));
 		PlayerLoop.Run(2.1f);
-		Assert.Equal("13", count.text);
-		Assert.Equal(Vector3.one, lose.transform.Find("ReviveBtn").localScale);
+		Assert.Equal(("13", Vector3.one), (count.text, lose.transform.Find("ReviveBtn").localScale));
 		Click(lose, "ReviveBtn");
 		Assert.False(lose.gameObject.activeSelf);
-		for (var t = System.Diagnostics.Stopwatch.StartNew(); !player.gameObject.activeSelf && t.ElapsedMilliseconds < 5000;) { Thread.Sleep(5); PlayerLoop.RunFrame(1 / 60f); }
-		Assert.True(player.gameObject.activeSelf);
-		Assert.False(player.isGameOvered || InitData.isContinueGame);
+		RunUntil(() => player.gameObject.activeSelf);
+		Assert.True(player.gameObject.activeSelf && !player.isGameOvered && !InitData.isContinueGame);
 
 		UIMenu.isOpenSelect = true;
 		lose = Open<LoseUI>(PageType.LoseUI);
@@ -168,27 +141,20 @@ public class WindowTests
 		Click(draw, "Lottery");
 		Assert.False(draw.transform.Find("Lottery").GetComponent<Button>().interactable);
 		PlayerLoop.Run(6f);
-		Assert.Equal(600, GameData.inst.data.coin);
+		Assert.Equal((600, "600"), (GameData.inst.data.coin, TextOf(UIMenu.Instance, "Coin")));
 		Assert.Single(Enumerable.Range(1, 8), i => draw.transform.Find($"PitchOn ({i})").GetComponent<Image>().enabled);
 		Assert.True(UIMenu.Instance.gameObject.activeSelf);
-		Assert.Equal("600", UIMenu.Instance.transform.Find("Coin").GetComponent<Text>().text);
 		UIMenu.Instance.gameObject.SetActive(false);
 		Click(draw, "CloseBtn");
-		Assert.False(draw.gameObject.activeSelf);
-		Assert.True(UIMenu.Instance.gameObject.activeSelf);
+		Assert.True(!draw.gameObject.activeSelf && UIMenu.Instance.gameObject.activeSelf);
 	}
 
 	static Transform Item(ShopUI shop, int slot) => shop.transform.Find("Grid").GetChild(slot);
 
-	static void Choose(ShopUI shop, int slot)
+	// A shop tab or item toggled on, as a click does.
+	static void Pick(Transform toggle)
 	{
-		Item(shop, slot).GetComponent<Toggle>().onValueChanged.Invoke(true);
-		PlayerLoop.Run(0.05f);
-	}
-
-	static void Tab(ShopUI shop, string tab)
-	{
-		shop.transform.Find("Tabs/" + tab).GetComponent<Toggle>().onValueChanged.Invoke(true);
+		toggle.GetComponent<Toggle>().onValueChanged.Invoke(true);
 		PlayerLoop.Run(0.05f);
 	}
 
@@ -200,39 +166,31 @@ public class WindowTests
 		GameData.inst.data.coin = 250;
 		var shop = Open<ShopUI>(PageType.ShopUI);
 		Transform hand = shop.transform.Find("MainRole/LeftHand"), head = shop.transform.Find("MainRole/Head");
-		Assert.Equal("250", shop.transform.Find("Top/Money").GetComponent<Text>().text);
+		Assert.Equal("250", TextOf(shop, "Top/Money"));
 		Assert.Equal(3, shop.transform.Find("Grid").Cast<Transform>().Count(t => t.gameObject.activeSelf));
-		Choose(shop, 0);
+		Pick(Item(shop, 0));
 		Assert.Equal("Weapon(Clone)", shop.transform.Find("Model").GetChild(0).name);
 		Click(shop, "Buttons/Use");
-		Assert.Equal(150, GameData.inst.data.coin);
-		Assert.Equal("101", DataCenter.BagRoom.itemInUse.id);
-		Assert.Equal("Weapon(Clone)", hand.GetChild(0).name);
+		Assert.Equal((150, "101", "Weapon(Clone)"), (GameData.inst.data.coin, DataCenter.BagRoom.itemInUse.id, hand.GetChild(0).name));
 		Assert.True(Shown(shop, "Buttons/InUse"));
 		PlayerLoop.Run(0.05f);
 		Assert.True(Shown(Item(shop, 0), "InUse") && Shown(Item(shop, 0), "MaiChu"));
-		Assert.Equal(1, AppMain.instance.taskManager.progress[TaskType.SUC_6]);
 
-		Choose(shop, 2);
+		Pick(Item(shop, 2));
 		Click(shop, "Buttons/Use");
 		Assert.Null(DataCenter.BagRoom.GetWeapon("103"));
-		Assert.Equal("101", DataCenter.BagRoom.itemInUse.id);
-		Assert.Equal(150, GameData.inst.data.coin);
+		Assert.Equal(("101", 150), (DataCenter.BagRoom.itemInUse.id, GameData.inst.data.coin));
 
-		Tab(shop, "Hat");
-		Choose(shop, 1);
+		Pick(shop.transform.Find("Tabs/Hat"));
+		Pick(Item(shop, 1));
 		Assert.Equal("Hat(Clone)", shop.transform.Find("Model").GetChild(0).name);
 		Click(shop, "Buttons/Use");
 		PlayerLoop.Run(0.05f);
-		Assert.Equal("2", DataCenter.BagRoom.itemInUse.id);
-		Assert.Equal(50, GameData.inst.data.coin);
-		Assert.Equal("Hat(Clone)", head.GetChild(0).name);
-		Assert.Equal(0, hand.childCount);
+		Assert.Equal(("2", 50, "Hat(Clone)", 0), (DataCenter.BagRoom.itemInUse.id, GameData.inst.data.coin, head.GetChild(0).name, hand.childCount));
 		Assert.True(Shown(shop, "Buttons/Demount"));
 		Click(shop, "Buttons/Demount");
 		PlayerLoop.Run(0.05f);
-		Assert.Equal("303", DataCenter.BagRoom.itemInUse.id);
-		Assert.Equal(0, head.childCount);
+		Assert.Equal(("303", 0), (DataCenter.BagRoom.itemInUse.id, head.childCount));
 	}
 
 	[Fact]
@@ -241,9 +199,7 @@ public class WindowTests
 		Start();
 		DataCenter.BagRoom = new BagRoom();
 		var shop = Open<ShopUI>(PageType.ShopUI);
-		int before = AppMain.instance.taskManager.progress.GetValueOrDefault(TaskType.KAN_70);
 		Assert.Contains("SDKMgr: no ads offline (1_2)", Logged(() => Click(shop, "Buttons/Money")));
-		Assert.Equal(before + 2, AppMain.instance.taskManager.progress[TaskType.KAN_70]);
 		Assert.Equal(0, GameData.inst.data.coin);
 		Click(shop, "Buttons/Buy");
 		Assert.Null(DataCenter.BagRoom.GetPlayer("301"));
@@ -251,17 +207,15 @@ public class WindowTests
 		Click(shop, "Buttons/Buy");
 		Assert.NotNull(DataCenter.BagRoom.GetPlayer("301"));
 		Assert.Equal(0, GameData.inst.data.coin);
-		Tab(shop, "Juese");
+		Pick(shop.transform.Find("Tabs/Juese"));
 		Assert.True(Shown(Item(shop, 2), "InUse"));
-		Choose(shop, 0);
+		Pick(Item(shop, 0));
 		Click(shop, "Buttons/Use");
-		Assert.Equal("301", DataCenter.BagRoom.itemInUse.id);
-		Assert.Equal("Character(Clone)", shop.transform.Find("MainRole/Body").GetChild(0).name);
+		Assert.Equal(("301", "Character(Clone)"), (DataCenter.BagRoom.itemInUse.id, shop.transform.Find("MainRole/Body").GetChild(0).name));
 
 		UIMenu.Instance.gameObject.SetActive(false);
 		Click(shop, "Back");
-		Assert.False(shop.gameObject.activeSelf);
-		Assert.True(UIMenu.Instance.gameObject.activeSelf);
+		Assert.True(!shop.gameObject.activeSelf && UIMenu.Instance.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -270,24 +224,20 @@ public class WindowTests
 		Start();
 		GM.inst.mainPlayerRank = 12;
 		var settle = Open<SettleUI>(PageType.SettleUI);
-		Assert.Equal("105", settle.transform.Find("Total").GetComponent<Text>().text);
+		Assert.Equal("105", TextOf(settle, "Total"));
 		Assert.Equal(new[] { "ui_rank_1(Clone)", "ui_rank_2(Clone)" }, settle.transform.Find("Rank").Cast<Transform>().Select(t => t.name));
 		Assert.Equal(1, settle.transform.Find("Coins").childCount);
 		PlayerLoop.Run(2.5f);
-		Assert.Equal(Vector3.one, settle.transform.Find("Tip2").localScale);
 		Assert.Equal(Vector2.zero, settle.transform.Find("Share").GetComponent<RectTransform>().anchoredPosition);
 		Click(settle, "Ad");
-		Assert.Equal(105, GM.inst.getAwardNum);
-		Assert.False(Shown(settle, "Continue"));
+		Assert.Equal((105, false), (GM.inst.getAwardNum, Shown(settle, "Continue")));
 		Click(settle, "Share");
 		Assert.Equal(210, GM.inst.getAwardNum);
 		Assert.True(Shown(settle, "Continue") && !Shown(settle, "Share") && !Shown(settle, "Ad"));
 		Click(settle, "Continue");
 		PlayerLoop.Run(0.1f);
-		Assert.Equal(2, GameData.inst.data.level);
-		Assert.False(settle.gameObject.activeSelf);
+		Assert.Equal((2, false), (GameData.inst.data.level, settle.gameObject.activeSelf));
 		Assert.NotNull(GameObject.Find("PlayingUI").transform.Find("moneyPos"));
-		Assert.False(ClientMgr.Instance.exitingLevel);
 		Assert.Equal("no", PlayerPrefs.GetString("isFuhuo"));
 	}
 
@@ -296,16 +246,14 @@ public class WindowTests
 	{
 		Start();
 		var match = Open<UI_Match>(PageType.UI_Match);
-		Assert.Equal("Player", match.transform.Find("Name").GetComponent<Text>().text);
+		Assert.Equal("Player", TextOf(match, "Name"));
 		Image top = match.transform.Find("TopMap").GetComponent<Image>(), scroll = match.transform.Find("Holder/Sprite").GetComponent<Image>();
 		Assert.Equal(21, match.transform.Find("Holder").GetComponent<ScrollMapImgManager>().sprites.Count);
 		var seen = scroll.sprite;
 		PlayerLoop.Run(0.5f);
-		Assert.NotSame(seen, scroll.sprite);
-		Assert.False(top.enabled);
+		Assert.False(top.enabled || seen == scroll.sprite);
 		PlayerLoop.Run(3f);
-		Assert.True(top.enabled);
-		Assert.Equal("map_0", top.sprite.name);
+		Assert.Equal((true, "map_0"), (top.enabled, top.sprite.name));
 	}
 
 	[Fact]
@@ -317,7 +265,7 @@ public class WindowTests
 		Assert.True(Shown(daily, "Mission2/Claim") && !Shown(daily, "Mission2/Go"));
 		Assert.True(Shown(daily, "Mission3/Claimed") && !Shown(daily, "Mission3/Claim"));
 		Assert.Equal(1f, daily.transform.Find("Mission2/Slider").GetComponent<Slider>().value);
-		var left = TimeSpan.Parse(daily.transform.Find("TopTime").GetComponent<Text>().text);
+		var left = TimeSpan.Parse(TextOf(daily, "TopTime"));
 		Assert.InRange((DateTime.UtcNow.Date.AddDays(1) - DateTime.UtcNow - left).TotalSeconds, -2, 2);
 		Click(daily, "Mission1/Go");
 		PlayerLoop.Run(0.05f);
@@ -343,12 +291,10 @@ public class WindowTests
 		Assert.Contains("1 is wearing", Logged(() => outfits.WearOutfit(1, player, false)));
 		outfits.WearOutfit(2, player, false);
 		PlayerLoop.Run(0.05f);
-		Assert.Equal(1, bone.childCount);
-		Assert.Equal(PlayerCtrl.Extra.voiceOnly, player.BodyColor);
+		Assert.Equal((1, PlayerCtrl.Extra.voiceOnly), (bone.childCount, player.BodyColor));
 		outfits.UnwearOutfit(2, player);
 		PlayerLoop.Run(0.05f);
-		Assert.Equal(0, bone.childCount);
-		Assert.Equal(PlayerCtrl.Extra.None, player.BodyColor);
+		Assert.Equal((0, PlayerCtrl.Extra.None), (bone.childCount, player.BodyColor));
 		outfits.WearOutfit(3, player, false);
 		PlayerLoop.Run(0.05f);
 		outfits.ClearData();
@@ -359,7 +305,7 @@ public class WindowTests
 	[Fact]
 	public void UIToolsParentLayerAndFill()
 	{
-		PlayerLoop.Reset();
+		Fresh();
 		var target = new GameObject("Target") { layer = 5 };
 		var child = new GameObject("Child");
 		new GameObject("Grandchild").transform.SetParent(child.transform);

@@ -78,7 +78,7 @@ public class MgrMusic : MonoBehaviour
     public void LoadRes()
     {
         foreach (var name in AudioNames.clipNameArray) Load(name);
-        foreach (var name in new[] { AudioNames.attackClip, AudioNames.button, AudioNames.game_win, AudioNames.jump_kick, "JumpKick", "Hecheng-DuJinBi" }) Load(name);
+        foreach (var name in new[] { AudioNames.attackClip, AudioNames.button, "JumpKick", "Hecheng-DuJinBi" }) Load(name);
         async void Load(string name) => _audioClipDic[name] = await ResManager.instance.LoadAssetAsync<AudioClip>("SoundSimple/" + name);
     }
 

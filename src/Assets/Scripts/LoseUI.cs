@@ -37,7 +37,6 @@ public class LoseUI : BaseWindow
         Process();
     }
 
-    // starts the count: first tick one second from now, the count shown
     void Process()
     {
         countTime = 0;

@@ -7,7 +7,6 @@ namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
-	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
 	public abstract class UnityEventBase
 	{
@@ -15,8 +14,7 @@ namespace UnityEngine.Events
 		readonly List<Delegate> _calls = new();
 
 		// Persistent listener as a prefab wires it: a method found by name on the target, called with the event's arguments (or none).
-		public void AddPersistentListener(Object target, string method) => _persistent.Add((target, method));
-		public int GetPersistentEventCount() => _persistent.Count;
+		internal void AddPersistentListener(Object target, string method) => _persistent.Add((target, method));
 		public void RemoveAllListeners() => _calls.Clear();
 		protected void Add(Delegate d) => _calls.Add(d);
 		protected void Remove(Delegate d) => _calls.RemoveAll(c => c.Equals(d));
@@ -51,12 +49,5 @@ namespace UnityEngine.Events
 		public void AddListener(UnityAction<T0> call) => Add(call);
 		public void RemoveListener(UnityAction<T0> call) => Remove(call);
 		public void Invoke(T0 arg0) => Fire<UnityAction<T0>>(new object[] { arg0 }, d => d(arg0));
-	}
-
-	public class UnityEvent<T0, T1> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1> call) => Add(call);
-		public void RemoveListener(UnityAction<T0, T1> call) => Remove(call);
-		public void Invoke(T0 arg0, T1 arg1) => Fire<UnityAction<T0, T1>>(new object[] { arg0, arg1 }, d => d(arg0, arg1));
 	}
 }

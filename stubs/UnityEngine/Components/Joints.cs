@@ -1,10 +1,9 @@
 // Stand-in for UnityEngine joints: plain data holders, not simulated.
 namespace UnityEngine
 {
-	public enum JointDriveMode { None, Position, Velocity, PositionAndVelocity }
+	public enum JointDriveMode { PositionAndVelocity = 3 }
 	public enum RotationDriveMode { XYAndZ, Slerp }
-	public enum JointProjectionMode { None, PositionAndRotation, PositionOnly }
-	public enum ConfigurableJointMotion { Locked, Limited, Free }
+	public enum JointProjectionMode { PositionAndRotation = 1 }
 
 	public struct JointDrive
 	{
@@ -12,14 +11,13 @@ namespace UnityEngine
 		public float positionSpring, positionDamper, maximumForce;
 	}
 
-	public struct SoftJointLimit { public float limit, bounciness, contactDistance; }
+	public struct SoftJointLimit { public float limit; }
 
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
-		public Vector3 anchor, connectedAnchor, axis = Vector3.right;
-		public bool autoConfigureConnectedAnchor = true, enableCollision, enablePreprocessing = true;
-		public float breakForce = float.PositiveInfinity, breakTorque = float.PositiveInfinity;
+		public Vector3 axis = Vector3.right;
+		public bool enableCollision;
 	}
 
 	public class FixedJoint : Joint { }
@@ -33,12 +31,9 @@ namespace UnityEngine
 
 	public class ConfigurableJoint : Joint
 	{
-		public Vector3 secondaryAxis = Vector3.up, targetPosition, targetVelocity, targetAngularVelocity;
+		public Vector3 secondaryAxis = Vector3.up;
 		public Quaternion targetRotation = Quaternion.identity;
 		public RotationDriveMode rotationDriveMode;
-		public JointDrive slerpDrive, angularXDrive, angularYZDrive, xDrive, yDrive, zDrive;
-		public ConfigurableJointMotion xMotion, yMotion, zMotion, angularXMotion, angularYMotion, angularZMotion;
-		public JointProjectionMode projectionMode;
-		public bool configuredInWorldSpace, swapBodies;
+		public JointDrive slerpDrive, angularXDrive, angularYZDrive;
 	}
 }

@@ -165,9 +165,8 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		public static Object Load(string path) => Assets.Get(path);
 		public static T Load<T>(string path) where T : Object => (T)Assets.Adapt(Assets.Get(path), typeof(T));
-		public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Done(); return op; }
+		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
 	}
 }
 
@@ -175,17 +174,15 @@ namespace UnityEngine.AddressableAssets
 {
 	public class InvalidKeyException : Exception { public InvalidKeyException(object key) : base("No Location found for Key=" + key) { } }
 
-	public class AssetReference
+	public class AssetReferenceGameObject
 	{
-		readonly string key;
-		public AssetReference(string guid) { key = guid; }
-		public virtual object RuntimeKey => key;
+		internal readonly string key;
+		public AssetReferenceGameObject(string guid) { key = guid; }
 	}
-	public class AssetReferenceGameObject : AssetReference { public AssetReferenceGameObject(string guid) : base(guid) { } }
 
 	public static class Addressables
 	{
-		static object Key(object key) => key is AssetReference r ? r.RuntimeKey : key;
+		static object Key(object key) => key is AssetReferenceGameObject r ? r.key : key;
 		static Object Load(object key)
 		{
 			key = Key(key);
@@ -194,21 +191,14 @@ namespace UnityEngine.AddressableAssets
 
 		static Object Source(object key) => Load(key) is Component c ? c.gameObject : Load(key);
 
-		public static AsyncOperationHandle<T> LoadAssetAsync<T>(object key) => Op<T>.Later(() => (T)Assets.Adapt(Load(key), typeof(T)));
-		public static AsyncOperationHandle<GameObject> InstantiateAsync(object key, Transform parent = null, bool instantiateInWorldSpace = false, bool trackHandle = true) =>
-			Op<GameObject>.Later(() => (GameObject)Object.Instantiate(Source(key), parent, instantiateInWorldSpace));
-		public static AsyncOperationHandle<GameObject> InstantiateAsync(object key, Vector3 position, Quaternion rotation, Transform parent = null, bool trackHandle = true) =>
-			Op<GameObject>.Later(() => (GameObject)Object.Instantiate(Source(key), position, rotation, parent));
-		public static AsyncOperationHandle<GameObject> Instantiate(object key, Transform parent = null, bool instantiateInWorldSpace = false, bool trackHandle = true) =>
-			InstantiateAsync(key, parent, instantiateInWorldSpace);
-		public static AsyncOperationHandle<GameObject> Instantiate(object key, Vector3 position, Quaternion rotation, Transform parent = null, bool trackHandle = true) =>
-			InstantiateAsync(key, position, rotation, parent);
-		public static AsyncOperationHandle<IResourceLocator> InitializeAsync() => Op<IResourceLocator>.Later(() => null);
-		public static bool ReleaseInstance(GameObject instance) { Object.Destroy(instance); return true; }
-		public static void Release<T>(T obj) { }
-		public static AsyncOperationHandle<SceneInstance> LoadSceneAsync(object key, LoadSceneMode loadMode = LoadSceneMode.Single, bool activateOnLoad = true, int priority = 100) =>
-			Op<SceneInstance>.Later(() => new SceneInstance { Scene = SceneManager.Switch(Key(key).ToString(), loadMode) });
-		public static AsyncOperationHandle<SceneInstance> UnloadSceneAsync(SceneInstance scene, bool autoReleaseHandle = true) => Op<SceneInstance>.Later(() => scene);
+		public static AsyncOperationHandle<T> LoadAssetAsync<T>(object key) => Op.Later<T>(() => (T)Assets.Adapt(Load(key), typeof(T)));
+		public static AsyncOperationHandle<GameObject> Instantiate(object key) => Op.Later<GameObject>(() => (GameObject)Object.Instantiate(Source(key)));
+		public static AsyncOperationHandle<GameObject> Instantiate(object key, Vector3 position, Quaternion rotation) =>
+			Op.Later<GameObject>(() => (GameObject)Object.Instantiate(Source(key), position, rotation));
+		public static AsyncOperationHandle<IResourceLocator> InitializeAsync() => Op.Later<IResourceLocator>(() => null);
+		public static AsyncOperationHandle<SceneInstance> LoadSceneAsync(object key, LoadSceneMode loadMode = LoadSceneMode.Single) =>
+			Op.Later<SceneInstance>(() => { SceneManager.Switch(Key(key).ToString(), loadMode); return new SceneInstance(); });
+		public static AsyncOperationHandle<SceneInstance> UnloadSceneAsync(SceneInstance scene, bool autoReleaseHandle = true) => Op.Later<SceneInstance>(() => scene);
 	}
 }
 
@@ -219,25 +209,17 @@ namespace UnityEngine.AddressableAssets.ResourceLocators
 
 namespace UnityEngine.ResourceManagement.AsyncOperations
 {
-	public enum AsyncOperationStatus { None, Succeeded, Failed }
-
-	internal sealed class Op<T>
+	internal static class Op
 	{
-		internal T result;
-		internal AsyncOperationStatus status;
-		internal Action<AsyncOperationHandle<T>> completed;
-		internal readonly TaskCompletionSource<T> tcs = new();
-
-		internal static AsyncOperationHandle<T> Later(Func<T> work)
+		internal static AsyncOperationHandle<T> Later<T>(Func<T> work)
 		{
-			var op = new Op<T>();
-			var h = new AsyncOperationHandle<T> { op = op };
+			var h = new AsyncOperationHandle<T> { tcs = new TaskCompletionSource<T>() };
 			PlayerLoop.pending.Add((Time.frameCount, () =>
 			{
-				try { op.result = work(); op.status = AsyncOperationStatus.Succeeded; }
-				catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message); op.status = AsyncOperationStatus.Failed; }
-				op.completed?.Invoke(h);
-				op.tcs.SetResult(op.result);
+				T r = default;
+				try { r = work(); }
+				catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message); }
+				h.tcs.SetResult(r);
 			}));
 			return h;
 		}
@@ -245,13 +227,9 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
 
 	public struct AsyncOperationHandle<T> : IEnumerator
 	{
-		internal Op<T> op;
-		public T Result => op.result;
-		public AsyncOperationStatus Status => op.status;
-		public bool IsDone => op.status != AsyncOperationStatus.None;
-		public float PercentComplete => IsDone ? 1f : 0f;
-		public Task<T> Task => op.tcs.Task;
-		public event Action<AsyncOperationHandle<T>> Completed { add { if (IsDone) value(this); else op.completed += value; } remove => op.completed -= value; }
+		internal TaskCompletionSource<T> tcs;
+		public bool IsDone => tcs.Task.IsCompleted;
+		public Task<T> Task => tcs.Task;
 		object IEnumerator.Current => null;
 		bool IEnumerator.MoveNext() => !IsDone;
 		void IEnumerator.Reset() { }
@@ -260,7 +238,7 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
 
 namespace UnityEngine.ResourceManagement.ResourceProviders
 {
-	public struct SceneInstance { public Scene Scene { get; internal set; } }
+	public struct SceneInstance { }
 }
 
 namespace UnityEngine.SceneManagement
@@ -269,31 +247,20 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name { get; internal set; }
-		public bool IsValid() => name != null;
 	}
 
 	public static class SceneManager
 	{
 		internal static string active = "SampleScene";
-		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 		public static Scene GetActiveScene() => new Scene { name = active };
-		public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => LoadSceneAsync(sceneName, mode);
-		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
-		{
-			var op = new AsyncOperation();
-			PlayerLoop.pending.Add((Time.frameCount, () => { Switch(sceneName, mode); op.Done(); }));
-			return op;
-		}
-		internal static Scene Switch(string sceneName, LoadSceneMode mode)
+		public static void LoadScene(string sceneName) => PlayerLoop.pending.Add((Time.frameCount, () => Switch(sceneName, LoadSceneMode.Single)));
+		internal static void Switch(string sceneName, LoadSceneMode mode)
 		{
 			if (mode == LoadSceneMode.Single)
 			{
 				foreach (var g in PlayerLoop.scene.ToArray()) if (g.transform.p == null && !g.keep) PlayerLoop.Kill(g);
 				active = sceneName;
 			}
-			var s = new Scene { name = sceneName };
-			sceneLoaded?.Invoke(s, mode);
-			return s;
 		}
 	}
 }

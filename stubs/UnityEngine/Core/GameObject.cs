@@ -27,7 +27,6 @@ namespace UnityEngine
 		public GameObject(string name, params Type[] components) : this(name) { foreach (var t in components) AddComponent(t); }
 
 		public Transform transform => tr;
-		public GameObject gameObject => this;
 		public string tag { get => tagName; set => tagName = LayerMask.CheckTag(value); }
 		public bool CompareTag(string tag) => tagName == tag;
 		public bool activeSelf => act;
@@ -58,17 +57,13 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { foreach (var c in comps) if (c is T t) return t; return default; }
 		public Component GetComponent(Type type) => comps.FirstOrDefault(type.IsInstanceOfType);
-		public Component GetComponent(string type) => comps.FirstOrDefault(c => c.GetType().Name == type);
 		public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
-		public Component[] GetComponents(Type type) => comps.Where(type.IsInstanceOfType).ToArray();
 		public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.comps.OfType<T>()).ToArray();
-		public T GetComponentInParent<T>() => GetComponentsInParent<T>().FirstOrDefault();
-		public T[] GetComponentsInParent<T>(bool includeInactive = false)
+		public T GetComponentInParent<T>()
 		{
-			var l = new List<T>();
-			for (var t = tr; t != null; t = t.p) if (includeInactive || t.gameObject.activeInHierarchy) l.AddRange(t.gameObject.comps.OfType<T>());
-			return l.ToArray();
+			for (var t = tr; t != null; t = t.p) if (t.gameObject.activeInHierarchy) foreach (var c in t.gameObject.comps) if (c is T r) return r;
+			return default;
 		}
 		internal IEnumerable<GameObject> Tree(bool includeInactive)
 		{
@@ -76,14 +71,6 @@ namespace UnityEngine
 			yield return this;
 			foreach (var k in tr.kids.ToArray()) foreach (var g in k.gameObject.Tree(includeInactive)) yield return g;
 		}
-
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool any = false;
-			if (applied) foreach (var c in comps.ToArray()) if (c is MonoBehaviour && PlayerLoop.CallByName(c, methodName, value)) any = true;
-			if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 
 		static IEnumerable<GameObject> Active => PlayerLoop.scene.Where(g => g.applied);
 		public static GameObject Find(string name)
@@ -98,7 +85,6 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag) { LayerMask.CheckTag(tag); return Active.Where(g => g.tagName == tag).ToArray(); }
 	}
 
@@ -112,15 +98,9 @@ namespace UnityEngine
 		public string tag { get => go.tag; set => go.tag = value; }
 		public bool CompareTag(string tag) => go.CompareTag(tag);
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
-		public Component GetComponent(string type) => go.GetComponent(type);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public Component[] GetComponents(Type type) => go.GetComponents(type);
-		public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) => go.GetComponentsInParent<T>(includeInactive);
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component
@@ -132,19 +112,8 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) => PlayerLoop.StartRoutine(this, routine, null);
-		public Coroutine StartCoroutine(string methodName, object value = null) =>
-			PlayerLoop.StartRoutine(this, (IEnumerator)PlayerLoop.Method(GetType(), methodName, value != null)?.Invoke(this, value == null ? null : new[] { value }), methodName);
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopCoroutine(IEnumerator routine) => PlayerLoop.StopRoutines(c => c.owner == this && c.routine == routine);
-		public void StopCoroutine(string methodName) => PlayerLoop.StopRoutines(c => c.owner == this && c.method == methodName);
+		public Coroutine StartCoroutine(IEnumerator routine) => PlayerLoop.StartRoutine(this, routine);
 		public void StopAllCoroutines() => PlayerLoop.StopRoutines(c => c.owner == this);
-		public void Invoke(string methodName, float time) => PlayerLoop.invokes.Add(new PlayerLoop.Inv { mb = this, method = methodName, at = Time.t + time, rate = -1 });
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => PlayerLoop.invokes.Add(new PlayerLoop.Inv { mb = this, method = methodName, at = Time.t + time, rate = repeatRate });
-		public void CancelInvoke() => PlayerLoop.invokes.RemoveAll(i => i.mb == this);
-		public void CancelInvoke(string methodName) => PlayerLoop.invokes.RemoveAll(i => i.mb == this && i.method == methodName);
-		public bool IsInvoking() => PlayerLoop.invokes.Exists(i => i.mb == this);
-		public bool IsInvoking(string methodName) => PlayerLoop.invokes.Exists(i => i.mb == this && i.method == methodName);
-		public static void print(object message) => Debug.Log(message);
+		public void Invoke(string methodName, float time) => PlayerLoop.invokes.Add(new PlayerLoop.Inv { mb = this, method = methodName, at = Time.t + time });
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		string _name = "";
 		internal bool destroyed;
 		public virtual string name { get => _name; set => _name = value; }
-		public int GetInstanceID() => id;
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 		public override bool Equals(object o) => o is Object b ? this == b : o == null && destroyed;
 		public override int GetHashCode() => id;
@@ -28,16 +27,9 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 
-		public static Object Instantiate(Object original) => Clone(original, null, false, null, default);
-		public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, null, default);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Clone(original, parent, instantiateInWorldSpace, null, default);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, true, position, rotation);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, true, position, rotation);
-		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null, default);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null, default);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone(original, parent, worldPositionStays, null, default);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, true, position, rotation);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, parent, true, position, rotation);
+		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, default);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, null, default);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, position, rotation);
 
 		public static void Destroy(Object obj, float t = 0f) { if (!(obj is null)) PlayerLoop.doomed.Add((obj, Time.t + t)); }
 		public static void DestroyImmediate(Object obj) => PlayerLoop.Kill(obj);
@@ -47,12 +39,9 @@ namespace UnityEngine
 			if (g != null) g.transform.root.gameObject.keep = true;
 		}
 		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
-		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
-		public static Object[] FindObjectsOfType(Type type) => PlayerLoop.scene.Where(g => g.applied)
-			.SelectMany(g => g.comps.Cast<Object>().Prepend(g)).Where(type.IsInstanceOfType).ToArray();
+		public static T[] FindObjectsOfType<T>() where T : Object => PlayerLoop.scene.Where(g => g.applied).SelectMany(g => g.comps.Cast<Object>().Prepend(g)).OfType<T>().ToArray();
 
-		static Object Clone(Object original, Transform parent, bool world, Vector3? pos, Quaternion rot)
+		static Object Clone(Object original, Transform parent, Vector3? pos, Quaternion rot)
 		{
 			if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");
 			var src = original as GameObject ?? (original as Component)?.gameObject;
@@ -72,7 +61,7 @@ namespace UnityEngine
 			Transform r = root.transform, s = src.transform;
 			Vector3 wp = pos ?? s.position; Quaternion wr = pos.HasValue ? rot : s.rotation;
 			if (parent != null) { r.p = parent; parent.kids.Add(r); }
-			if (parent == null || world) { r.position = wp; r.rotation = wr; }
+			if (parent == null) { r.position = wp; r.rotation = wr; }
 			bool live = parent == null || parent.gameObject.inScene;
 			foreach (var t in r.GetComponentsInChildren<Transform>(true)) { t.gameObject.inScene = live; if (live) PlayerLoop.scene.Add(t.gameObject); }
 			PlayerLoop.Recompute(root);
@@ -158,13 +147,12 @@ namespace UnityEngine
 	}
 
 	public class UnityException : Exception { public UnityException(string message) : base(message) { } }
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum Space { World, Self }
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { }
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 }

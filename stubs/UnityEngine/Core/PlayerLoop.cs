@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class PlayerLoop
 	{
-		internal sealed class Inv { public MonoBehaviour mb; public string method; public double at; public float rate; }
+		internal sealed class Inv { public MonoBehaviour mb; public string method; public double at; }
 		sealed class Context : SynchronizationContext
 		{
 			internal readonly ConcurrentQueue<(SendOrPostCallback, object)> queue = new();
@@ -49,13 +49,12 @@ namespace UnityEngine
 			Install();
 			Time.Advance(deltaTime);
 			Starts();
-			while (Time.ft + Time.fixedDeltaTime <= Time.t && Time.fixedDeltaTime > 0f)
+			while (Time.ft + Time.fixedDeltaTime <= Time.t)
 			{
 				Time.ft += Time.fixedDeltaTime;
 				Time.inFixed = true;
 				Each(FixedUpdate);
 				try { Physics.Simulate(Time.fixedDeltaTime); } catch (Exception e) { Debug.LogException(e); }
-				Routines(1);
 				Time.inFixed = false;
 			}
 			Starts();
@@ -63,15 +62,13 @@ namespace UnityEngine
 			foreach (var i in invokes.ToArray())
 			{
 				if (i.at > Time.t || !invokes.Contains(i)) continue;
-				if (i.rate < 0f) invokes.Remove(i); else i.at += Math.Max(i.rate, 1e-4);
-				if (!i.mb) invokes.Remove(i);
-				else if (!CallByName(i.mb, i.method, null)) Debug.LogError("Trying to Invoke method: " + i.mb.GetType().Name + "." + i.method + " couldn't be called.");
+				invokes.Remove(i);
+				if (i.mb && !CallByName(i.mb, i.method, null)) Debug.LogError("Trying to Invoke method: " + i.mb.GetType().Name + "." + i.method + " couldn't be called.");
 			}
-			Routines(0);
+			Routines();
 			foreach (var op in pending.ToArray()) if (op.frame < Time.frameCount) { pending.Remove(op); op.run(); }
 			context.Pump();
 			Each(LateUpdate);
-			Routines(2);
 			for (var due = Due(); due.Length > 0; due = Due()) foreach (var d in due) { doomed.Remove(d); Kill(d.o); }
 			live.RemoveAll(c => c.destroyed);
 		}
@@ -190,7 +187,7 @@ namespace UnityEngine
 			g.transform.p?.kids.Remove(g.transform);
 		}
 
-		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string method)
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.go.applied)
@@ -198,7 +195,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { owner = owner, routine = routine, method = method };
+			var c = new Coroutine { owner = owner };
 			c.stack.Push(routine);
 			routines.Add(c);
 			Step(c);
@@ -206,23 +203,19 @@ namespace UnityEngine
 		}
 		internal static void StopRoutines(Predicate<Coroutine> which) { foreach (var c in routines) if (which(c)) c.done = true; }
 
-		static void Routines(int phase)
+		static void Routines()
 		{
 			foreach (var c in routines.ToArray())
 			{
 				if (c.done) continue;
 				if (!c.owner || !c.owner.go.applied) c.done = true;
-				else if (Ready(c, phase)) Step(c);
+				else if (Ready(c)) Step(c);
 			}
 			routines.RemoveAll(c => c.done);
 		}
-		static bool Ready(Coroutine c, int phase)
+		static bool Ready(Coroutine c)
 		{
-			if (c.wait is WaitForFixedUpdate) return phase == 1;
-			if (c.wait is WaitForEndOfFrame) return phase == 2;
-			if (phase != 0) return false;
 			if (c.wait is Coroutine k) return k.done;
-			if (c.wait is AsyncOperation op) return op.isDone;
 			return Time.frameCount > c.frame && (!(c.wait is WaitForSeconds) || Time.t >= c.until);
 		}
 		static void Step(Coroutine c)
@@ -252,12 +245,10 @@ namespace UnityEngine
 		static float dt, udt;
 		public static float time => (float)(inFixed ? ft : t);
 		public static float deltaTime => inFixed ? fixedDeltaTime : dt;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime => 0.02f;
 		public static float timeScale { get; set; } = 1f;
 		public static float unscaledDeltaTime => udt;
 		public static float unscaledTime => (float)ut;
-		public static float realtimeSinceStartup => (float)ut;
-		public static float fixedTime => (float)ft;
 		public static int frameCount { get; private set; }
 		internal static void Advance(float d)
 		{
@@ -268,56 +259,35 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			t = ut = ft = 0; dt = udt = 0f; frameCount = 0;
-			fixedDeltaTime = 0.02f; timeScale = 1f;
+			timeScale = 1f;
 		}
 	}
 
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal IEnumerator routine;
-		internal string method;
 		internal readonly Stack<IEnumerator> stack = new();
 		internal bool done;
 		internal object wait;
 		internal int frame;
 		internal double until;
 	}
-	public abstract class CustomYieldInstruction : IEnumerator
+	public class WaitForSecondsRealtime : IEnumerator
 	{
-		public abstract bool keepWaiting { get; }
-		public object Current => null;
-		public bool MoveNext() => keepWaiting;
-		public virtual void Reset() { }
-	}
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
+		readonly float wait;
 		double end = -1;
-		public float waitTime { get; set; }
-		public WaitForSecondsRealtime(float time) { waitTime = time; }
-		public override bool keepWaiting
+		public WaitForSecondsRealtime(float time) { wait = time; }
+		public object Current => null;
+		public bool MoveNext()
 		{
-			get
-			{
-				if (end < 0) end = Time.ut + waitTime;
-				if (Time.ut < end) return true;
-				end = -1;
-				return false;
-			}
+			if (end < 0) end = Time.ut + wait;
+			if (Time.ut < end) return true;
+			end = -1;
+			return false;
 		}
+		public void Reset() { }
 	}
-	public sealed class WaitUntil : CustomYieldInstruction { readonly Func<bool> p; public WaitUntil(Func<bool> predicate) { p = predicate; } public override bool keepWaiting => !p(); }
-	public sealed class WaitWhile : CustomYieldInstruction { readonly Func<bool> p; public WaitWhile(Func<bool> predicate) { p = predicate; } public override bool keepWaiting => p(); }
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get; private set; }
-		public float progress => isDone ? 1f : 0f;
-		public bool allowSceneActivation { get; set; } = true;
-		public event Action<AsyncOperation> completed;
-		internal void Done() { isDone = true; completed?.Invoke(this); }
-	}
+	public class AsyncOperation : YieldInstruction { }
 }

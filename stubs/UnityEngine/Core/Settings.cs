@@ -10,18 +10,10 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.Out.WriteLine("[Log] " + (message ?? "Null"));
-		public static void Log(object message, Object context) => Log(message);
-		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
 		public static void LogWarning(object message) => Console.Out.WriteLine("[Warning] " + (message ?? "Null"));
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Console.Out.WriteLine("[Error] " + (message ?? "Null"));
-		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception exception) => Console.Out.WriteLine("[Exception] " + exception);
-		public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f) { }
 	}
-
-	public enum RuntimePlatform { LinuxPlayer = 13, WindowsPlayer = 2, OSXPlayer = 1 }
 
 	public static class Application
 	{
@@ -35,16 +27,11 @@ namespace UnityEngine
 				return p;
 			}
 		}
-		public static bool isPlaying => true;
-		public static RuntimePlatform platform => OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
-		public static int targetFrameRate { get; set; } = -1;
-		public static void Quit() => Debug.Log("Application.Quit");
-		public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
 	}
 
 	public static class PlayerPrefs
 	{
-		sealed class Store { public Dictionary<string, int> ints { get; set; } = new(); public Dictionary<string, float> floats { get; set; } = new(); public Dictionary<string, string> strings { get; set; } = new(); }
+		sealed class Store { public Dictionary<string, int> ints { get; set; } = new(); public Dictionary<string, string> strings { get; set; } = new(); }
 		static Store store;
 		static string path;
 
@@ -57,18 +44,14 @@ namespace UnityEngine
 				return store;
 			}
 		}
-		static void Drop(string key) { S.ints.Remove(key); store.floats.Remove(key); store.strings.Remove(key); }
+		static void Drop(string key) { S.ints.Remove(key); store.strings.Remove(key); }
 		static void Put<T>(Dictionary<string, T> d, string key, T value) { Drop(key); d[key] = value; Save(); }
 		public static void SetInt(string key, int value) => Put(S.ints, key, value);
-		public static void SetFloat(string key, float value) => Put(S.floats, key, value);
 		public static void SetString(string key, string value) => Put(S.strings, key, value);
 		public static int GetInt(string key, int defaultValue = 0) => S.ints.TryGetValue(key, out var v) ? v : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => S.floats.TryGetValue(key, out var v) ? v : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => S.strings.TryGetValue(key, out var v) ? v : defaultValue;
-		public static bool HasKey(string key) => S.ints.ContainsKey(key) || store.floats.ContainsKey(key) || store.strings.ContainsKey(key);
-		public static void DeleteKey(string key) { Drop(key); Save(); }
-		public static void DeleteAll() { _ = S; store = new Store(); Save(); }
-		public static void Save() { var s = S; File.WriteAllText(path, JsonSerializer.Serialize(s)); }
+		public static bool HasKey(string key) => S.ints.ContainsKey(key) || store.strings.ContainsKey(key);
+		static void Save() { var s = S; File.WriteAllText(path, JsonSerializer.Serialize(s)); }
 	}
 
 	public static class Caching { public static bool ClearCache() => true; }
@@ -80,11 +63,10 @@ namespace UnityEngine
 		static Settings Project => settings ??= JsonSerializer.Deserialize<Settings>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "TagManager.json")));
 
 		int mask;
-		public int value { get => mask; set => mask = value; }
+		public int value => mask;
 		public static implicit operator int(LayerMask m) => m.mask;
 		public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
 		public static int NameToLayer(string layerName) => Project.layers.TryGetValue(layerName, out var l) ? l : -1;
-		public static string LayerToName(int layer) => Project.layers.FirstOrDefault(kv => kv.Value == layer).Key ?? "";
 		public static int GetMask(params string[] layerNames) => layerNames.Select(NameToLayer).Where(l => l >= 0).Aggregate(0, (m, l) => m | 1 << l);
 		internal static string CheckTag(string tag) => Project.tags.Contains(tag) ? tag : throw new UnityException("Tag: " + tag + " is not defined.");
 	}

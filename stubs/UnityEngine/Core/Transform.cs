@@ -30,8 +30,7 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 lossyScale => p == null ? ls : Vector3.Scale(p.lossyScale, ls);
 		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+		public Vector3 forward => rotation * Vector3.forward;
 
 		public Transform parent { get => p; set => SetParent(value, true); }
 		public void SetParent(Transform parent) => SetParent(parent, true);
@@ -64,7 +63,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public bool IsChildOf(Transform parent) => this == parent || p != null && p.IsChildOf(parent);
 		public int GetSiblingIndex() => p == null ? 0 : p.kids.IndexOf(this);
 		public void SetSiblingIndex(int index)
 		{
@@ -72,45 +70,18 @@ namespace UnityEngine
 			p.kids.Remove(this);
 			p.kids.Insert(Mathf.Clamp(index, 0, p.kids.Count), this);
 		}
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
 		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
 		public void Translate(Vector3 translation, Space relativeTo = Space.Self) => position += relativeTo == Space.World ? translation : TransformDirection(translation);
-		public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-		{
-			if (relativeTo == Space.Self) lr = lr * Quaternion.Euler(eulers);
-			else rotation = Quaternion.Euler(eulers) * rotation;
-		}
-		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
-		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-		public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp) { var d = worldPosition - position; if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, worldUp); }
-
 		public Vector3 TransformPoint(Vector3 v) => localToWorldMatrix.MultiplyPoint3x4(v);
-		public Vector3 InverseTransformPoint(Vector3 v) => worldToLocalMatrix.MultiplyPoint3x4(v);
 		public Vector3 TransformDirection(Vector3 v) => rotation * v;
-		public Vector3 InverseTransformDirection(Vector3 v) => Quaternion.Inverse(rotation) * v;
 		public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 	}
 
 	public class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition { get; set; }
-		public Vector2 sizeDelta { get; set; }
 		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
 		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-		static Vector2 Mul(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
-		public Vector2 offsetMin
-		{
-			get => anchoredPosition - Mul(sizeDelta, pivot);
-			set { var d = value - offsetMin; sizeDelta -= d; anchoredPosition += Mul(d, Vector2.one - pivot); }
-		}
-		public Vector2 offsetMax
-		{
-			get => anchoredPosition + Mul(sizeDelta, Vector2.one - pivot);
-			set { var d = value - offsetMax; sizeDelta += d; anchoredPosition += Mul(d, pivot); }
-		}
 	}
 }

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 
-// The player's entity layer the weapon states reach (skills, auto battle, attack state).
 public class PlayerEntity
 {
 	public bool isWpAtkStateHide;

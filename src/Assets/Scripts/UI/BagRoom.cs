@@ -20,7 +20,6 @@ public class BagItem
 	public GameObject model;
 }
 
-// Owned weapons, hats and characters, and the one item in use (its worn model comes off when another takes its place).
 public class BagRoom
 {
 	private readonly Dictionary<string, BagItem> weapons = new Dictionary<string, BagItem>();

@@ -11,7 +11,6 @@ public enum BtnType
 
 public static class ShopManager
 {
-	// Buys the first character not owned yet, when the coins suffice.
 	public static void BuyPlayer()
 	{
 		foreach (Player_DataBean player in GameMgr.instance.playerRoom.PlayerData_list)

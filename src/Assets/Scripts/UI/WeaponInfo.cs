@@ -18,7 +18,6 @@ public static class WeaponInfo
 		return LoadModel(parent, StaticString.OutfitAsset + "/" + GameMgr.instance.outfitRoom.ORoomsToList[id].Path);
 	}
 
-	// Replaces what the parent holds by the model of that key.
 	public static GameObject LoadModel(Transform parent, string key)
 	{
 		foreach (Transform child in parent)

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public enum MotionState
 {
-	Idle
 }
 
 // The game's process: the input mode and the camera whose yaw turns the move axes.

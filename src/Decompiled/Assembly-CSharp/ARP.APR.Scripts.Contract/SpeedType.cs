@@ -3,7 +3,6 @@ namespace ARP.APR.Scripts.Contract
 	// metres per second
 	public enum SpeedType
 	{
-		Walk = 2,
-		Run = 4
+		Walk = 2
 	}
 }

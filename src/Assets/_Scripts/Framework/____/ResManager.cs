@@ -43,7 +43,6 @@ public class ResManager : Singleton<ResManager>
         await Addressables.UnloadSceneAsync(sceneInstance, true).Task;
     }
 
-    // -- windows: sync load (a GameObject comes as a new instance unless told not), release, restart
     public T Load<T>(string key, bool instantiate = true) where T : Object
     {
         T asset = Resources.Load<T>(key);

@@ -1,6 +1,3 @@
-using System;
-using System.Reflection;
-
 public class LowerStateMachine
 {
 	public AnimatorState CurState
@@ -13,24 +10,13 @@ public class LowerStateMachine
 
 	public void Init(PlayerCtrl ctrl)
 	{
-		foreach (FieldInfo f in GetType().GetFields())
-		{
-			AnimatorState state = (AnimatorState)Activator.CreateInstance(f.FieldType);
-			state.Setup(ctrl);
-			f.SetValue(this, state);
-		}
+		AnimatorState.SetupAll(this, ctrl);
 		SetCurState(LowerIdle);
 	}
 
 	public void SetCurState(AnimatorState state)
 	{
-		_curState?.End();
-		_curState = state;
-		state.Init();
-		if (_curState == state)
-		{
-			state.Start();
-		}
+		AnimatorState.Enter(ref _curState, state);
 	}
 
 	public void OnUpdate()

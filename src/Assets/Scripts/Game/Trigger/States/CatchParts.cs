@@ -10,7 +10,6 @@ public class GetUpHandPower
 	public float speed = 10f;
 }
 
-// The player's hands as the catching code reaches them.
 public class FixIKTarget : MonoBehaviour
 {
 	public Transform rightHandTransform;

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using UnityEngine.AddressableAssets;
 using UnityEngine.SceneManagement;
 
-// The levels come in three groups (levels 1-3, 4-6, then the rest); a level's scene loads beside the open windows.
 public static class LevelManager
 {
     public static Task ShowZD1Level(int level) { return ShowLevel("ZD1_Level" + level); }

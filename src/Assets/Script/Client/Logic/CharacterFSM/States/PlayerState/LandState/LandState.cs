@@ -40,7 +40,6 @@ public abstract class LandState : PlayerStateBase
         return false;
     }
 
-    // The velocity of what the player landed on.
     protected Vector3 ComputeVelocity(Transform ground)
     {
         Rigidbody body = ground.GetComponent<Rigidbody>();

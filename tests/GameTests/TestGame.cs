@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The frame loop and the game's singletons are process-wide: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The start every test shares: a clean scene and save, the game's views by key, its players.
+static class TestGame
+{
+	public const float Frame = 1f / 60f;
+
+	// No scene objects, time 0, fresh prefs, no save (its path is fixed at first use) and empty game data, a fixed random seed.
+	public static void Fresh()
+	{
+		PlayerLoop.Reset();
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("game").FullName);
+		File.Delete(GameData.SavePath);
+		GameData.inst.data = new GameDataStruct();
+		UnityEngine.Random.InitState(5);
+	}
+
+	public static GameObject Spawn(string key) => Object.Instantiate(Resources.Load<GameObject>(key));
+
+	// A player from its view; registered in the running PlayerManager, as its main player when asked.
+	public static PlayerCtrl Player(Vector3 pos, bool main = false)
+	{
+		var p = Spawn("Player").GetComponent<PlayerCtrl>();
+		p.transform.position = pos;
+		if (PlayerManager.Instance) PlayerManager.Instance.PlayerList.Add(p);
+		if (main) PlayerManager.Instance.mainPlayer = p;
+		return p;
+	}
+
+	// The level's A* grid: size x size nodes, 1 m apart, around the origin.
+	public static AstarPath Grid(int size)
+	{
+		var astar = new GameObject("A*").AddComponent<AstarPath>();
+		astar.data.gridGraph.width = astar.data.gridGraph.depth = size;
+		return astar;
+	}
+
+	public static GameObject Box(string name, Vector3 pos, Vector3 size)
+	{
+		var g = new GameObject(name);
+		g.transform.position = pos;
+		g.AddComponent<BoxCollider>().size = size;
+		return g;
+	}
+
+	public static GameObject Box(string name, Vector3 pos, float size) => Box(name, pos, Vector3.one * size);
+
+	// What the game writes to the log while act runs.
+	public static string Logged(Action act)
+	{
+		var was = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		try { act(); } finally { Console.SetOut(was); }
+		return log.ToString();
+	}
+
+	// Frames until done, for code that awaits an outside timer (Task.Delay); the limit only guards against a hang.
+	public static void RunUntil(Func<bool> done) => SpinWait.SpinUntil(() => { PlayerLoop.RunFrame(Frame); return done(); }, 5000);
+}

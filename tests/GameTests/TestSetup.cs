@@ -1,4 +1,0 @@
-using Xunit;
-
-// The frame loop and the game's singletons are process-wide: tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
