@@ -235,6 +235,4 @@ public class PlayerCtrl : MonoBehaviour
 	{
 		return Instantiate(asset, transform.Find(bonePath));
 	}
-
-	// -- AI
 }
