@@ -8,6 +8,6 @@ public class GameValue
 
 	public Dictionary<string, float> GetConfigKeyFloatDict(string key)
 	{
-		return JsonSerializer.Deserialize<Dictionary<string, float>>(Resources.Load<TextAsset>(key).text);
+		return JsonSerializer.Deserialize<Dictionary<string, float>>(ResManager.instance.Load<TextAsset>(key).text);
 	}
 }

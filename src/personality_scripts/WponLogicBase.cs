@@ -48,10 +48,7 @@ public abstract class WponLogicBase:MonoBehaviour
     public virtual void Equip(PlayerCtrl ctrl) { Container = ctrl; Hited = false; }
     public virtual void Drop() { Container = null; }
     protected virtual void FixedUpdate() { CurSpeed = _wponRigid.velocity.magnitude; }
-    protected void CollisionEnter(Transform self, Collision col)
-    {
-        if (Container == null || col.transform.root != Container.transform.root) CheckDmg(col.transform);
-    }
+    protected void CollisionEnter(Transform self, Collision col) { CheckDmg(col.transform); }
     protected void Attack(Transform trans)
     {
         PlayerCtrl target = trans.GetComponentInParent<PlayerCtrl>();

@@ -34,7 +34,6 @@ namespace BehaviorDesigner.Runtime
 			Task task = stack[0][0];
 			if (!task.interrupted && task.OnUpdate() == TaskStatus.Running) return;
 			stack[0].Clear();
-			task.OnEnd();
 			if (task.interrupted || ++index >= tasks.Count)
 			{
 				index = 0;

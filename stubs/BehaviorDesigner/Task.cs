@@ -25,7 +25,6 @@ namespace BehaviorDesigner.Runtime.Tasks
 		public virtual void OnAwake() { }
 		public virtual void OnStart() { }
 		public virtual TaskStatus OnUpdate() => TaskStatus.Success;
-		public virtual void OnEnd() { }
 		public virtual void OnReset() { }
 		public virtual void OnBehaviorRestart() { }
 		public virtual void OnInterrupt() => interrupted = true;

@@ -8,7 +8,16 @@ public static class YandexSaver
 
 	public static bool Exists(string key) => PlayerPrefs.HasKey(key);
 
-	public static void Save<T>(string key, T value) => PlayerPrefs.SetString(key, JsonSerializer.Serialize(value, options));
+	public static void Save<T>(string key, T value)
+	{
+		Debug.Log("YandexSaver: saved " + key + " = " + value);
+		PlayerPrefs.SetString(key, JsonSerializer.Serialize(value, options));
+	}
 
-	public static T Load<T>(string key) => JsonSerializer.Deserialize<T>(PlayerPrefs.GetString(key), options);
+	public static T Load<T>(string key)
+	{
+		T value = JsonSerializer.Deserialize<T>(PlayerPrefs.GetString(key), options);
+		Debug.Log("YandexSaver: loaded " + key + " = " + value);
+		return value;
+	}
 }

@@ -108,7 +108,10 @@ public class AiTests
 		var c = Fighter(null);
 		PlayerLoop.Run(2f);
 		Assert.True(c.transform.position.x < -3f);
-		Assert.Equal((Vector3.right, TaskStatus.Failure), (c.RuntimeData.CurrentEscapeDirection, Status(c)));
+		Assert.Equal(Vector3.right, c.RuntimeData.CurrentEscapeDirection);
+		threat.transform.position = c.transform.position + 3f * Vector3.left; // seen at the next search, SearchInterval 0.5
+		PlayerLoop.Run(0.6f);
+		Assert.Equal((Vector3.left, TaskStatus.Failure), (c.RuntimeData.CurrentEscapeDirection, Status(c)));
 		c.Hp = 0;
 		Assert.Equal(TaskStatus.Success, Status(c));
 	}

@@ -49,6 +49,7 @@ public class FighterTests
 		PlayerCtrl p = Round(Vector3.zero)[0];
 		var u = Upper(p);
 		Assert.All(new object[] { p.Joints, p.Balance, p.Pointer, p.PNJMove }, Assert.NotNull);
+		Assert.False(p.IsOnGround());
 		Assert.Same(u.UpperIdle, u.CurState);
 		Assert.Same(p.AnimStates.Lower.LowerIdle, p.AnimStates.Lower.CurState);
 
@@ -56,6 +57,8 @@ public class FighterTests
 		Assert.Equal((5f, 2f), (p.Animal.GetFloat("State"), p.Animal.speed));
 		PlayerLoop.Run(0.1f);
 		Assert.True(Shown(p._HeavyPunchBox));
+		PlayerLoop.Run(1f);
+		Assert.True(p._leftArm.playing);
 		u.SetCurState(u.UpperIdle);
 		Assert.Equal((1f, 1f, false), (p.Animal.GetFloat("State"), p.Animal.speed, Shown(p._HeavyPunchBox)));
 	}
@@ -72,6 +75,9 @@ public class FighterTests
 		Assert.Equal((6f, true), (p.Animal.speed, p._trail.activeSelf));
 		PlayerLoop.Run(1f);
 		Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2f, 3.6f);
+		target.transform.position = p.transform.position + Vector3.right;
+		PlayerLoop.Run(0.2f);
+		Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2.5f, 3.6f);
 
 		target.isGameOvered = true;
 		PlayerLoop.Run(0.1f);
@@ -96,6 +102,8 @@ public class FighterTests
 		u.SetCurState(u.HeavyPunch);
 		PlayerLoop.RunFrame(Frame);
 		Assert.True(p._leftArm.enabled);
+		PlayerLoop.Run(0.06f);
+		Assert.True(Shown(p._HeavyPunchBox));
 
 		p._atkName = "Atk_Head";
 		u.SetCurState(u.HeavyPunch);
@@ -141,11 +149,12 @@ public class FighterTests
 	[Fact]
 	public void CatchingGrabsTheBotInReachFallsBackWhenItBreaksFreeOrNobodyIsInReach()
 	{
-		PlayerCtrl[] ps = Round(Vector3.zero, new Vector3(0.6f, 0, 0), new Vector3(5, 0, 0));
-		PlayerCtrl p = ps[0], near = ps[1], far = ps[2];
+		PlayerCtrl[] ps = Round(Vector3.zero, new Vector3(0.6f, 0, 0), new Vector3(5, 0, 0), new Vector3(-0.9f, 0, 0));
+		PlayerCtrl p = ps[0], near = ps[1], far = ps[2], behind = ps[3];
 		far.ChangePlayerState(PlayerState.BeCatchingState);
+		behind.ChangePlayerState(PlayerState.BeCatchingState);
 		p.ChangePlayerState(PlayerState.CatchingState);
-		Assert.Equal((PlayerState.LandState, "Untagged"), (p.PlayerState, far.tag));
+		Assert.Equal((PlayerState.LandState, "Untagged", "Untagged"), (p.PlayerState, far.tag, behind.tag));
 
 		near.ChangePlayerState(PlayerState.BeCatchingState);
 		p.ChangePlayerState(PlayerState.CatchingState);
@@ -242,7 +251,7 @@ public class FighterTests
 		Assert.Equal(0, p.Animal.GetInteger("FightSHType"));
 		bag.SetActive(true);
 		u.SetCurState(u.SHWponIdle_Finger);
-		Assert.False(bag.activeSelf);
+		Assert.Equal((1, false), (p.Animal.GetInteger("FightSHType"), bag.activeSelf));
 		u.SetCurState(u.UpperIdle);
 		bag.SetActive(true);
 
@@ -267,12 +276,15 @@ public class FighterTests
 		p.myEntity.FreeSkillCount = 1;
 		p.myEntity.isWpAtkStateHide = true;
 		p.MyStateMgr.SkillManager.CurUsingSkillIndex = 3;
+		AudioSource shot = MgrMusic.Instance.GetComponents<AudioSource>()[0];
+		shot.volume = 0f;
 		u.SetCurState(u.RangedWponAtk);
-		Assert.Equal((0, 4, 3), (p.myEntity.FreeSkillCount, p.stateInfo.curAtioname, RangedSkillDynamicParam.currentUsingSkillIndex));
+		Assert.Equal((0, 4, 3, 1f), (p.myEntity.FreeSkillCount, p.stateInfo.curAtioname, RangedSkillDynamicParam.currentUsingSkillIndex, shot.volume));
 		u.SetCurState(u.UpperIdle);
+		shot.volume = 0f;
 		u.SetCurState(u.RangedWponAtk);
 		Assert.Equal(-0.01f, gun.CombatValue, 5);
-		Assert.Equal(0, p.myEntity.FreeSkillCount);
+		Assert.Equal((0, 1f), (p.myEntity.FreeSkillCount, shot.volume));
 
 		p.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE = true;
 		p.stateInfo.curAtioname = 0;

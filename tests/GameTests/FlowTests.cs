@@ -74,10 +74,11 @@ public class FlowTests
 		gm.LowerDifficulty(1);
 		Assert.Equal(3.75f, GameData.inst.data.levelDifficulty);
 		for (int i = 0; i < 30; i++) gm.SetDifficulty(false);
+		gm.LowerDifficulty(1);
 		gm.NextLevel();
 		var next = new GameData();
 		next.Init();
-		Assert.Equal((20, 2, 1.25f), (next.data.coin, next.data.level, next.data.levelDifficulty));
+		Assert.Equal((20, 2, 1f), (next.data.coin, next.data.level, next.data.levelDifficulty));
 	}
 
 	[Fact]
@@ -166,12 +167,15 @@ public class FlowTests
 		return PlayerManager.Instance.mainPlayer;
 	}
 
-	[Fact]
-	public void StartSpawnsThePlayerWithSquashAndAGun()
+	[Theory, InlineData(4), InlineData(5)] // seed 4 draws gun 4 (the Ak47 stays), seed 5 another
+	public void StartSpawnsThePlayerWithSquashAndAGun(int seed)
 	{
 		Fresh();
-		var main = StartRound();
+		UnityEngine.Random.InitState(seed);
+		PlayerCtrl main = null;
+		Assert.DoesNotContain("Exception", Logged(() => main = StartRound()));
 		Assert.Equal(new[] { main }, PlayerManager.Instance.PlayerList);
+		Assert.Same(Camera.main.GetComponent<CameraFollow>(), main.CamFollower);
 		Assert.True(Vector3.Distance(new Vector3(0, 1.35f, 0), main.transform.position) < 1e-4f);
 		Assert.True(main.transform.localScale.x > 1.1f);
 		Assert.Equal(new[] { main.Weapon }, Object.FindObjectsOfType<WponLogicBase>());
@@ -255,14 +259,16 @@ public class FlowTests
 	public void SoundEffectsHonourPlayTypesPoolAndLimits()
 	{
 		Fresh();
-		var music = Music();
+		var early = Resources.Load<AudioClip>("SoundSimple/button");
+		var music = Spawn("MgrMusic").GetComponent<MgrMusic>();
+		music.AddClip(early);
+		PlayerLoop.Run(0.1f);
 		string name = AudioNames.attackClip;
 		var shot = music.GetComponents<AudioSource>()[0];
 		Assert.Equal(name, music.GetAudioClip(name).name);
 		Assert.Null(music.GetAudioClip("nope"));
-		var click = music.GetAudioClip(MgrMusic.Sound_Click);
-		music.AddClip(music.GetAudioClip(AudioNames.button));
-		Assert.Same(click, music.GetAudioClip(MgrMusic.Sound_Click));
+		music.AddClip(music.GetAudioClip(name));
+		Assert.Same(early, music.GetAudioClip(MgrMusic.Sound_Click));
 		music.SoundPlayShot(name, MgrMusic.PlayType.Normal, 0.5f);
 		Assert.Equal(0.5f, shot.volume);
 		music.PlaySound(new Vector3(1, 2, 3), name);

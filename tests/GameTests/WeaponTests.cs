@@ -168,7 +168,7 @@ public class WeaponTests
 
 	static float Shake(Transform cam, float seconds)
 	{
-		var rest = new Vector3(0, 10, -10);
+		var rest = cam.position;
 		float max = 0f;
 		for (float t = 0f; t < seconds; t += Frame)
 		{
@@ -220,6 +220,10 @@ public class WeaponTests
 		Assert.Equal(0f, Shake(cam, 0.2f));
 		PlayerManager.Instance.mainPlayer = null;
 		Tagged("TurretHead", p.transform.Find("Head").position, 0.1f);
+		Assert.Equal(0f, Shake(cam, 0.7f));
+		PlayerManager.Instance.mainPlayer = p;
+		cam.position = new Vector3(0, 10, -60);
+		Tagged("BeCatcher", p.transform.Find("Head").position, 0.1f);
 		Assert.Equal(0f, Shake(cam, 0.5f));
 	}
 
@@ -238,6 +242,7 @@ public class WeaponTests
 			return b.AddComponent<ElasticBlock>();
 		}).ToArray();
 		root.AddComponent<BlockManager>().force = 7f;
+		astar.Scan();
 		PlayerLoop.RunFrame(Frame);
 		Assert.All(blocks, b => Assert.Equal(7f, b.force));
 		Assert.Equal(7f, p.Velocity.y, 3);
@@ -276,6 +281,7 @@ public class WeaponTests
 		var gun = Turret(out var template);
 		PlayerLoop.RunFrame(Frame);
 		Assert.Equal(3, gun.GetComponentsInChildren<GunBullet>().Length);
+		Assert.All(gun.GetComponentsInChildren<GunBullet>(), b => Assert.InRange(b.transform.position.x, 0f, 1.9f));
 		var charged = Object.FindObjectsOfType<GunBullet>().Single(b => b.transform.parent == null && b.gameObject != template);
 		Assert.Equal(new Vector3(2, 0, 0), charged.transform.position);
 		Assert.False(charged.GetComponent<Collider2D>().enabled);

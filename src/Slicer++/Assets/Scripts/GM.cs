@@ -247,7 +247,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 	}
 
 	public void LowerDifficulty (int num) {
-		GameData.inst.data.levelDifficulty -= num;
+		GameData.inst.data.levelDifficulty = Mathf.Max (GM.inst.minDifficulty, GameData.inst.data.levelDifficulty - num);
 	}
 
 	public int GetCurrentDate () {

@@ -46,6 +46,7 @@ public class GameSceneLauncher : MonoBehaviour
         var ctrl = asset.GetComponent<PlayerCtrl>();
         playerManager.mainPlayer = ctrl;
         playerManager.PlayerList.Add(ctrl);
+        ctrl.CamFollower = _cameraFollow = FindObjectOfType<CameraFollow>();
         StartCoroutine(ScaleAll(asset, ctrl)); 
         GiveRandomWeapon(ctrl);
        

@@ -1,7 +1,3 @@
 public interface IDataBean
 {
 }
-
-namespace Framework
-{
-}
