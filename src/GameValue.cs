@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Text.Json;
-using UnityEngine;
 
 public class GameValue
 {
@@ -8,6 +6,6 @@ public class GameValue
 
 	public Dictionary<string, float> GetConfigKeyFloatDict(string key)
 	{
-		return JsonSerializer.Deserialize<Dictionary<string, float>>(ResManager.instance.Load<TextAsset>(key).text);
+		return ResManager.instance.LoadTable<Dictionary<string, float>>(key);
 	}
 }

@@ -41,11 +41,9 @@ public class outfitContainer
 public partial class OutfitManager
 {
 	// A row of the outfit table "Data/Outfit": columns 1 colour, 2 asset, 3 bone path, 4 type.
-	public class OutfitData
+	public class OutfitData : Outfit_DataBean
 	{
-		public int Id { get; set; }
 		public int Color { get; set; }
-		public string Path { get; set; }
 		public string Bone { get; set; }
 		public int Type { get; set; }
 	}
@@ -56,7 +54,7 @@ public partial class OutfitManager
 
 	public static object GetData(int outfitID, int column)
 	{
-		table ??= GameMgr.LoadTable<OutfitData>("Data/Outfit").ToDictionary(x => x.Id);
+		table ??= ResManager.instance.LoadTable<List<OutfitData>>("Data/Outfit").ToDictionary(x => x.Id);
 		OutfitData row = table[outfitID];
 		switch (column)
 		{

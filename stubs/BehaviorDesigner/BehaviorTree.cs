@@ -55,8 +55,7 @@ namespace BehaviorDesigner.Runtime
 		static Task Create(string entry)
 		{
 			string[] parts = entry.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-			Type type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
-				.First(t => typeof(Task).IsAssignableFrom(t) && (t.Name == parts[0] || t.FullName == parts[0]));
+			Type type = Assets.FindType(parts[0], typeof(Task));
 			Task task = (Task)Activator.CreateInstance(type);
 			foreach (string pair in parts.Skip(1))
 			{

@@ -115,12 +115,11 @@ namespace DG.Tweening
 			Tweener.Make(target, () => target.localScale, v => target.localScale = v, endValue, duration, Lerp);
 		public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration) =>
 			Tweener.Make(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, Lerp);
-		public static Tweener DOScaleX(this Transform target, float endValue, float duration) =>
-			Tweener.Make(target, () => target.localScale.x, v => { Vector3 s = target.localScale; s.x = v; target.localScale = s; }, endValue, duration, Lerp);
-		public static Tweener DOScaleY(this Transform target, float endValue, float duration) =>
-			Tweener.Make(target, () => target.localScale.y, v => { Vector3 s = target.localScale; s.y = v; target.localScale = s; }, endValue, duration, Lerp);
-		public static Tweener DOScaleZ(this Transform target, float endValue, float duration) =>
-			Tweener.Make(target, () => target.localScale.z, v => { Vector3 s = target.localScale; s.z = v; target.localScale = s; }, endValue, duration, Lerp);
+		public static Tweener DOScaleX(this Transform target, float endValue, float duration) => DOScaleAxis(target, 0, endValue, duration);
+		public static Tweener DOScaleY(this Transform target, float endValue, float duration) => DOScaleAxis(target, 1, endValue, duration);
+		public static Tweener DOScaleZ(this Transform target, float endValue, float duration) => DOScaleAxis(target, 2, endValue, duration);
+		static Tweener DOScaleAxis(Transform target, int axis, float endValue, float duration) =>
+			Tweener.Make(target, () => target.localScale[axis], v => { Vector3 s = target.localScale; s[axis] = v; target.localScale = s; }, endValue, duration, Lerp);
 	}
 
 	internal class DOTweenComponent : MonoBehaviour

@@ -21,7 +21,7 @@ namespace UnityEngine
 		static string Dir => Path.Combine(AppContext.BaseDirectory, "Assets", "AddressableAssets");
 		static Dictionary<string, JsonElement> catalog;
 		static readonly Dictionary<string, Object> cache = new();
-		static readonly Dictionary<string, Type> types = new();
+		static readonly Dictionary<(string, Type), Type> types = new();
 		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		internal static void Clear() { catalog = null; cache.Clear(); }
@@ -46,16 +46,17 @@ namespace UnityEngine
 			return cache[key] = o;
 		}
 
-		static Type FindType(string name)
+		internal static Type FindType(string name, Type baseType = null)
 		{
-			if (types.TryGetValue(name, out var t)) return t;
+			baseType ??= typeof(Component);
+			if (types.TryGetValue((name, baseType), out var t)) return t;
 			for (int pass = 0; pass < 2 && t == null; pass++)
 			{
 				if (pass == 1) try { Assembly.Load("Assembly-CSharp"); } catch (Exception) { }
 				t = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException x) { return x.Types.Where(y => y != null); } })
-					.FirstOrDefault(y => (y.Name == name || y.FullName == name) && typeof(Component).IsAssignableFrom(y));
+					.FirstOrDefault(y => (y.Name == name || y.FullName == name) && baseType.IsAssignableFrom(y));
 			}
-			return types[name] = t ?? throw new UnityException("View: unknown component type " + name);
+			return types[(name, baseType)] = t ?? throw new UnityException("Unknown " + baseType.Name + " type " + name);
 		}
 
 		static GameObject LoadView(string file)
@@ -189,7 +190,11 @@ namespace UnityEngine.AddressableAssets
 			return key as Object ?? Assets.Get(key as string) ?? throw new InvalidKeyException(key);
 		}
 
-		static Object Source(object key) => Load(key) is Component c ? c.gameObject : Load(key);
+		static Object Source(object key)
+		{
+			Object o = Load(key);
+			return o is Component c ? c.gameObject : o;
+		}
 
 		public static AsyncOperationHandle<T> LoadAssetAsync<T>(object key) => Op.Later<T>(() => (T)Assets.Adapt(Load(key), typeof(T)));
 		public static AsyncOperationHandle<GameObject> Instantiate(object key) => Op.Later<GameObject>(() => (GameObject)Object.Instantiate(Source(key)));

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Json;
-using UnityEngine;
 
 public class GameMgr
 {
@@ -12,26 +10,21 @@ public class GameMgr
 	public OutfitRoom outfitRoom = new OutfitRoom();
 
 	public PlayerRoom playerRoom = new PlayerRoom();
-
-	public static List<T> LoadTable<T>(string key)
-	{
-		return JsonSerializer.Deserialize<List<T>>(ResManager.instance.Load<TextAsset>(key).text);
-	}
 }
 
 public class WeaponRoom
 {
-	public Dictionary<int, Weapon_DataBean> WRoomsToList = GameMgr.LoadTable<Weapon_DataBean>("Data/Weapon").ToDictionary(x => x.Id);
+	public Dictionary<int, Weapon_DataBean> WRoomsToList = ResManager.instance.LoadTable<List<Weapon_DataBean>>("Data/Weapon").ToDictionary(x => x.Id);
 }
 
 public class OutfitRoom
 {
-	public Dictionary<int, Outfit_DataBean> ORoomsToList = GameMgr.LoadTable<Outfit_DataBean>("Data/Outfit").ToDictionary(x => x.Id);
+	public Dictionary<int, Outfit_DataBean> ORoomsToList = ResManager.instance.LoadTable<List<Outfit_DataBean>>("Data/Outfit").ToDictionary(x => x.Id);
 }
 
 public class PlayerRoom
 {
-	public List<Player_DataBean> PlayerData_list = GameMgr.LoadTable<Player_DataBean>("Data/Player");
+	public List<Player_DataBean> PlayerData_list = ResManager.instance.LoadTable<List<Player_DataBean>>("Data/Player");
 
 	public Dictionary<int, Player_DataBean> PRoomsToList => PlayerData_list.ToDictionary(x => x.Id);
 }

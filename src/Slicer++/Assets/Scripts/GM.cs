@@ -89,7 +89,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 	private void Awake () {
 		base.Awake ();
 		GameData.inst.Init ();
-		gameSetting = JsonUtility.FromJson<GameSetting> (ResManager.instance.Load<TextAsset> ("GameSetting").text);
+		gameSetting = ResManager.instance.LoadTable<GameSetting> ("GameSetting");
 		Register ("DoOnClose", DoOnClose);
 		Register ("OnWin", OnWin);
 	}

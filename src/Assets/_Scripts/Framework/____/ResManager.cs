@@ -1,3 +1,4 @@
+using System.Text.Json;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
@@ -47,6 +48,12 @@ public class ResManager : Singleton<ResManager>
     {
         T asset = Resources.Load<T>(key);
         return instantiate && asset is GameObject ? Object.Instantiate(asset) : asset;
+    }
+
+    // A game table shipped as JSON text, read into its classes' public fields and properties.
+    public T LoadTable<T>(string key)
+    {
+        return JsonSerializer.Deserialize<T>(Load<TextAsset>(key).text, new JsonSerializerOptions { IncludeFields = true });
     }
 
     public void ReleaseInstance(GameObject go)
