@@ -24,14 +24,8 @@ namespace UnityEngine.Events
 			foreach (var (target, name) in _persistent.ToArray())
 			{
 				if (target == null) continue;
-				for (Type t = target.GetType(); t != null; t = t.BaseType)
-				{
-					MethodInfo m = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly),
-						x => x.Name == name && (x.GetParameters().Length == 0 || x.GetParameters().Length == args.Length));
-					if (m == null) continue;
-					m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
-					break;
-				}
+				MethodInfo m = PlayerLoop.Method(target.GetType(), name, args.Length == 1);
+				m?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
 			}
 			foreach (Delegate d in _calls.ToArray()) call((D)d);
 		}
