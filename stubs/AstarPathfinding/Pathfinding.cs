@@ -33,20 +33,17 @@ namespace Pathfinding
 		public int width = 100, depth = 100;
 		GraphNode[] nodes;
 
-		// A node is walkable when a ray cast down from above it hits a collider; with no collider under the grid, all are.
+		// A node is walkable when a ray cast down from above it hits a collider.
 		public void Scan()
 		{
 			nodes = new GraphNode[width * depth];
-			bool any = false;
 			for (int z = 0; z < depth; z++)
 				for (int x = 0; x < width; x++)
 				{
 					Vector3 p = new Vector3(x - (width - 1) * 0.5f, 0f, z - (depth - 1) * 0.5f);
 					bool hit = Physics.Raycast(p + Vector3.up * 100f, Vector3.down, out RaycastHit h, 200f);
 					nodes[z * width + x] = new GraphNode { position = hit ? h.point : p, Walkable = hit };
-					any |= hit;
 				}
-			if (!any) foreach (GraphNode n in nodes) n.Walkable = true;
 		}
 
 		public NNInfo GetNearest(Vector3 position, NNConstraint constraint)

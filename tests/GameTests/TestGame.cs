@@ -35,9 +35,10 @@ static class TestGame
 		return p;
 	}
 
-	// The level's A* grid: size x size nodes, 1 m apart, around the origin.
+	// The level's A* grid: size x size nodes, 1 m apart, around the origin, over a ground whose top is at y = 0.
 	public static AstarPath Grid(int size)
 	{
+		Box("Ground", Vector3.down * 0.5f, new Vector3(size, 1, size));
 		var astar = new GameObject("A*").AddComponent<AstarPath>();
 		astar.data.gridGraph.width = astar.data.gridGraph.depth = size;
 		return astar;
