@@ -116,6 +116,14 @@ public class PlayerCtrl : MonoBehaviour
 		AnimStates.Init(this);
 	}
 
+	private void Start()
+	{
+		PlayerManager.Instance.PlayerList.Add(this);
+		GM.inst._playerScore?[this] = 1;
+	}
+
+	private void OnDestroy() { PlayerManager.Instance.PlayerList.Remove(this); }
+
 	private void Update()
 	{
 		Joints.OnUpdate();
@@ -218,6 +226,9 @@ public class PlayerCtrl : MonoBehaviour
 	{
 		isGameOvered = true;
 		PlayDying();
+		GM.inst._playerScore[this] = 0;
+		GM.inst.playerCoin[this] = 0;
+		GM.inst.PlayerDie();
 	}
 
 	// -- windows

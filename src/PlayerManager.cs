@@ -56,7 +56,7 @@ public class PlayerManager : MonoBehaviour
 
 	public Vector3 GetClimbPoints(Vector3 pos, float range = 10f)
 	{
-		return AstarPath.active.GetNearest(pos + UnityEngine.Random.insideUnitSphere * range).position;
+		return AstarPath.active.GetNearest(pos + UnityEngine.Random.insideUnitSphere * range, Pathfinding.NNConstraint.Walkable).position;
 	}
 
 	public void RefreshAI()

@@ -7,7 +7,7 @@ using Xunit;
 using static TestGame;
 using Object = UnityEngine.Object;
 
-// Game flow (issue 3): boot, save, economy, the round, players, spawn, match, scenes, sound.
+// Game flow: boot, save, economy, the round, players, spawn, match, scenes, sound.
 public class FlowTests
 {
 	static GM Round(out PlayerCtrl a, out PlayerCtrl b)
@@ -82,26 +82,6 @@ public class FlowTests
 	}
 
 	[Fact]
-	public void LastPlayerLeftWinsTheRoundOnce()
-	{
-		var gm = Round(out var a, out var b);
-		gm._playerScore[a] = 1;
-		gm._playerScore[b] = 2;
-		int wins = 0;
-		gm.notify.add<object[]>("OnWin", _ => wins++);
-		PlayerLoop.Run(0.5f);
-		Assert.False(gm.isWin);
-		b.PlayDying();
-		PlayerLoop.Run(0.1f);
-		Assert.True(gm.isWin);
-		Assert.Equal((100, 100, 0), (GameData.inst.data.coin, gm.getAwardNum, wins));
-		PlayerLoop.Run(3f);
-		Assert.Equal(1, wins);
-		PlayerLoop.Run(3f);
-		Assert.Equal((1, 1, 100), (wins, GameData.inst.data.usedAwardCount, GameData.inst.data.coin));
-	}
-
-	[Fact]
 	public void RoundEndRanksPicksBossAndTaskGoodsTimesOutAndLosesUnlessWon()
 	{
 		var gm = Round(out var a, out var b);
@@ -160,11 +140,40 @@ public class FlowTests
 		Assert.Equal(new object[] { true }, closed);
 	}
 
-	static PlayerCtrl StartRound()
+	// The boot objects of a level, with the fighters placed in it; the main player is the one the launcher spawns.
+	static PlayerCtrl StartRound(params Vector3[] placed)
 	{
-		foreach (var key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+
+		foreach (var key in new[] { "GM", "LoadingUI", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		foreach (var at in placed) Player(at);
 		PlayerLoop.Run(0.3f);
 		return PlayerManager.Instance.mainPlayer;
+	}
+
+	static bool PageOpen(string page) => GameObject.Find(page) != null;
+
+	[Fact]
+	public void KillingThePlacedFighterWinsTheRoundPaysTheAwardAndOpensTheSettlePage()
+	{
+		Fresh();
+		PlayerCtrl main = null;
+		Assert.DoesNotContain("Exception", Logged(() => main = StartRound(new Vector3(0.5f, 1.35f, 0))));
+		var pm = PlayerManager.Instance;
+		var bot = pm.PlayerList.Single(p => p != main);
+		Assert.Equal((2, 0), (pm.PlayerList.Count, GameData.inst.data.coin));
+		var probe = new GameObject("probe").transform;
+		probe.position = new Vector3(1, 1.35f, 0);
+		Assert.Same(bot, pm.GetNearPlayer(probe, probe, 10f, false));
+		bot.KillPlayer();
+		PlayerLoop.Run(0.1f);
+		Assert.Equal((100, "100"), (GameData.inst.data.coin, UIMenu.Instance.transform.Find("Coin").GetComponent<Text>().text));
+		Assert.False(PageOpen("SettleUI"));
+		PlayerLoop.Run(3f);
+		Assert.True(PageOpen("SettleUI"));
+		Assert.False(PageOpen("LoseUI"));
+		Object.Destroy(bot.gameObject);
+		PlayerLoop.RunFrame(Frame);
+		Assert.Equal(new[] { main }, pm.PlayerList);
 	}
 
 	[Theory, InlineData(4), InlineData(5)] // seed 4 draws gun 4 (the Ak47 stays), seed 5 another
@@ -179,6 +188,7 @@ public class FlowTests
 		Assert.True(Vector3.Distance(new Vector3(0, 1.35f, 0), main.transform.position) < 1e-4f);
 		Assert.True(main.transform.localScale.x > 1.1f);
 		Assert.Equal(new[] { main.Weapon }, Object.FindObjectsOfType<WponLogicBase>());
+		Assert.Same(main, main.Weapon.Container);
 		PlayerLoop.Run(5f);
 		Assert.True(Vector3.Distance(Vector3.one, main.transform.localScale) < 1e-4f);
 	}
@@ -187,7 +197,7 @@ public class FlowTests
 	public void PlayerManagerFindsTargetsPointsAndDrivesBots()
 	{
 		Fresh();
-		Grid(100);
+		Grid(100, 4);
 		var main = StartRound();
 		var pm = PlayerManager.Instance;
 		var probe = new GameObject("probe").transform;
@@ -195,12 +205,16 @@ public class FlowTests
 		Assert.Null(pm.GetNearPlayer(probe, probe, 10f, false));
 		var bot = Player(new Vector3(0, 1.35f, 3f));
 		bot.IsAI = true;
+		PlayerLoop.RunFrame(Frame);
 		Assert.Same(bot, pm.GetNearPlayer(probe, probe, 10f, false));
 		probe.rotation = Quaternion.LookRotation(Vector3.back);
 		Assert.Same(main, pm.GetNearPlayer(probe, probe, 10f, true));
 		Assert.True(Vector3.Distance(pm.GetDropPoint(Vector3.one, 2f), Vector3.one) <= 2f);
-		var climb = pm.GetClimbPoints(Vector3.zero, 3f);
-		Assert.Equal((0f, 0.5f), (climb.y, Mathf.Abs(climb.x % 1f)));
+		for (int i = 0; i < 40; i++)
+		{
+			var climb = pm.GetClimbPoints(Vector3.zero, 3f);
+			Assert.True(climb.y == 0f && Mathf.Abs(climb.x) < 2f && Mathf.Abs(climb.z) < 2f);
+		}
 		main.CurState = bot.CurState = PlayerCtrl.StateType.Move;
 		pm.RefreshAI();
 		Assert.Equal((PlayerCtrl.StateType.Idle, PlayerCtrl.StateType.Move), (bot.CurState, main.CurState));
@@ -222,8 +236,7 @@ public class FlowTests
 	public void PlaySceneButtonChangesTheScene()
 	{
 		Fresh();
-		var button = new GameObject("playSceneBtn").AddComponent<Button>();
-		new GameObject("tool").AddComponent<DoItTool>();
+		var button = Spawn("DoItTool").GetComponentInChildren<Button>();
 		PlayerLoop.RunFrame(Frame);
 		Assert.NotEqual(SceneConst.TEST_ONE_SCENE, SceneManager.Instance.CurrentSceneName);
 		button.onClick.Invoke();

@@ -25,20 +25,21 @@ static class TestGame
 
 	public static GameObject Spawn(string key) => Object.Instantiate(Resources.Load<GameObject>(key));
 
-	// A player from its view; registered in the running PlayerManager, as its main player when asked.
+	// A player from its view, placed in the level (it joins the players when it starts); the main player when asked.
 	public static PlayerCtrl Player(Vector3 pos, bool main = false)
 	{
 		var p = Spawn("Player").GetComponent<PlayerCtrl>();
 		p.transform.position = pos;
-		if (PlayerManager.Instance) PlayerManager.Instance.PlayerList.Add(p);
 		if (main) PlayerManager.Instance.mainPlayer = p;
 		return p;
 	}
 
-	// The level's A* grid: size x size nodes, 1 m apart, around the origin, over a ground whose top is at y = 0.
-	public static AstarPath Grid(int size)
+	// The level's A* grid: size x size nodes, 1 m apart, around the origin, over a ground (as wide as the grid unless
+	// given) whose top is at y = 0.
+	public static AstarPath Grid(int size, int ground = 0)
 	{
-		Box("Ground", Vector3.down * 0.5f, new Vector3(size, 1, size));
+		ground = ground > 0 ? ground : size;
+		Box("Ground", Vector3.down * 0.5f, new Vector3(ground, 1, ground));
 		var astar = new GameObject("A*").AddComponent<AstarPath>();
 		astar.data.gridGraph.width = astar.data.gridGraph.depth = size;
 		return astar;

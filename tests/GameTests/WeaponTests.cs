@@ -5,7 +5,7 @@ using Xunit;
 using static TestGame;
 using Object = UnityEngine.Object;
 
-// Weapons, body contacts and the map's moving parts (issue 5).
+// Weapons, body contacts and the map's moving parts.
 public class WeaponTests
 {
 	// A round as the spawner sets it up: the player manager, then players.

@@ -31,10 +31,14 @@ public class WindowTests
 
 	static string TextOf(Component c, string path) => c.transform.Find(path).GetComponent<Text>().text;
 
+	// The level's boot objects with a second fighter placed in it; the main player is the one the launcher spawns.
 	static PlayerCtrl MainPlayer()
 	{
 		Spawn("PlayerManager");
-		return Player(Vector3.zero, true);
+		Spawn("GameSceneLauncher");
+		Player(new Vector3(3, 1.35f, 0));
+		PlayerLoop.Run(0.3f);
+		return PlayerManager.Instance.mainPlayer;
 	}
 
 	class Probe : BaseWindow
@@ -112,9 +116,11 @@ public class WindowTests
 	{
 		Start();
 		var player = MainPlayer();
-		player.KillPlayer();
+		GM.inst.maxPlayer = 2;
 		InitData.isContinueGame = true;
-		var lose = Open<LoseUI>(PageType.LoseUI);
+		player.KillPlayer();
+		PlayerLoop.Run(0.05f);
+		var lose = GameObject.Find("LoseUI").GetComponent<LoseUI>();
 		Text count = lose.transform.Find("CountDown").GetComponent<Text>();
 		Assert.Equal(("15", Vector3.zero), (count.text, lose.transform.Find("ReviveBtn").localScale));
 		PlayerLoop.Run(2.1f);
@@ -133,20 +139,26 @@ public class WindowTests
 	}
 
 	[Fact]
-	public void LotterySpinsAndCreditsCoinsThenCloseReturnsToTheMenu()
+	public void LotteryPaysTheSlotItStopsOnThenCloseReturnsToTheMenu()
 	{
 		Start();
-		var draw = Open<LuckyDrawUI>(PageType.LuckyDrawUI);
-		UIMenu.Instance.gameObject.SetActive(false);
-		Click(draw, "Lottery");
-		Assert.False(draw.transform.Find("Lottery").GetComponent<Button>().interactable);
-		PlayerLoop.Run(6f);
-		Assert.Equal((600, "600"), (GameData.inst.data.coin, TextOf(UIMenu.Instance, "Coin")));
-		Assert.Single(Enumerable.Range(1, 8), i => draw.transform.Find($"PitchOn ({i})").GetComponent<Image>().enabled);
-		Assert.True(UIMenu.Instance.gameObject.activeSelf);
-		UIMenu.Instance.gameObject.SetActive(false);
-		Click(draw, "CloseBtn");
-		Assert.True(!draw.gameObject.activeSelf && UIMenu.Instance.gameObject.activeSelf);
+		int[] awards = { 100, 200, 300, 400, 500, 600, 700, 900 };
+		int paid = 0;
+		for (int spin = 0; spin < 2; spin++)
+		{
+			var draw = Open<LuckyDrawUI>(PageType.LuckyDrawUI);
+			UIMenu.Instance.gameObject.SetActive(false);
+			Click(draw, "Lottery");
+			Assert.False(draw.transform.Find("Lottery").GetComponent<Button>().interactable);
+			PlayerLoop.Run(6f);
+			int slot = Enumerable.Range(1, 8).Single(i => draw.transform.Find($"PitchOn ({i})").GetComponent<Image>().enabled);
+			paid += awards[slot - 1];
+			Assert.Equal((paid, paid.ToString()), (GameData.inst.data.coin, TextOf(UIMenu.Instance, "Coin")));
+			Assert.True(UIMenu.Instance.gameObject.activeSelf);
+			UIMenu.Instance.gameObject.SetActive(false);
+			Click(draw, "CloseBtn");
+			Assert.True(!draw.gameObject.activeSelf && UIMenu.Instance.gameObject.activeSelf);
+		}
 	}
 
 	static Transform Item(ShopUI shop, int slot) => shop.transform.Find("Grid").GetChild(slot);
@@ -172,6 +184,7 @@ public class WindowTests
 		Assert.Equal("Weapon(Clone)", shop.transform.Find("Model").GetChild(0).name);
 		Click(shop, "Buttons/Use");
 		Assert.Equal((150, "101", "Weapon(Clone)"), (GameData.inst.data.coin, DataCenter.BagRoom.itemInUse.id, hand.GetChild(0).name));
+		Assert.Equal("150", TextOf(shop, "Top/Money"));
 		Assert.True(Shown(shop, "Buttons/InUse"));
 		PlayerLoop.Run(0.05f);
 		Assert.True(Shown(Item(shop, 0), "InUse") && Shown(Item(shop, 0), "MaiChu"));
@@ -280,7 +293,8 @@ public class WindowTests
 		Start();
 		SceneManager.Instance.ChangeScene(SceneConst.Lobby);
 		PlayerLoop.Run(0.05f);
-		var player = MainPlayer();
+		Spawn("PlayerManager");
+		var player = Player(Vector3.zero, true);
 		var outfits = new GameObject("OutfitManager").AddComponent<OutfitManager>();
 		outfits.Init();
 		outfits.AddPlayer(player);

@@ -93,7 +93,7 @@ public class LuckyDrawUI : BaseWindow
             this.transform.Find("PitchOn (" + ((i + number) % 8 + 1) + ")").GetComponent<Image>().enabled = false;
             this.transform.Find("PitchOn (" + ((i + number + 1) % 8 + 1) + ")").GetComponent<Image>().enabled = true;
         }
-        var getNumber = (5 * 9 + (8 - number % 8)) % 8;
+        var getNumber = (temp + number) % 8;
         switch (getNumber)
         {
             case 0: GM.inst.AddCoin(100); break;

@@ -11,6 +11,16 @@ public class UIMenu : BaseWindow
     private void Awake()
     {
         Instance = this;
+        GM.inst.notify.add<object[]>("OnWin", args => UIManager.instance.OpenPage(PageType.SettleUI));
+        GM.inst.notify.add<object[]>("OnLose", args => UIManager.instance.OpenPage(PageType.LoseUI));
+        GM.inst.notify.add<object[]>("CoinChange", OnCoinChange);
+    }
+
+    private void OnCoinChange(object[] args)
+    {
+        OnShow();
+        ShopUI shop = FindObjectOfType<ShopUI>();
+        if (shop != null) shop.RefreshMoneyText();
     }
 
     public override void OnShow()

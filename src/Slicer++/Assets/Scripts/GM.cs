@@ -88,6 +88,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 
 	private void Awake () {
 		base.Awake ();
+		isWin = true; // no round runs until Init starts one
 		GameData.inst.Init ();
 		gameSetting = ResManager.instance.LoadTable<GameSetting> ("GameSetting");
 		Register ("DoOnClose", DoOnClose);

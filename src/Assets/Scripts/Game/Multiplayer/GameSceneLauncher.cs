@@ -29,7 +29,6 @@ public class GameSceneLauncher : MonoBehaviour
     }
     private void GameStart()
     {
-        GM.inst.Init();
         AddPlayer();
     }
     private async void AddPlayer()
@@ -43,9 +42,10 @@ public class GameSceneLauncher : MonoBehaviour
         _myPlayerId = playerManager.MyPlayerId;
         var instantiate = Addressables.Instantiate(PlayerPrefab.transform, transform.position, Quaternion.identity);
         GameObject asset =  await instantiate.Task;
+        GM.inst.Init();
+        foreach (var player in playerManager.PlayerList) GM.inst._playerScore[player] = 1;
         var ctrl = asset.GetComponent<PlayerCtrl>();
         playerManager.mainPlayer = ctrl;
-        playerManager.PlayerList.Add(ctrl);
         ctrl.CamFollower = _cameraFollow = FindObjectOfType<CameraFollow>();
         StartCoroutine(ScaleAll(asset, ctrl)); 
         GiveRandomWeapon(ctrl);
@@ -125,5 +125,6 @@ public class GameSceneLauncher : MonoBehaviour
             g.SetActive(false);
             ctrl.Weapon = r500.GetComponent<RangedWponLogic>();
         }
+        ctrl.Weapon.Equip(ctrl);
     }
 }
