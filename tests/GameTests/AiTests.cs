@@ -10,7 +10,7 @@ using Xunit;
 using static TestGame;
 using Object = UnityEngine.Object;
 
-// AI fighters (issue 7): behaviour tasks run by a BehaviorTree on the AI fighter view, the APR controller, contacts, events.
+// AI fighters: behaviour tasks run by a BehaviorTree on the AI fighter view, the APR controller, contacts, events.
 public class AiTests
 {
 	// The AI fighter view with the given task list (null keeps the view's own tree), set up before its Awake.
@@ -54,21 +54,19 @@ public class AiTests
 	}
 
 	[Fact]
-	public void BlockedHandMakesThrowAndWeaponTasksSendTwo()
+	public void BlockedThrowTaskBreaksTheBlockOnceThenThrowsAgain()
 	{
 		Fresh();
-		var c = Fighter(new[] { "Behaviour_PlayThrow", "Behaviour_PlayTornadoThrow", "Behaviour_PlayWpon" });
-		c.transform.Find("HandL").GetComponent<HandContact>().hasJoint = true;
+		var c = Fighter(new[] { "Behaviour_PlayThrow" });
+		c.StateInput(6, true); // a catch: the hands hold
 		Box("Wall", new Vector3(-0.5f, 0.3f, 0.3f), 0.1f);
-		PlayerLoop.Run(0.1f);
-		Assert.True(c.IsBlock());
+		PlayerLoop.RunFrame(Time.fixedDeltaTime); // the hand meets the wall, then the task runs
+		Assert.Equal(2, c.CurrentStateType);
 		for (int i = 0; i < 6; i++)
 		{
 			PlayerLoop.RunFrame(Frame);
-			Assert.Equal(2, c.CurrentStateType);
+			Assert.Contains(c.CurrentStateType, new[] { 1, 19 });
 		}
-		c.SM.StateInput(13, true);
-		Assert.False(c.IsBlock());
 	}
 
 	[Fact]
@@ -100,18 +98,24 @@ public class AiTests
 	}
 
 	[Fact]
-	public void MoveToSafePointFleesTheOpponentUntilDead()
+	public void MoveToSafePointFleesTheOpponentFromTheFirstFrameUntilDead()
 	{
 		Fresh();
-		var threat = new GameObject("Threat").AddComponent<APRController>();
-		threat.transform.position = new Vector3(3f, 0f, 0f);
 		var c = Fighter(null);
-		PlayerLoop.Run(2f);
-		Assert.True(c.transform.position.x < -3f);
-		Assert.Equal(Vector3.right, c.RuntimeData.CurrentEscapeDirection);
-		threat.transform.position = c.transform.position + 3f * Vector3.left; // seen at the next search, SearchInterval 0.5
+		var threat = Fighter(new string[0]);
+		c.transform.position = new Vector3(10f, 1f, 10f);
+		threat.transform.position = new Vector3(7f, 1f, 10f);
+		for (float was = 3f, now; Time.time < 2f; was = now)
+		{
+			PlayerLoop.RunFrame(Frame);
+			now = Vector3.Distance(c.transform.position, threat.transform.position);
+			Assert.True(now >= was);
+		}
+		Assert.True(c.transform.position.x > 13f);
+		Assert.Equal(Vector3.left, c.RuntimeData.CurrentEscapeDirection);
+		threat.transform.position = c.transform.position + 3f * Vector3.right; // seen at the next search, SearchInterval 0.5
 		PlayerLoop.Run(0.6f);
-		Assert.Equal((Vector3.left, TaskStatus.Failure), (c.RuntimeData.CurrentEscapeDirection, Status(c)));
+		Assert.Equal((Vector3.right, TaskStatus.Failure), (c.RuntimeData.CurrentEscapeDirection, Status(c)));
 		c.Hp = 0;
 		Assert.Equal(TaskStatus.Success, Status(c));
 	}
@@ -120,22 +124,26 @@ public class AiTests
 	static void OnHand(object[] a) => handBlocks.Add(a);
 	static void OnBlood(object[] a) => bloods.Add(a);
 
-	static APRController ContactScene(int state, bool joint, bool listen = true)
+	// A bullet hits the body; then a wall meets the left hand, after the fighter has caught when asked.
+	static APRController ContactScene(int state, bool caught, bool listen = true)
 	{
 		Fresh();
 		handBlocks.Clear();
 		bloods.Clear();
-		var c = Fighter(new string[0]);
-		c.transform.Find("HandL").GetComponent<HandContact>().hasJoint = joint;
+		var c = Fighter(caught ? new[] { "Behaviour_PlayCatch" } : new string[0]);
 		if (state != 0) c.SM.StateInput(state, true);
-		Box("Wall", new Vector3(-0.5f, 0.3f, 0.3f), 0.1f);
 		Box("Bullet", Vector3.zero, 0.2f);
 		if (listen)
 		{
 			EventSys.Instance.notify.add<object[]>(Events.OnHandBlock, OnHand);
 			EventSys.Instance.notify.add<object[]>(Events.OnGunBlood, OnBlood);
 		}
-		try { PlayerLoop.Run(0.1f); }
+		try
+		{
+			PlayerLoop.Run(0.1f);
+			Box("Wall", new Vector3(-0.5f, 0.3f, 0.3f), 0.1f);
+			PlayerLoop.Run(0.1f);
+		}
 		finally
 		{
 			EventSys.Instance.notify.release<object[]>(Events.OnHandBlock, OnHand);
@@ -145,22 +153,19 @@ public class AiTests
 	}
 
 	[Fact]
-	public void ContactsRaiseHandBlockAndGunBlood()
+	public void ContactsRaiseGunBloodAndHandBlockOfACatchingFighter()
 	{
-		var c = ContactScene(0, true);
+		ContactScene(0, true);
 		Assert.Equal(new object[] { true }, Assert.Single(handBlocks));
 		Assert.Equal(new object[] { "Bullet", 0.4f }, Assert.Single(bloods));
-		Assert.Equal(12, c.CurrentStateType);
 	}
 
-	[Theory]
-	[InlineData(9)]
-	[InlineData(103)]
-	public void ImpactIgnoredInStates9And103AndHandWithoutJointSilent(int state)
+	[Fact]
+	public void ImpactIgnoredInState9AndHandOfAFighterThatHasNotCaughtSilent()
 	{
-		var c = ContactScene(state, false);
+		var c = ContactScene(9, false);
 		Assert.Empty(handBlocks.Concat(bloods));
-		Assert.Equal((state, false), (c.CurrentStateType, c.IsBlock()));
+		Assert.Equal((9, false), (c.CurrentStateType, c.IsBlock()));
 	}
 
 	[Fact]

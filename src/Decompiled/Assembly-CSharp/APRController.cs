@@ -37,6 +37,12 @@ namespace ARP.APR.Scripts
 			EventSys.Instance.notify.add<object[]>(Events.OnHandBlock, this.OnHandBlock);
 		}
 
+		// the first escape move already leaves the threat
+		private void Start()
+		{
+			this.SearchBestEscapePoint();
+		}
+
 		private void OnDestroy()
 		{
 			EventSys.Instance.notify.release<object[]>(Events.OnHandBlock, this.OnHandBlock);

@@ -7,14 +7,17 @@ namespace ARP.APR.Scripts
 	{
 		public int CurrentStateType;
 
-		// set by a hand block, kept until an action other than the block break
+		// set by a hand block, kept until the next action
 		public bool Blocked;
 
 		public readonly NavMeshPlayer NavMeshPlayer;
 
+		private readonly HandContact[] _hands;
+
 		public APRStateMachine(Transform body)
 		{
 			this.NavMeshPlayer = new NavMeshPlayer(body);
+			this._hands = body.GetComponentsInChildren<HandContact>();
 		}
 
 		public void StateInput(int id, bool on)
@@ -24,9 +27,11 @@ namespace ARP.APR.Scripts
 				return;
 			}
 			this.CurrentStateType = id;
-			if (id != StateIds.BlockBreak)
+			this.Blocked = false;
+			// the hands hold while catching
+			foreach (HandContact hand in this._hands)
 			{
-				this.Blocked = false;
+				hand.hasJoint = id == StateIds.Catch;
 			}
 		}
 

@@ -2,7 +2,7 @@ namespace ARP.APR.Scripts.Contract
 {
 	public static class StateIds
 	{
-		public const int BlockBreak = 2;
+		public const int Catch = 6;
 
 		public const int Kick = 10;
 
