@@ -9,10 +9,16 @@ public enum AniType
 	JumpKick
 }
 
-// One arm's punch animation: enabled while the arm punches, playing once the arm is armed again.
+// One arm's punch animation: enabled while the arm punches; set playing, it runs once (0.167 s, the punch's length), then stops playing.
 public class ControlledJumpAnimation : MonoBehaviour
 {
-	public bool playing;
+	private float _end;
+
+	public bool playing
+	{
+		get { return Time.time < _end; }
+		set { _end = value ? Time.time + 0.167f : 0f; }
+	}
 }
 
 public class ArmRoot : MonoBehaviour

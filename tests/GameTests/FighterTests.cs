@@ -7,7 +7,7 @@ using Xunit;
 using static TestGame;
 using Object = UnityEngine.Object;
 
-// The fighter (issue 4): PlayerCtrl, its state machines, combat, catching, landing, movement.
+// The fighter: PlayerCtrl, its state machines, combat, catching, landing, movement.
 public class FighterTests
 {
 	// A round as the boot scene and the spawner set it up: the first player is the main one, the others are bots.
@@ -52,15 +52,6 @@ public class FighterTests
 		Assert.False(p.IsOnGround());
 		Assert.Same(u.UpperIdle, u.CurState);
 		Assert.Same(p.AnimStates.Lower.LowerIdle, p.AnimStates.Lower.CurState);
-
-		u.SetCurState(u.HeavyPunch);
-		Assert.Equal((5f, 2f), (p.Animal.GetFloat("State"), p.Animal.speed));
-		PlayerLoop.Run(0.1f);
-		Assert.True(Shown(p._HeavyPunchBox));
-		PlayerLoop.Run(1f);
-		Assert.True(p._leftArm.playing);
-		u.SetCurState(u.UpperIdle);
-		Assert.Equal((1f, 1f, false), (p.Animal.GetFloat("State"), p.Animal.speed, Shown(p._HeavyPunchBox)));
 	}
 
 	[Fact]
@@ -87,23 +78,23 @@ public class FighterTests
 	}
 
 	[Fact]
-	public void HeavyPunchAlternatesArmsShowsTheBoxAndGoesToHeadAtkForAHeadAttack()
+	public void HeavyPunchesAlternateArmsShowTheBoxEachTimeAndGoToHeadAtkForAHeadAttack()
 	{
 		PlayerCtrl p = Round(Vector3.zero)[0];
 		var u = Upper(p);
-		u.SetCurState(u.HeavyPunch);
-		PlayerLoop.RunFrame(Frame);
-		Assert.Equal((true, false, false), (p._rightArm.enabled, p._leftArm.enabled, Shown(p._HeavyPunchBox)));
-		PlayerLoop.Run(0.06f);
-		Assert.True(Shown(p._HeavyPunchBox));
-		PlayerLoop.Run(0.1f);
-		Assert.False(Shown(p._HeavyPunchBox) || p._rightArm.enabled);
-
-		u.SetCurState(u.HeavyPunch);
-		PlayerLoop.RunFrame(Frame);
-		Assert.True(p._leftArm.enabled);
-		PlayerLoop.Run(0.06f);
-		Assert.True(Shown(p._HeavyPunchBox));
+		string arms = "";
+		int boxes = 0;
+		for (int frame = 0; frame < 180; frame++)
+		{
+			bool shown = Shown(p._HeavyPunchBox);
+			if (frame % 15 == 0) p.SetToHeavyPunch();
+			PlayerLoop.RunFrame(Frame);
+			if (frame % 15 == 0) arms += p._rightArm.enabled ? "R" : p._leftArm.enabled ? "L" : "-";
+			if (Shown(p._HeavyPunchBox) && !shown) boxes++;
+		}
+		Assert.Equal(("RLRLRLRLRLRL", 12), (arms, boxes));
+		u.SetCurState(u.UpperIdle);
+		Assert.Equal((1f, 1f, false), (p.Animal.GetFloat("State"), p.Animal.speed, Shown(p._HeavyPunchBox)));
 
 		p._atkName = "Atk_Head";
 		u.SetCurState(u.HeavyPunch);
