@@ -178,7 +178,7 @@ public class PlayerCtrl : MonoBehaviour
 
 	public void LookAtTarget(Transform target, bool immediately)
 	{
-		transform.right = IsTargetLeft(target) ? Vector3.left : Vector3.right;
+		transform.Find("skeleton").rotation = Quaternion.Euler(0f, IsTargetLeft(target) ? 180f : 0f, 0f);
 	}
 
 	public void MoveToDir(Vector3 vel, float time)

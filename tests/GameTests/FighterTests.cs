@@ -55,20 +55,27 @@ public class FighterTests
 	}
 
 	[Fact]
-	public void HeadAtkWalksToTheTargetBacksOffAndEndsWhenItDies()
+	public void HeadAtkWalksToTheTargetOnEitherSideBacksOffAndEndsWhenItDies()
 	{
-		PlayerCtrl[] ps = Round(Vector3.zero, new Vector3(10, 0, 0));
+		PlayerCtrl[] ps = Round(Vector3.zero, new Vector3(-10, 0, 0));
 		PlayerCtrl p = ps[0], target = ps[1];
-		Grid(30);
+		Grid(40);
 		p._target = target;
 		p._nextAtkName = "Atk_Punch";
 		Upper(p).SetCurState(Upper(p).HeadAtk);
 		Assert.Equal((6f, true), (p.Animal.speed, p._trail.activeSelf));
-		PlayerLoop.Run(1f);
-		Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2f, 3.6f);
-		target.transform.position = p.transform.position + Vector3.right;
-		PlayerLoop.Run(0.2f);
-		Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2.5f, 3.6f);
+		foreach (Vector3 move in new[] { Vector3.zero, 5f * Vector3.left, 15f * Vector3.right })
+		{
+			target.transform.position += move;
+			PlayerLoop.Run(1f);
+			Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2f, 3.6f);
+		}
+		foreach (Vector3 side in new[] { Vector3.left, Vector3.right })
+		{
+			target.transform.position = p.transform.position + side;
+			PlayerLoop.Run(0.2f);
+			Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2.5f, 3.6f);
+		}
 
 		target.isGameOvered = true;
 		PlayerLoop.Run(0.1f);
