@@ -91,6 +91,7 @@ public class PlayerCtrl : MonoBehaviour
 		Pointer.InitKickPointer(false);
 		PNJMove = new PNJMove();
 		PNJMove.Init(this);
+		new PlayerMoveComponent().Init(this);
 		behaviorTree = GetComponent<BehaviorDesigner.Runtime.BehaviorTree>();
 		foreach (System.Type type in typeof(PlayerStateBase).Assembly.GetTypes())
 		{
@@ -189,7 +190,7 @@ public class PlayerCtrl : MonoBehaviour
 
 	public bool IsOnGround() { return PNJMove.CheckGround(); }
 
-	public void ActionNow(PNJState state) { CurAnimalState = state; }
+	public void ActionNow(PNJState state) { CurAnimalState = state; PNJMove.StopMoveJump(); }
 
 	public bool CanFly() { return false; }
 

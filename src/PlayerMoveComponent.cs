@@ -9,6 +9,9 @@ public class PlayerMoveComponent
 	public void Init(PlayerCtrl ctrl)
 	{
 		_ctrl = ctrl;
+		Joystick.onMove += OnJoystickMove;
+		Joystick.onDragEnd += OnDragEnd;
+		Joystick.onTouchEnd += OnTouchEnd;
 	}
 
 	private void OnJoystickMove(Vector2 dir)

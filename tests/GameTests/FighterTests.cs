@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -291,25 +290,29 @@ public class FighterTests
 	}
 
 	[Fact]
-	public void JoystickMovesAGroundedPlayerAndStopAutoMoveStopsIt()
+	public void TheStickMovesTheSpawnedPlayerOnTheGroundAndEndingTheDragOrLiftingAnAutoFingerStopsIt()
 	{
-		PlayerCtrl p = Round(Vector3.zero)[0];
-		PlayerMoveComponent move = new PlayerMoveComponent();
-		move.Init(p);
-		MethodInfo joystick = typeof(PlayerMoveComponent).GetMethod("OnJoystickMove", BindingFlags.NonPublic | BindingFlags.Instance);
-		joystick.Invoke(move, new object[] { new Vector2(0, 1) });
+		Fresh();
+		foreach (string key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		PlayerLoop.Run(0.3f);
+		PlayerCtrl p = PlayerManager.Instance.mainPlayer;
+		Joystick.Move(new Vector2(0, 1));
 		Assert.Equal(Vector3.zero, p.Velocity);
 
-		Layered("Ground", new Vector3(0, -0.5f, 0), new Vector3(20, 1, 20));
-		joystick.Invoke(move, new object[] { new Vector2(0, 1) });
-		Assert.Equal(new Vector3(0, 0, 1), p.CurMoveDirection);
+		Layered("Ground", p.transform.position + 0.5f * Vector3.down, new Vector3(20, 1, 20));
+		Joystick.Move(new Vector2(0, 1));
 		PlayerLoop.Run(0.5f);
 		Assert.InRange(p.transform.position.z, 2f, 3f);
-		move.StopAutoMove();
-		Assert.Equal((true, PNJState.Idle), (p.PNJMove.IsStopMove, p.CurAnimalState));
+		Joystick.EndDrag();
 		Vector3 at = p.transform.position;
 		PlayerLoop.Run(0.2f);
 		Assert.Equal(at, p.transform.position);
+
+		p.IsAI = true;
+		Joystick.Move(new Vector2(1, 0));
+		Joystick.Lift();
+		PlayerLoop.Run(0.2f);
+		Assert.Equal((at, true), (p.transform.position, p.PNJMove.IsStopMove));
 	}
 
 	[Fact]
