@@ -91,6 +91,7 @@ public class PlayerCtrl : MonoBehaviour
 		Pointer.InitKickPointer(false);
 		PNJMove = new PNJMove();
 		PNJMove.Init(this);
+		new PlayerMoveComponent().Init(this);
 		behaviorTree = GetComponent<BehaviorDesigner.Runtime.BehaviorTree>();
 		foreach (System.Type type in typeof(PlayerStateBase).Assembly.GetTypes())
 		{
@@ -186,7 +187,7 @@ public class PlayerCtrl : MonoBehaviour
 
 	public void LookAtTarget(Transform target, bool immediately)
 	{
-		transform.right = IsTargetLeft(target) ? Vector3.left : Vector3.right;
+		transform.Find("skeleton").rotation = Quaternion.Euler(0f, IsTargetLeft(target) ? 180f : 0f, 0f);
 	}
 
 	public void MoveToDir(Vector3 vel, float time)
@@ -197,7 +198,7 @@ public class PlayerCtrl : MonoBehaviour
 
 	public bool IsOnGround() { return PNJMove.CheckGround(); }
 
-	public void ActionNow(PNJState state) { CurAnimalState = state; }
+	public void ActionNow(PNJState state) { CurAnimalState = state; PNJMove.StopMoveJump(); }
 
 	public bool CanFly() { return false; }
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -7,7 +6,7 @@ using Xunit;
 using static TestGame;
 using Object = UnityEngine.Object;
 
-// The fighter (issue 4): PlayerCtrl, its state machines, combat, catching, landing, movement.
+// The fighter: PlayerCtrl, its state machines, combat, catching, landing, movement.
 public class FighterTests
 {
 	// A round as the boot scene and the spawner set it up: the first player is the main one, the others are bots.
@@ -52,32 +51,30 @@ public class FighterTests
 		Assert.False(p.IsOnGround());
 		Assert.Same(u.UpperIdle, u.CurState);
 		Assert.Same(p.AnimStates.Lower.LowerIdle, p.AnimStates.Lower.CurState);
-
-		u.SetCurState(u.HeavyPunch);
-		Assert.Equal((5f, 2f), (p.Animal.GetFloat("State"), p.Animal.speed));
-		PlayerLoop.Run(0.1f);
-		Assert.True(Shown(p._HeavyPunchBox));
-		PlayerLoop.Run(1f);
-		Assert.True(p._leftArm.playing);
-		u.SetCurState(u.UpperIdle);
-		Assert.Equal((1f, 1f, false), (p.Animal.GetFloat("State"), p.Animal.speed, Shown(p._HeavyPunchBox)));
 	}
 
 	[Fact]
-	public void HeadAtkWalksToTheTargetBacksOffAndEndsWhenItDies()
+	public void HeadAtkWalksToTheTargetOnEitherSideBacksOffAndEndsWhenItDies()
 	{
-		PlayerCtrl[] ps = Round(Vector3.zero, new Vector3(10, 0, 0));
+		PlayerCtrl[] ps = Round(Vector3.zero, new Vector3(-10, 0, 0));
 		PlayerCtrl p = ps[0], target = ps[1];
-		Grid(30);
+		Grid(40);
 		p._target = target;
 		p._nextAtkName = "Atk_Punch";
 		Upper(p).SetCurState(Upper(p).HeadAtk);
 		Assert.Equal((6f, true), (p.Animal.speed, p._trail.activeSelf));
-		PlayerLoop.Run(1f);
-		Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2f, 3.6f);
-		target.transform.position = p.transform.position + Vector3.right;
-		PlayerLoop.Run(0.2f);
-		Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2.5f, 3.6f);
+		foreach (Vector3 move in new[] { Vector3.zero, 5f * Vector3.left, 15f * Vector3.right })
+		{
+			target.transform.position += move;
+			PlayerLoop.Run(1f);
+			Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2f, 3.6f);
+		}
+		foreach (Vector3 side in new[] { Vector3.left, Vector3.right })
+		{
+			target.transform.position = p.transform.position + side;
+			PlayerLoop.Run(0.2f);
+			Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2.5f, 3.6f);
+		}
 
 		target.isGameOvered = true;
 		PlayerLoop.Run(0.1f);
@@ -87,23 +84,23 @@ public class FighterTests
 	}
 
 	[Fact]
-	public void HeavyPunchAlternatesArmsShowsTheBoxAndGoesToHeadAtkForAHeadAttack()
+	public void HeavyPunchesAlternateArmsShowTheBoxEachTimeAndGoToHeadAtkForAHeadAttack()
 	{
 		PlayerCtrl p = Round(Vector3.zero)[0];
 		var u = Upper(p);
-		u.SetCurState(u.HeavyPunch);
-		PlayerLoop.RunFrame(Frame);
-		Assert.Equal((true, false, false), (p._rightArm.enabled, p._leftArm.enabled, Shown(p._HeavyPunchBox)));
-		PlayerLoop.Run(0.06f);
-		Assert.True(Shown(p._HeavyPunchBox));
-		PlayerLoop.Run(0.1f);
-		Assert.False(Shown(p._HeavyPunchBox) || p._rightArm.enabled);
-
-		u.SetCurState(u.HeavyPunch);
-		PlayerLoop.RunFrame(Frame);
-		Assert.True(p._leftArm.enabled);
-		PlayerLoop.Run(0.06f);
-		Assert.True(Shown(p._HeavyPunchBox));
+		string arms = "";
+		int boxes = 0;
+		for (int frame = 0; frame < 180; frame++)
+		{
+			bool shown = Shown(p._HeavyPunchBox);
+			if (frame % 15 == 0) p.SetToHeavyPunch();
+			PlayerLoop.RunFrame(Frame);
+			if (frame % 15 == 0) arms += p._rightArm.enabled ? "R" : p._leftArm.enabled ? "L" : "-";
+			if (Shown(p._HeavyPunchBox) && !shown) boxes++;
+		}
+		Assert.Equal(("RLRLRLRLRLRL", 12), (arms, boxes));
+		u.SetCurState(u.UpperIdle);
+		Assert.Equal((1f, 1f, false), (p.Animal.GetFloat("State"), p.Animal.speed, Shown(p._HeavyPunchBox)));
 
 		p._atkName = "Atk_Head";
 		u.SetCurState(u.HeavyPunch);
@@ -293,25 +290,29 @@ public class FighterTests
 	}
 
 	[Fact]
-	public void JoystickMovesAGroundedPlayerAndStopAutoMoveStopsIt()
+	public void TheStickMovesTheSpawnedPlayerOnTheGroundAndEndingTheDragOrLiftingAnAutoFingerStopsIt()
 	{
-		PlayerCtrl p = Round(Vector3.zero)[0];
-		PlayerMoveComponent move = new PlayerMoveComponent();
-		move.Init(p);
-		MethodInfo joystick = typeof(PlayerMoveComponent).GetMethod("OnJoystickMove", BindingFlags.NonPublic | BindingFlags.Instance);
-		joystick.Invoke(move, new object[] { new Vector2(0, 1) });
+		Fresh();
+		foreach (string key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		PlayerLoop.Run(0.3f);
+		PlayerCtrl p = PlayerManager.Instance.mainPlayer;
+		Joystick.Move(new Vector2(0, 1));
 		Assert.Equal(Vector3.zero, p.Velocity);
 
-		Layered("Ground", new Vector3(0, -0.5f, 0), new Vector3(20, 1, 20));
-		joystick.Invoke(move, new object[] { new Vector2(0, 1) });
-		Assert.Equal(new Vector3(0, 0, 1), p.CurMoveDirection);
+		Layered("Ground", p.transform.position + 0.5f * Vector3.down, new Vector3(20, 1, 20));
+		Joystick.Move(new Vector2(0, 1));
 		PlayerLoop.Run(0.5f);
 		Assert.InRange(p.transform.position.z, 2f, 3f);
-		move.StopAutoMove();
-		Assert.Equal((true, PNJState.Idle), (p.PNJMove.IsStopMove, p.CurAnimalState));
+		Joystick.EndDrag();
 		Vector3 at = p.transform.position;
 		PlayerLoop.Run(0.2f);
 		Assert.Equal(at, p.transform.position);
+
+		p.IsAI = true;
+		Joystick.Move(new Vector2(1, 0));
+		Joystick.Lift();
+		PlayerLoop.Run(0.2f);
+		Assert.Equal((at, true), (p.transform.position, p.PNJMove.IsStopMove));
 	}
 
 	[Fact]
