@@ -6,13 +6,13 @@ using Xunit;
 using static TestGame;
 using Object = UnityEngine.Object;
 
-// Windows (issue 6): the page manager, every screen, the shop and outfits.
+// Windows: the page manager, every screen, the shop and outfits.
 public class WindowTests
 {
-	// The game's start: a fresh save, GM and LoadingUI as start objects, a few frames.
-	static void Start()
+	// The game's start: a fresh save (or the one on disk), GM and LoadingUI as start objects, a few frames.
+	static void Start(bool fresh = true)
 	{
-		Fresh();
+		if (fresh) Fresh();
 		Spawn("GM");
 		Spawn("LoadingUI");
 		PlayerLoop.Run(0.1f);
@@ -159,10 +159,9 @@ public class WindowTests
 	}
 
 	[Fact]
-	public void ShopListsPreviewsUsesAndDemountsWeaponAndHat()
+	public void ShopListsPreviewsUsesWeaponAndHatTogetherAndDemountsTheHat()
 	{
 		Start();
-		DataCenter.BagRoom = new BagRoom();
 		GameData.inst.data.coin = 250;
 		var shop = Open<ShopUI>(PageType.ShopUI);
 		Transform hand = shop.transform.Find("MainRole/LeftHand"), head = shop.transform.Find("MainRole/Head");
@@ -186,21 +185,47 @@ public class WindowTests
 		Assert.Equal("Hat(Clone)", shop.transform.Find("Model").GetChild(0).name);
 		Click(shop, "Buttons/Use");
 		PlayerLoop.Run(0.05f);
-		Assert.Equal(("2", 50, "Hat(Clone)", 0), (DataCenter.BagRoom.itemInUse.id, GameData.inst.data.coin, head.GetChild(0).name, hand.childCount));
-		Assert.True(Shown(shop, "Buttons/Demount"));
+		Assert.Equal(("2", 50, "Hat(Clone)", "Weapon(Clone)"), (DataCenter.BagRoom.itemInUse.id, GameData.inst.data.coin, head.GetChild(0).name, hand.GetChild(0).name));
+		Assert.True(Shown(shop, "Buttons/Demount") && Shown(Item(shop, 1), "MaiChu"));
 		Click(shop, "Buttons/Demount");
 		PlayerLoop.Run(0.05f);
-		Assert.Equal(("303", 0), (DataCenter.BagRoom.itemInUse.id, head.childCount));
+		Assert.Equal(("101", 0, 1), (DataCenter.BagRoom.itemInUse.id, head.childCount, hand.childCount));
+	}
+
+	[Fact]
+	public void ShopBagIsKeptWithTheSaveSoARestartListsItOwnedAndUsingItCostsNothing()
+	{
+		Start();
+		GameData.inst.data.coin = 200;
+		var shop = Open<ShopUI>(PageType.ShopUI);
+		Pick(Item(shop, 0));
+		Click(shop, "Buttons/Use");
+		Pick(shop.transform.Find("Tabs/Hat"));
+		Pick(Item(shop, 1));
+		Click(shop, "Buttons/Use");
+		PlayerLoop.SendApplicationFocus(false);
+		PlayerLoop.Reset();
+		(GameData.inst.data, DataCenter.BagRoom) = (new GameDataStruct(), new BagRoom());
+		Start(fresh: false);
+		shop = Open<ShopUI>(PageType.ShopUI);
+		Pick(shop.transform.Find("Tabs/Hat"));
+		Assert.True(Shown(Item(shop, 1), "MaiChu") && Shown(Item(shop, 1), "InUse") && !Shown(Item(shop, 0), "MaiChu"));
+		Pick(Item(shop, 1));
+		Click(shop, "Buttons/Use");
+		Pick(shop.transform.Find("Tabs/Weapon"));
+		Assert.True(Shown(Item(shop, 0), "MaiChu"));
+		Pick(Item(shop, 0));
+		Click(shop, "Buttons/Use");
+		Assert.Equal((0, "Weapon(Clone)", "Hat(Clone)"), (GameData.inst.data.coin, shop.transform.Find("MainRole/LeftHand").GetChild(0).name, shop.transform.Find("MainRole/Head").GetChild(0).name));
 	}
 
 	[Fact]
 	public void ShopMeetsTheAdRefusalBuysAndUsesACharacterAndGoesBack()
 	{
 		Start();
-		DataCenter.BagRoom = new BagRoom();
 		var shop = Open<ShopUI>(PageType.ShopUI);
-		Assert.Contains("SDKMgr: no ads offline (1_2)", Logged(() => Click(shop, "Buttons/Money")));
-		Assert.Equal(0, GameData.inst.data.coin);
+		Click(shop, "Buttons/Money");
+		Assert.Equal((0, true, true, false), (GameData.inst.data.coin, Shown(shop, "Buttons/Buy"), Shown(shop, "Buttons/Money"), Shown(shop, "Buttons/Use")));
 		Click(shop, "Buttons/Buy");
 		Assert.Null(DataCenter.BagRoom.GetPlayer("301"));
 		GameData.inst.data.coin = 500;

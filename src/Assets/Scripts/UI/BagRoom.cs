@@ -17,41 +17,47 @@ public class BagItem
 {
 	public string id;
 
-	public GameObject model;
+	public string kind;
+
+	public bool inUse;
+
+	// The model on the main role: not kept in the save.
+	internal GameObject model;
 }
 
 public class BagRoom
 {
-	private readonly Dictionary<string, BagItem> weapons = new Dictionary<string, BagItem>();
-	private readonly Dictionary<string, BagItem> outfits = new Dictionary<string, BagItem>();
-	private readonly Dictionary<string, BagItem> players = new Dictionary<string, BagItem>();
-	private BagItem inUse;
+	// The owned weapons, hats and characters (kinds named as their tables), those in use and the last used at the end: the save holds them.
+	private static List<BagItem> items { get { return GameData.inst.data.bag; } }
 
-	public BagRoom()
-	{
-		RemoveNowUsingAndReplaceDefault();
-	}
-
+	// The item last used, the default character at first; using an item takes off only the one of its own kind.
 	public BagItem itemInUse
 	{
-		get { return inUse; }
+		get
+		{
+			List<Player_DataBean> list = GameMgr.instance.playerRoom.PlayerData_list;
+			return items.FindLast(i => i.inUse) ?? (itemInUse = AddPlayer(list[list.Count - 1].Id.ToString()));
+		}
 		set
 		{
-			if (inUse != null && inUse != value && inUse.model)
-				Object.Destroy(inUse.model);
-			inUse = value;
+			BagItem old = items.Find(i => i.inUse && i.kind == value.kind);
+			if (old != null && old != value)
+				TakeOff(old);
+			items.Remove(value);
+			items.Add(value);
+			value.inUse = true;
 		}
 	}
 
-	public BagItem GetWeapon(string id) { return weapons.GetValueOrDefault(id); }
+	public BagItem GetWeapon(string id) { return Get("Weapon", id); }
 
-	public BagItem GetOutfit(string id) { return outfits.GetValueOrDefault(id); }
+	public BagItem GetOutfit(string id) { return Get("Outfit", id); }
 
-	public BagItem GetPlayer(string id) { return players.GetValueOrDefault(id); }
+	public BagItem GetPlayer(string id) { return Get("Player", id); }
 
 	public BagItem AddWeapon(int id, Transform leftHand)
 	{
-		BagItem item = Own(weapons, id, GameMgr.instance.weaponRoom.WRoomsToList[id].Price);
+		BagItem item = Own("Weapon", id, GameMgr.instance.weaponRoom.WRoomsToList[id].Price);
 		if (item != null)
 			item.model = WeaponInfo.LoadWeaponModel(leftHand, id);
 		return item ?? itemInUse;
@@ -59,7 +65,7 @@ public class BagRoom
 
 	public BagItem AddOutfit(int id, Transform hatParent)
 	{
-		BagItem item = Own(outfits, id, GameMgr.instance.outfitRoom.ORoomsToList[id].Price);
+		BagItem item = Own("Outfit", id, GameMgr.instance.outfitRoom.ORoomsToList[id].Price);
 		if (item != null)
 			item.model = WeaponInfo.LoadOutFitModel(hatParent, id, hasEquip: true);
 		return item ?? itemInUse;
@@ -67,28 +73,41 @@ public class BagRoom
 
 	public BagItem AddPlayer(string id)
 	{
-		return Own(players, int.Parse(id), 0);
+		return Own("Player", int.Parse(id), 0);
 	}
 
+	// Takes off the weapon or hat last used; the item used before it is then the one in use.
 	public void RemoveNowUsingAndReplaceDefault()
 	{
-		List<Player_DataBean> list = GameMgr.instance.playerRoom.PlayerData_list;
-		itemInUse = AddPlayer(list[list.Count - 1].Id.ToString());
+		if (itemInUse.kind != "Player")
+			TakeOff(itemInUse);
+	}
+
+	private static void TakeOff(BagItem item)
+	{
+		item.inUse = false;
+		if (item.model)
+			Object.Destroy(item.model);
+	}
+
+	private static BagItem Get(string kind, string id)
+	{
+		return items.Find(i => i.kind == kind && i.id == id);
 	}
 
 	// An item not owned yet is bought for its price; null when the coins are too few.
-	private static BagItem Own(Dictionary<string, BagItem> owned, int id, int price)
+	private static BagItem Own(string kind, int id, int price)
 	{
 		string key = id.ToString();
-		if (!owned.ContainsKey(key))
+		if (Get(kind, key) == null)
 		{
 			if (price > 0 && !GM.inst.CostCoin(price))
 			{
 				Debug.Log("not enough coins for " + key);
 				return null;
 			}
-			owned[key] = new BagItem { id = key };
+			items.Add(new BagItem { id = key, kind = kind });
 		}
-		return owned[key];
+		return Get(kind, key);
 	}
 }

@@ -453,7 +453,7 @@ public class ShopUI : BaseWindow
 		}
 		else
 		{
-			DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.AddPlayer(GameMgr.instance.playerRoom.PlayerData_list[GameMgr.instance.playerRoom.PlayerData_list.Count - 1].Id.ToString());
+			DataCenter.BagRoom.RemoveNowUsingAndReplaceDefault();
 			RefreshJueseData();
 			RefreshHatData();
 		}

@@ -7,4 +7,5 @@ public class GameDataStruct {
 	public int showTime;
 	public float levelDifficulty = 1f;
 	public int[] gundNumInfo = new int[Gerenate.selectGundNums.Length];
+	public System.Collections.Generic.List<BagItem> bag = new System.Collections.Generic.List<BagItem> ();
 }
