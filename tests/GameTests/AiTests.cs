@@ -13,9 +13,11 @@ using Object = UnityEngine.Object;
 // AI fighters: behaviour tasks run by a BehaviorTree on the AI fighter view, the APR controller, contacts, events.
 public class AiTests
 {
-	// The AI fighter view with the given task list (null keeps the view's own tree), set up before its Awake.
+	// The AI fighter view with the given task list (null keeps the view's own tree), set up before its Awake, in a level
+	// with the boot objects a fighter joins.
 	static APRController Fighter(string[] tasks, Action<APRController> setup = null)
 	{
+		if (!PlayerManager.Instance) foreach (string key in new[] { "GM", "PlayerManager" }) Spawn(key);
 		GameObject prefab = Resources.Load<GameObject>("AIFighter");
 		if (tasks != null) prefab.GetComponent<BehaviorTree>().taskTypes = new List<string>(tasks);
 		setup?.Invoke(prefab.GetComponent<APRController>());
@@ -118,6 +120,25 @@ public class AiTests
 		Assert.Equal((Vector3.right, TaskStatus.Failure), (c.RuntimeData.CurrentEscapeDirection, Status(c)));
 		c.Hp = 0;
 		Assert.Equal(TaskStatus.Success, Status(c));
+	}
+
+	[Fact]
+	public void TheAIFighterViewIsAFighterWhoseTreeABalanceHeavyPunchInterrupts()
+	{
+		Fresh();
+		foreach (string key in new[] { "MgrMusic", "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		var bot = Spawn("AIFighter").GetComponent<PlayerCtrl>();
+		bot.transform.position = new Vector3(3f, 1.35f, 0f);
+		PlayerLoop.Run(0.3f);
+		BehaviorTree tree = bot.behaviorTree;
+		Assert.True(bot.IsAI && bot.CompareTag("Player") && tree == bot.GetComponent<BehaviorTree>());
+		Assert.Equal(2, PlayerManager.Instance.PlayerList.Count);
+		if (tree.stack[0][0] is Behaviour_PlayPunch) PlayerLoop.RunFrame(Frame);
+		bot.ChangePlayerState(PlayerState.BalanceState);
+		((BalanceState)bot.CurPlayerState).SetToHeavyPunch();
+		Assert.Same(bot.AnimStates.Upper.HeavyPunch, bot.AnimStates.Upper.CurState);
+		PlayerLoop.RunFrame(Frame); // the interrupted tree starts again from its first task instead of going on to the punch
+		Assert.IsType<Behaviour_MoveToSafePoint>(tree.stack[0][0]);
 	}
 
 	static readonly List<object[]> handBlocks = new List<object[]>(), bloods = new List<object[]>();

@@ -1,7 +1,5 @@
 using System.Linq;
 using System.Reflection;
-using BehaviorDesigner.Runtime;
-using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
 using Xunit;
 using static TestGame;
@@ -170,27 +168,6 @@ public class FighterTests
 		p.ChangePlayerState(PlayerState.CatchingState);
 		((CatchingState)p.CurPlayerState).PutDown();
 		Assert.Equal(PlayerState.LandState, p.PlayerState);
-	}
-
-	class Patrol : Action
-	{
-		public bool stopped;
-		public override TaskStatus OnUpdate() => TaskStatus.Running;
-		public override void OnInterrupt() { stopped = true; base.OnInterrupt(); }
-	}
-
-	[Fact]
-	public void BalanceSetToHeavyPunchInterruptsTheTreeAndPunches()
-	{
-		PlayerCtrl bot = Round(Vector3.zero, new Vector3(4, 0, 0))[1];
-		Patrol patrol = new Patrol();
-		bot.behaviorTree = bot.gameObject.AddComponent<BehaviorTree>();
-		bot.behaviorTree.tasks.Add(patrol);
-		PlayerLoop.Run(0.1f);
-		bot.ChangePlayerState(PlayerState.BalanceState);
-		((BalanceState)bot.CurPlayerState).SetToHeavyPunch();
-		Assert.True(patrol.stopped);
-		Assert.Same(Upper(bot).HeavyPunch, Upper(bot).CurState);
 	}
 
 	[Fact]

@@ -203,8 +203,8 @@ public class FlowTests
 		var probe = new GameObject("probe").transform;
 		probe.position = new Vector3(0, 1.35f, 2.5f);
 		Assert.Null(pm.GetNearPlayer(probe, probe, 10f, false));
-		var bot = Player(new Vector3(0, 1.35f, 3f));
-		bot.IsAI = true;
+		var bot = Spawn("AIFighter").GetComponent<PlayerCtrl>();
+		bot.transform.position = new Vector3(0, 1.35f, 3f);
 		PlayerLoop.RunFrame(Frame);
 		Assert.Same(bot, pm.GetNearPlayer(probe, probe, 10f, false));
 		probe.rotation = Quaternion.LookRotation(Vector3.back);

@@ -72,7 +72,10 @@ namespace UnityEngine
 
 		static GameObject Build(JsonElement v, Transform parent, List<(Component, JsonElement)> todo)
 		{
-			var g = new GameObject(v.TryGetProperty("name", out var n) ? n.GetString() : "GameObject");
+			// "base": a prefab variant, built from the base view's file, then this view's values on top.
+			var g = v.TryGetProperty("base", out var b) ? Build(JsonSerializer.Deserialize<JsonElement>(File.ReadAllText(Path.Combine(Dir, b.GetString()))), null, todo)
+				: new GameObject("GameObject");
+			if (v.TryGetProperty("name", out var n)) g.name = n.GetString();
 			if (v.TryGetProperty("active", out var a)) g.act = a.GetBoolean();
 			if (v.TryGetProperty("tag", out var tag)) g.tag = tag.GetString();
 			if (v.TryGetProperty("layer", out var l)) g.layer = l.ValueKind == JsonValueKind.Number ? l.GetInt32() : LayerMask.NameToLayer(l.GetString());
@@ -81,7 +84,7 @@ namespace UnityEngine
 				foreach (var c in cs.EnumerateObject())
 				{
 					var t = FindType(c.Name);
-					todo.Add((typeof(Transform).IsAssignableFrom(t) ? (t == typeof(Transform) ? g.transform : g.SetRect()) : g.AddComponent(t), c.Value));
+					todo.Add((typeof(Transform).IsAssignableFrom(t) ? (t == typeof(Transform) ? g.transform : g.SetRect()) : g.GetComponent(t) ?? g.AddComponent(t), c.Value));
 				}
 			if (v.TryGetProperty("children", out var ks)) foreach (var k in ks.EnumerateArray()) Build(k, g.transform, todo);
 			return g;
