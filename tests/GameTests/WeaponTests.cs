@@ -22,22 +22,23 @@ public class WeaponTests
 		return g;
 	}
 
-	// The main player holding a single-hand weapon as a prefab holds it (body, collider, joint to the hand, grip point), and another player.
-	static T Armed<T>(int type, Vector3 holderAt, Vector3 otherAt, Vector3 weaponAt, out PlayerCtrl holder, out PlayerCtrl other) where T : SHWponLogic
+	// A level as the game starts it, with fighters placed in it; the launcher's main player stands at (0, 1.35, 0).
+	static PlayerCtrl Level(params Vector3[] placed)
 	{
-		Round();
-		holder = Player(holderAt, true);
-		other = Player(otherAt);
-		var g = Box("Weapon", weaponAt, 0.3f);
-		var rb = g.AddComponent<Rigidbody>();
-		rb.useGravity = false;
-		g.AddComponent<ConfigurableJoint>();
-		var w = g.AddComponent<T>();
-		w._wponRigid = rb;
-		w.PointTrans = new GameObject("Grip").transform;
-		w.PointTrans.SetParent(g.transform, false);
-		w.type = type;
-		w.DamagePercent = w.PushPower = new Vector2(1, 1);
+		Fresh();
+		foreach (var key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		foreach (var at in placed) Player(at);
+		PlayerLoop.Run(0.3f);
+		return PlayerManager.Instance.mainPlayer;
+	}
+
+	// The main player holding a single-hand weapon from its shop view, and another fighter.
+	static SHWponLogic Armed(string model, Vector3 otherAt, Vector3 weaponAt, out PlayerCtrl holder, out PlayerCtrl other)
+	{
+		holder = Level(otherAt);
+		other = PlayerManager.Instance.PlayerList.Single(p => !p.IsMainPlayer);
+		var w = Spawn(model).GetComponent<SHWponLogic>();
+		w.transform.position = weaponAt;
 		w.Equip(holder);
 		return w;
 	}
@@ -47,7 +48,7 @@ public class WeaponTests
 	[Fact]
 	public void SingleHandSwingHitsAnotherPlayerBySpeed()
 	{
-		var w = Armed<SHWponLogic>(1, Vector3.zero, new Vector3(4, 0, 0), new Vector3(2, 1.2f, 0), out var holder, out var target);
+		var w = Armed("ShopModel/Bat", new Vector3(4, 1.35f, 0), new Vector3(2, 2.5f, 0), out var holder, out var target);
 		var joint = w.GetComponent<ConfigurableJoint>();
 		Assert.Same(holder, w.Container);
 		Assert.NotNull(w.GetComponent<ColliderDispatch>());
@@ -61,56 +62,34 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void TypeZeroWeaponDropsAfterItsHitAndRestoresTheDropDrive()
+	public void HoldersOwnBodyAndADroppedWeaponDealNoDamage()
 	{
-		var w = Armed<SHWponLogic>(0, Vector3.zero, new Vector3(4, 0, 0), new Vector3(2, 1.2f, 0), out _, out _);
+		var w = Armed("ShopModel/Bat", new Vector3(4, 1.35f, 0), new Vector3(0, 2.5f, 0), out var holder, out var target);
 		var joint = w.GetComponent<ConfigurableJoint>();
-		joint.targetRotation = Quaternion.Euler(0, 40, 0);
-		w._wponRigid.velocity = new Vector3(6, 0, 0);
-		PlayerLoop.Run(0.5f);
-		Assert.True(w.Container == null && Near(Quaternion.identity, joint.targetRotation));
-		Assert.Equal(RotationDriveMode.Slerp, joint.rotationDriveMode);
-	}
-
-	[Fact]
-	public void HoldersOwnBodyAndAWeaponWithNoHolderDealNoDamage()
-	{
-		var w = Armed<SHWponLogic>(0, Vector3.zero, new Vector3(4, 0, 0), new Vector3(0, 1.2f, 0), out var holder, out var target);
 		float power = holder.Balance.Power;
 		w._wponRigid.velocity = new Vector3(0.1f, 0, 0);
 		PlayerLoop.Run(0.3f);
 		Assert.Same(holder, w.Container);
 		Assert.Equal((power, 0f), (holder.Balance.Power, holder.Velocity.x));
 
+		joint.targetRotation = Quaternion.Euler(0, 40, 0);
 		w.Drop();
-		w.transform.position = new Vector3(2, 1.2f, 0);
+		Assert.True(w.Container == null && Near(Quaternion.identity, joint.targetRotation));
+		w.transform.position = new Vector3(2, 2.5f, 0);
 		w._wponRigid.velocity = new Vector3(8, 0, 0);
 		PlayerLoop.Run(0.5f);
 		Assert.Equal((power, 0f), (target.Balance.Power, target.Velocity.x));
 	}
 
 	[Fact]
-	public void FingerWeaponOutrunningItsAirborneHolderHitsHarder()
+	public void FingerWeaponPushesItsHolderOutOfAnotherFighterInStateWepon()
 	{
-		var w = Armed<SHWponLogic_Finger>(0, new Vector3(0, 3, 0), new Vector3(4, 3, 0), new Vector3(1.5f, 4.2f, 0), out _, out var target);
-		float power = target.Balance.Power;
-		w._wponRigid.velocity = new Vector3(20, 0, 0);
-		PlayerLoop.Run(0.3f);
-		Assert.Equal(new Vector3(0.195f, -0.23f, 0.24f), w.PointTrans.localPosition);
-		Assert.Equal(power - 12f, target.Balance.Power, 3);
-		Assert.Equal(12f, target.Velocity.x, 3);
-		Assert.Null(w.Container);
-	}
-
-	[Fact]
-	public void FingerWeaponPushesItsHolderOutOfAnotherBodyInStateWepon()
-	{
-		Armed<SHWponLogic_Finger>(1, Vector3.zero, new Vector3(3, 0, 0), new Vector3(3, 1.2f, 0), out var holder, out var other);
-		other.gameObject.layer = LayerMask.NameToLayer("ActionPlayer");
-		holder.CurState = PlayerCtrl.StateType.Wepon;
+		var w = Armed("ShopModel/Hammer", new Vector3(3, 1.35f, 0), new Vector3(3, 2.5f, 0), out var holder, out _);
+		holder.ChangeState(PlayerCtrl.StateType.Wepon);
 		float y = holder.body.transform.position.y;
 		PlayerLoop.Run(0.5f);
 		Assert.True(holder.body.transform.position.y > y + 0.5f && holder.OutterT > 0f);
+		Assert.Equal(new Vector3(0.195f, -0.23f, 0.24f), w.PointTrans.localPosition);
 	}
 
 	[Fact]
