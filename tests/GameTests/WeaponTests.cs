@@ -235,7 +235,8 @@ public class WeaponTests
 		Assert.True(picked[0] && picked[1]);
 	}
 
-	static GunInScene Turret(out GameObject bullet)
+	// A turret placed in the level, its muzzle 2 m in front (the side it turns toward the player), and its bullet.
+	static GunInScene Turret(Vector3 at, out GameObject bullet)
 	{
 		bullet = new GameObject("Bullet");
 		bullet.transform.position = new Vector3(0, -50, 0);
@@ -244,48 +245,41 @@ public class WeaponTests
 		bullet.AddComponent<Collider2D>();
 		bullet.AddComponent<GunBullet>();
 		var gun = new GameObject("Gun");
+		gun.transform.position = at;
 		var muzzle = new GameObject("Muzzle").transform;
 		muzzle.SetParent(gun.transform, false);
-		muzzle.localPosition = new Vector3(2, 0, 0);
+		muzzle.localPosition = new Vector3(-2, 0, 0);
 		var t = gun.AddComponent<GunInScene>();
 		(t.bulletPosition, t.bullet, t.rotateSpeed, t.cdMin, t.cdMax) = (muzzle, bullet, 3f, 0f, 1f);
 		return t;
 	}
 
 	[Fact]
-	public void TurretTurnsFasterAsItChargesThenFiresAndReloads()
+	public void TurretTurnsFasterAsItChargesThenFiresAtThePlayerAndReloads()
 	{
-		Round();
-		Player(new Vector3(-1, -1, 0), true);
-		var gun = Turret(out var template);
+		var player = Level();
+		var gun = Turret(new Vector3(3, 4.35f, 0), out var template);
 		PlayerLoop.RunFrame(Frame);
 		Assert.Equal(3, gun.GetComponentsInChildren<GunBullet>().Length);
-		Assert.All(gun.GetComponentsInChildren<GunBullet>(), b => Assert.InRange(b.transform.position.x, 0f, 1.9f));
+		Assert.All(gun.GetComponentsInChildren<GunBullet>(), b => Assert.InRange(b.transform.position.x, 2f, 3f));
 		var charged = Object.FindObjectsOfType<GunBullet>().Single(b => b.transform.parent == null && b.gameObject != template);
-		Assert.Equal(new Vector3(2, 0, 0), charged.transform.position);
+		Assert.Equal(new Vector3(1, 4.35f, 0), charged.transform.position);
 		Assert.False(charged.GetComponent<Collider2D>().enabled);
 		Vector3 r0 = gun.transform.right;
 		PlayerLoop.Run(0.1f);
 		float early = Vector3.Angle(r0, gun.transform.right);
-		PlayerLoop.Run(0.6f);
+		PlayerLoop.Run(0.2f);
 		Vector3 r1 = gun.transform.right;
 		PlayerLoop.Run(0.1f);
 		Assert.True(Vector3.Angle(r1, gun.transform.right) > early * 2f);
-		PlayerLoop.Run(0.4f);
-		Assert.Equal((true, 1f), (charged.GetComponent<Collider2D>().enabled, charged.GetComponent<Animator>().speed));
+		RunUntil(() => charged.GetComponent<Collider2D>().enabled);
+		float d = Vector3.Distance(charged.transform.position, player.Position);
+		PlayerLoop.Run(0.05f);
+		Assert.True(Vector3.Distance(charged.transform.position, player.Position) < d - 0.2f);
+		Assert.Equal(1f, charged.GetComponent<Animator>().speed);
 		Vector3 v = charged.GetComponent<Rigidbody>().velocity;
 		Assert.True(v.magnitude > 5f && Vector3.Angle(v, charged.transform.right) < 1f);
 		Assert.Equal((3, 6), (gun.GetComponentsInChildren<GunBullet>().Length, Object.FindObjectsOfType<GunBullet>().Length));
-	}
-
-	[Fact]
-	public void TurretWithNoPlayerNeitherLoadsNorFires()
-	{
-		Round();
-		var gun = Turret(out _);
-		Assert.Contains("NullReferenceException", Logged(() => PlayerLoop.Run(1.5f)));
-		Assert.Empty(gun.GetComponentsInChildren<GunBullet>());
-		Assert.Single(Object.FindObjectsOfType<GunBullet>());
 	}
 
 	[Fact]

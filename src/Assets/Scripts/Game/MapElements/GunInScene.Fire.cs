@@ -10,6 +10,8 @@ public partial class GunInScene
 			yield break;
 		}
 		this.isFiring = true;
+		this.bulletInCharge.transform.position = this.bulletPosition.position;
+		this.bulletInCharge.transform.right = -base.transform.right;
 		this.bulletInCharge.GetComponent<Collider2D>().enabled = true;
 		this.bulletInCharge.GetComponent<Animator>().speed = 1f;
 		this.bulletInCharge.GetComponent<GunBullet>().Shoot();
@@ -22,8 +24,9 @@ public partial class GunInScene
 		this.isFiring = false;
 	}
 
+	// The aim line turns +right away from the player: the front is -right.
 	private Vector3 GetPosInFrontOf(Transform t, float distance)
 	{
-		return t.position + t.right * distance;
+		return t.position - t.right * distance;
 	}
 }
