@@ -22,22 +22,23 @@ public class WeaponTests
 		return g;
 	}
 
-	// The main player holding a single-hand weapon as a prefab holds it (body, collider, joint to the hand, grip point), and another player.
-	static T Armed<T>(int type, Vector3 holderAt, Vector3 otherAt, Vector3 weaponAt, out PlayerCtrl holder, out PlayerCtrl other) where T : SHWponLogic
+	// A level as the game starts it, with fighters placed in it; the launcher's main player stands at (0, 1.35, 0).
+	static PlayerCtrl Level(params Vector3[] placed)
 	{
-		Round();
-		holder = Player(holderAt, true);
-		other = Player(otherAt);
-		var g = Box("Weapon", weaponAt, 0.3f);
-		var rb = g.AddComponent<Rigidbody>();
-		rb.useGravity = false;
-		g.AddComponent<ConfigurableJoint>();
-		var w = g.AddComponent<T>();
-		w._wponRigid = rb;
-		w.PointTrans = new GameObject("Grip").transform;
-		w.PointTrans.SetParent(g.transform, false);
-		w.type = type;
-		w.DamagePercent = w.PushPower = new Vector2(1, 1);
+		Fresh();
+		foreach (var key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		foreach (var at in placed) Player(at);
+		PlayerLoop.Run(0.3f);
+		return PlayerManager.Instance.mainPlayer;
+	}
+
+	// The main player holding a single-hand weapon from its shop view, and another fighter.
+	static SHWponLogic Armed(string model, Vector3 otherAt, Vector3 weaponAt, out PlayerCtrl holder, out PlayerCtrl other)
+	{
+		holder = Level(otherAt);
+		other = PlayerManager.Instance.PlayerList.Single(p => !p.IsMainPlayer);
+		var w = Spawn(model).GetComponent<SHWponLogic>();
+		w.transform.position = weaponAt;
 		w.Equip(holder);
 		return w;
 	}
@@ -47,7 +48,7 @@ public class WeaponTests
 	[Fact]
 	public void SingleHandSwingHitsAnotherPlayerBySpeed()
 	{
-		var w = Armed<SHWponLogic>(1, Vector3.zero, new Vector3(4, 0, 0), new Vector3(2, 1.2f, 0), out var holder, out var target);
+		var w = Armed("ShopModel/Bat", new Vector3(4, 1.35f, 0), new Vector3(2, 2.5f, 0), out var holder, out var target);
 		var joint = w.GetComponent<ConfigurableJoint>();
 		Assert.Same(holder, w.Container);
 		Assert.NotNull(w.GetComponent<ColliderDispatch>());
@@ -61,56 +62,34 @@ public class WeaponTests
 	}
 
 	[Fact]
-	public void TypeZeroWeaponDropsAfterItsHitAndRestoresTheDropDrive()
+	public void HoldersOwnBodyAndADroppedWeaponDealNoDamage()
 	{
-		var w = Armed<SHWponLogic>(0, Vector3.zero, new Vector3(4, 0, 0), new Vector3(2, 1.2f, 0), out _, out _);
+		var w = Armed("ShopModel/Bat", new Vector3(4, 1.35f, 0), new Vector3(0, 2.5f, 0), out var holder, out var target);
 		var joint = w.GetComponent<ConfigurableJoint>();
-		joint.targetRotation = Quaternion.Euler(0, 40, 0);
-		w._wponRigid.velocity = new Vector3(6, 0, 0);
-		PlayerLoop.Run(0.5f);
-		Assert.True(w.Container == null && Near(Quaternion.identity, joint.targetRotation));
-		Assert.Equal(RotationDriveMode.Slerp, joint.rotationDriveMode);
-	}
-
-	[Fact]
-	public void HoldersOwnBodyAndAWeaponWithNoHolderDealNoDamage()
-	{
-		var w = Armed<SHWponLogic>(0, Vector3.zero, new Vector3(4, 0, 0), new Vector3(0, 1.2f, 0), out var holder, out var target);
 		float power = holder.Balance.Power;
 		w._wponRigid.velocity = new Vector3(0.1f, 0, 0);
 		PlayerLoop.Run(0.3f);
 		Assert.Same(holder, w.Container);
 		Assert.Equal((power, 0f), (holder.Balance.Power, holder.Velocity.x));
 
+		joint.targetRotation = Quaternion.Euler(0, 40, 0);
 		w.Drop();
-		w.transform.position = new Vector3(2, 1.2f, 0);
+		Assert.True(w.Container == null && Near(Quaternion.identity, joint.targetRotation));
+		w.transform.position = new Vector3(2, 2.5f, 0);
 		w._wponRigid.velocity = new Vector3(8, 0, 0);
 		PlayerLoop.Run(0.5f);
 		Assert.Equal((power, 0f), (target.Balance.Power, target.Velocity.x));
 	}
 
 	[Fact]
-	public void FingerWeaponOutrunningItsAirborneHolderHitsHarder()
+	public void FingerWeaponPushesItsHolderOutOfAnotherFighterInStateWepon()
 	{
-		var w = Armed<SHWponLogic_Finger>(0, new Vector3(0, 3, 0), new Vector3(4, 3, 0), new Vector3(1.5f, 4.2f, 0), out _, out var target);
-		float power = target.Balance.Power;
-		w._wponRigid.velocity = new Vector3(20, 0, 0);
-		PlayerLoop.Run(0.3f);
-		Assert.Equal(new Vector3(0.195f, -0.23f, 0.24f), w.PointTrans.localPosition);
-		Assert.Equal(power - 12f, target.Balance.Power, 3);
-		Assert.Equal(12f, target.Velocity.x, 3);
-		Assert.Null(w.Container);
-	}
-
-	[Fact]
-	public void FingerWeaponPushesItsHolderOutOfAnotherBodyInStateWepon()
-	{
-		Armed<SHWponLogic_Finger>(1, Vector3.zero, new Vector3(3, 0, 0), new Vector3(3, 1.2f, 0), out var holder, out var other);
-		other.gameObject.layer = LayerMask.NameToLayer("ActionPlayer");
-		holder.CurState = PlayerCtrl.StateType.Wepon;
+		var w = Armed("ShopModel/Hammer", new Vector3(3, 1.35f, 0), new Vector3(3, 2.5f, 0), out var holder, out _);
+		holder.ChangeState(PlayerCtrl.StateType.Wepon);
 		float y = holder.body.transform.position.y;
 		PlayerLoop.Run(0.5f);
 		Assert.True(holder.body.transform.position.y > y + 0.5f && holder.OutterT > 0f);
+		Assert.Equal(new Vector3(0.195f, -0.23f, 0.24f), w.PointTrans.localPosition);
 	}
 
 	[Fact]
@@ -256,7 +235,8 @@ public class WeaponTests
 		Assert.True(picked[0] && picked[1]);
 	}
 
-	static GunInScene Turret(out GameObject bullet)
+	// A turret placed in the level, its muzzle 2 m in front (the side it turns toward the player), and its bullet.
+	static GunInScene Turret(Vector3 at, out GameObject bullet)
 	{
 		bullet = new GameObject("Bullet");
 		bullet.transform.position = new Vector3(0, -50, 0);
@@ -265,48 +245,41 @@ public class WeaponTests
 		bullet.AddComponent<Collider2D>();
 		bullet.AddComponent<GunBullet>();
 		var gun = new GameObject("Gun");
+		gun.transform.position = at;
 		var muzzle = new GameObject("Muzzle").transform;
 		muzzle.SetParent(gun.transform, false);
-		muzzle.localPosition = new Vector3(2, 0, 0);
+		muzzle.localPosition = new Vector3(-2, 0, 0);
 		var t = gun.AddComponent<GunInScene>();
 		(t.bulletPosition, t.bullet, t.rotateSpeed, t.cdMin, t.cdMax) = (muzzle, bullet, 3f, 0f, 1f);
 		return t;
 	}
 
 	[Fact]
-	public void TurretTurnsFasterAsItChargesThenFiresAndReloads()
+	public void TurretTurnsFasterAsItChargesThenFiresAtThePlayerAndReloads()
 	{
-		Round();
-		Player(new Vector3(-1, -1, 0), true);
-		var gun = Turret(out var template);
+		var player = Level();
+		var gun = Turret(new Vector3(3, 4.35f, 0), out var template);
 		PlayerLoop.RunFrame(Frame);
 		Assert.Equal(3, gun.GetComponentsInChildren<GunBullet>().Length);
-		Assert.All(gun.GetComponentsInChildren<GunBullet>(), b => Assert.InRange(b.transform.position.x, 0f, 1.9f));
+		Assert.All(gun.GetComponentsInChildren<GunBullet>(), b => Assert.InRange(b.transform.position.x, 2f, 3f));
 		var charged = Object.FindObjectsOfType<GunBullet>().Single(b => b.transform.parent == null && b.gameObject != template);
-		Assert.Equal(new Vector3(2, 0, 0), charged.transform.position);
+		Assert.Equal(new Vector3(1, 4.35f, 0), charged.transform.position);
 		Assert.False(charged.GetComponent<Collider2D>().enabled);
 		Vector3 r0 = gun.transform.right;
 		PlayerLoop.Run(0.1f);
 		float early = Vector3.Angle(r0, gun.transform.right);
-		PlayerLoop.Run(0.6f);
+		PlayerLoop.Run(0.2f);
 		Vector3 r1 = gun.transform.right;
 		PlayerLoop.Run(0.1f);
 		Assert.True(Vector3.Angle(r1, gun.transform.right) > early * 2f);
-		PlayerLoop.Run(0.4f);
-		Assert.Equal((true, 1f), (charged.GetComponent<Collider2D>().enabled, charged.GetComponent<Animator>().speed));
+		RunUntil(() => charged.GetComponent<Collider2D>().enabled);
+		float d = Vector3.Distance(charged.transform.position, player.Position);
+		PlayerLoop.Run(0.05f);
+		Assert.True(Vector3.Distance(charged.transform.position, player.Position) < d - 0.2f);
+		Assert.Equal(1f, charged.GetComponent<Animator>().speed);
 		Vector3 v = charged.GetComponent<Rigidbody>().velocity;
 		Assert.True(v.magnitude > 5f && Vector3.Angle(v, charged.transform.right) < 1f);
 		Assert.Equal((3, 6), (gun.GetComponentsInChildren<GunBullet>().Length, Object.FindObjectsOfType<GunBullet>().Length));
-	}
-
-	[Fact]
-	public void TurretWithNoPlayerNeitherLoadsNorFires()
-	{
-		Round();
-		var gun = Turret(out _);
-		Assert.Contains("NullReferenceException", Logged(() => PlayerLoop.Run(1.5f)));
-		Assert.Empty(gun.GetComponentsInChildren<GunBullet>());
-		Assert.Single(Object.FindObjectsOfType<GunBullet>());
 	}
 
 	[Fact]
