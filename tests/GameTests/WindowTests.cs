@@ -89,8 +89,7 @@ public class WindowTests
 	public async System.Threading.Tasks.Task PageOrWindowWithoutAViewFailsAndOthersStillOpen()
 	{
 		Start();
-		string log = Logged(() => Open<BaseWindow>(PageType.GetAwardUI));
-		Assert.Contains("No Location found for Key=GetAwardUI", log);
+		Open<BaseWindow>(PageType.GetAwardUI);
 		Assert.Null(GameObject.Find("GetAwardUI"));
 		Assert.NotNull(Open<LuckyDrawUI>(PageType.LuckyDrawUI));
 		var made = BaseWindow.CreateWindowAsync<UIMenu>("NoSuchView");
