@@ -99,15 +99,16 @@ public class BagRoom
 	private static BagItem Own(string kind, int id, int price)
 	{
 		string key = id.ToString();
-		if (Get(kind, key) == null)
+		BagItem item = Get(kind, key);
+		if (item == null)
 		{
 			if (price > 0 && !GM.inst.CostCoin(price))
 			{
 				Debug.Log("not enough coins for " + key);
 				return null;
 			}
-			items.Add(new BagItem { id = key, kind = kind });
+			items.Add(item = new BagItem { id = key, kind = kind });
 		}
-		return Get(kind, key);
+		return item;
 	}
 }
