@@ -126,10 +126,11 @@ public class AiTests
 	public void TheAIFighterViewIsAFighterWhoseTreeABalanceHeavyPunchInterrupts()
 	{
 		Fresh();
-		foreach (string key in new[] { "MgrMusic", "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		Spawn("MgrMusic");
+		Spawn("GM");
 		var bot = Spawn("AIFighter").GetComponent<PlayerCtrl>();
 		bot.transform.position = new Vector3(3f, 1.35f, 0f);
-		PlayerLoop.Run(0.3f);
+		Level();
 		BehaviorTree tree = bot.behaviorTree;
 		Assert.True(bot.IsAI && bot.CompareTag("Player") && tree == bot.GetComponent<BehaviorTree>());
 		Assert.Equal(2, PlayerManager.Instance.PlayerList.Count);

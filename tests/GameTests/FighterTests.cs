@@ -270,9 +270,8 @@ public class FighterTests
 	public void TheStickMovesTheSpawnedPlayerOnTheGroundAndEndingTheDragOrLiftingAnAutoFingerStopsIt()
 	{
 		Fresh();
-		foreach (string key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
-		PlayerLoop.Run(0.3f);
-		PlayerCtrl p = PlayerManager.Instance.mainPlayer;
+		Spawn("GM");
+		PlayerCtrl p = Level();
 		Joystick.Move(new Vector2(0, 1));
 		Assert.Equal(Vector3.zero, p.Velocity);
 

@@ -140,14 +140,12 @@ public class FlowTests
 		Assert.Equal(new object[] { true }, closed);
 	}
 
-	// The boot objects of a level, with the fighters placed in it; the main player is the one the launcher spawns.
+	// The boot objects and a level with the fighters placed in it; the main player is the one the launcher spawns.
 	static PlayerCtrl StartRound(params Vector3[] placed)
 	{
-
-		foreach (var key in new[] { "GM", "LoadingUI", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
-		foreach (var at in placed) Player(at);
-		PlayerLoop.Run(0.3f);
-		return PlayerManager.Instance.mainPlayer;
+		Spawn("GM");
+		Spawn("LoadingUI");
+		return Level(placed);
 	}
 
 	static bool PageOpen(string page) => GameObject.Find(page) != null;

@@ -34,6 +34,16 @@ static class TestGame
 		return p;
 	}
 
+	// A level's own objects (the player manager and the launcher, which spawns the main player) with fighters placed in
+	// it, a few frames after the game's boot objects the caller started; the main player stands at (0, 1.35, 0).
+	public static PlayerCtrl Level(params Vector3[] placed)
+	{
+		foreach (var key in new[] { "PlayerManager", "GameSceneLauncher" }) Spawn(key);
+		foreach (var at in placed) Player(at);
+		PlayerLoop.Run(0.3f);
+		return PlayerManager.Instance.mainPlayer;
+	}
+
 	// The level's A* grid: size x size nodes, 1 m apart, around the origin, over a ground (as wide as the grid unless
 	// given) whose top is at y = 0.
 	public static AstarPath Grid(int size, int ground = 0)

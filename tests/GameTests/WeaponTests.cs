@@ -22,19 +22,11 @@ public class WeaponTests
 		return g;
 	}
 
-	// A level as the game starts it, with fighters placed in it; the launcher's main player stands at (0, 1.35, 0).
-	static PlayerCtrl Level(params Vector3[] placed)
-	{
-		Fresh();
-		foreach (var key in new[] { "GM", "PlayerManager", "GameSceneLauncher" }) Spawn(key);
-		foreach (var at in placed) Player(at);
-		PlayerLoop.Run(0.3f);
-		return PlayerManager.Instance.mainPlayer;
-	}
-
 	// The main player holding a single-hand weapon from its shop view, and another fighter.
 	static SHWponLogic Armed(string model, Vector3 otherAt, Vector3 weaponAt, out PlayerCtrl holder, out PlayerCtrl other)
 	{
+		Fresh();
+		Spawn("GM");
 		holder = Level(otherAt);
 		other = PlayerManager.Instance.PlayerList.Single(p => !p.IsMainPlayer);
 		var w = Spawn(model).GetComponent<SHWponLogic>();
@@ -257,6 +249,8 @@ public class WeaponTests
 	[Fact]
 	public void TurretTurnsFasterAsItChargesThenFiresAtThePlayerAndReloads()
 	{
+		Fresh();
+		Spawn("GM");
 		var player = Level();
 		var gun = Turret(new Vector3(3, 4.35f, 0), out var template);
 		PlayerLoop.RunFrame(Frame);

@@ -31,16 +31,6 @@ public class WindowTests
 
 	static string TextOf(Component c, string path) => c.transform.Find(path).GetComponent<Text>().text;
 
-	// The level's boot objects with a second fighter placed in it; the main player is the one the launcher spawns.
-	static PlayerCtrl MainPlayer()
-	{
-		Spawn("PlayerManager");
-		Spawn("GameSceneLauncher");
-		Player(new Vector3(3, 1.35f, 0));
-		PlayerLoop.Run(0.3f);
-		return PlayerManager.Instance.mainPlayer;
-	}
-
 	class Probe : BaseWindow
 	{
 		public string calls = "";
@@ -114,7 +104,7 @@ public class WindowTests
 	public void LoseCountsDownRevivesTheMainPlayerOrCancels()
 	{
 		Start();
-		var player = MainPlayer();
+		var player = Level(new Vector3(3, 1.35f, 0));
 		GM.inst.maxPlayer = 2;
 		InitData.isContinueGame = true;
 		player.KillPlayer();
