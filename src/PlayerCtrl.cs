@@ -91,7 +91,6 @@ public class PlayerCtrl : MonoBehaviour
 		Pointer.InitKickPointer(false);
 		PNJMove = new PNJMove();
 		PNJMove.Init(this);
-		new PlayerMoveComponent().Init(this);
 		behaviorTree = GetComponent<BehaviorDesigner.Runtime.BehaviorTree>();
 		foreach (System.Type type in typeof(PlayerStateBase).Assembly.GetTypes())
 		{

@@ -267,7 +267,7 @@ public class FighterTests
 	}
 
 	[Fact]
-	public void TheStickMovesTheSpawnedPlayerOnTheGroundAndEndingTheDragOrLiftingAnAutoFingerStopsIt()
+	public void TheStickMovesTheSpawnedPlayerOnlyOnTheGroundAndEndingTheDragOrLiftingAnAutoFingerStopsIt()
 	{
 		Fresh();
 		Spawn("GM");
@@ -276,9 +276,13 @@ public class FighterTests
 		Assert.Equal(Vector3.zero, p.Velocity);
 
 		Layered("Ground", p.transform.position + 0.5f * Vector3.down, new Vector3(20, 1, 20));
+		var bot = Spawn("AIFighter").GetComponent<PlayerCtrl>();
+		bot.transform.position = new Vector3(-8, 1.35f, -8);
+		PlayerLoop.RunFrame(Frame);
 		Joystick.Move(new Vector2(0, 1));
 		PlayerLoop.Run(0.5f);
 		Assert.InRange(p.transform.position.z, 2f, 3f);
+		Assert.NotEqual(Vector3.forward, bot.CurMoveDirection);
 		Joystick.EndDrag();
 		Vector3 at = p.transform.position;
 		PlayerLoop.Run(0.2f);

@@ -138,7 +138,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 	}
 
 	private void Update () {
-		if (GameObject.FindGameObjectsWithTag ("Player").Length == 1 && !isWin) {
+		if (GameObject.FindGameObjectsWithTag ("Player").Length <= 1 && !isWin) {
 			Fire ("OnWin");
 		}
 		if (countDownOver == true && !isGameEnd && GameObject.FindGameObjectsWithTag ("Player").Length != 0) {

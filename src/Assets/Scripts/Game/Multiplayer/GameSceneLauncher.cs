@@ -46,6 +46,7 @@ public class GameSceneLauncher : MonoBehaviour
         foreach (var player in playerManager.PlayerList) GM.inst._playerScore[player] = 1;
         var ctrl = asset.GetComponent<PlayerCtrl>();
         playerManager.mainPlayer = ctrl;
+        new PlayerMoveComponent().Init(ctrl);
         ctrl.CamFollower = _cameraFollow = FindObjectOfType<CameraFollow>();
         StartCoroutine(ScaleAll(asset, ctrl)); 
         GiveRandomWeapon(ctrl);
