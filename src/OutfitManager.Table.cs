@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 
 public enum OutfitType
 {
@@ -16,7 +17,7 @@ public enum OutfitType
 	Hand
 }
 
-// The outfit ids a player wears, per slot (0 = none); head outfits per character.
+// The outfit ids a player wears, per slot (0 = none); head outfits per character; the worn objects by outfit type.
 public class outfitContainer
 {
 	public int[] GetHeadOutfit = new int[8];
@@ -29,6 +30,7 @@ public class outfitContainer
 	public int GetPlayerColor;
 	public int GetSuperCap;
 	public int GetHand;
+	public GameObject[] WornOutfit = new GameObject[(int)OutfitType.Hand + 1];
 
 	public outfitContainer getMainPlayerOutfit => this;
 	public int GetHeadID => GetHeadOutfit.Max();

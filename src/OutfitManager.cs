@@ -22,18 +22,21 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 			outfitContainer container = this.playerOutfitContainer[playerCtrl];
 			int type = (int)OutfitManager.GetData(outfitID, 4);
 			int num = this.WearingOutfitInSameTypeID((OutfitType)type, container);
-			num = container.GetHeadOutfit[playerCtrl.charID];
+			if ((OutfitType)type == OutfitType.HeadOutfit)
+			{
+				num = container.GetHeadOutfit[playerCtrl.charID];
+			}
 			bool flag = OutfitManager.GetOutfit((OutfitType)type, num) != null;
 			if (flag)
 			{
-				this.UnwearOutfit((int)((OutfitType)type), playerCtrl);
+				this.UnwearOutfit(num, playerCtrl);
 			}
 			GameObject outfitAsset = await ResManager.instance.LoadAssetAsync<GameObject>(StaticString.OutfitAsset + "/" + (string)OutfitManager.GetData(outfitID, 2));
 			bool flag2 = outfitAsset != null;
 			if (flag2)
 			{
 				string outfitBonePath = (string)OutfitManager.GetData(outfitID, 3);
-				this.wearingOutfit = playerCtrl.GetModelPart(outfitAsset, outfitBonePath, isInGameScene);
+				this.wearingOutfit = container.WornOutfit[type] = playerCtrl.GetModelPart(outfitAsset, outfitBonePath, isInGameScene);
 				bool flag3 = OutfitManager.GetOutfit((OutfitType)type, num) == null;
 				if (flag3)
 				{
@@ -79,15 +82,15 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	private int WearingOutfitInSameTypeID(OutfitType type, outfitContainer container)
 	{
-        int accessoriesID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetAccessoriesID;
-        int headID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetHeadID;
-        int faceID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFaceID;
-        int bodyID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetBodyID;
-        int footID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFootID;
-        int skinID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetSkinID;
+        int accessoriesID = container.getMainPlayerOutfit.GetAccessoriesID;
+        int headID = container.getMainPlayerOutfit.GetHeadID;
+        int faceID = container.getMainPlayerOutfit.GetFaceID;
+        int bodyID = container.getMainPlayerOutfit.GetBodyID;
+        int footID = container.getMainPlayerOutfit.GetFootID;
+        int skinID = container.getMainPlayerOutfit.GetSkinID;
         
 
-        if (headID == 0)
+        if (type == OutfitType.HeadOutfit && headID == 0)
         {
             return 0;
         }
@@ -168,12 +171,12 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	private bool IsWearingOutfit(int outfitID, outfitContainer container)
 	{
-        int accessoriesID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetAccessoriesID;
-        int headID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetHeadID;
-        int faceID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFaceID;
-        int bodyID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetBodyID;
-        int footID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetFootID;
-        int skinID = this.playerOutfitContainer[PlayerManager.Instance.mainPlayer].getMainPlayerOutfit.GetSkinID;
+        int accessoriesID = container.getMainPlayerOutfit.GetAccessoriesID;
+        int headID = container.getMainPlayerOutfit.GetHeadID;
+        int faceID = container.getMainPlayerOutfit.GetFaceID;
+        int bodyID = container.getMainPlayerOutfit.GetBodyID;
+        int footID = container.getMainPlayerOutfit.GetFootID;
+        int skinID = container.getMainPlayerOutfit.GetSkinID;
 
         if (accessoriesID == outfitID || headID == outfitID || faceID == outfitID || bodyID == outfitID || footID == outfitID || skinID == outfitID)
         {
@@ -188,6 +191,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 		bool flag = num <= OutfitManager.outfitSection;
 		if (flag)
 		{
+			this.wearingOutfit = this.playerOutfitContainer[playerCtrl].WornOutfit[num];
 			bool flag2 = this.wearingOutfit;
 			if (flag2)
 			{

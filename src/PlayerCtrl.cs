@@ -61,6 +61,7 @@ public class PlayerCtrl : MonoBehaviour
 	public BehaviorDesigner.Runtime.BehaviorTree behaviorTree;
 	public WaterPoint WaterPoint;
 	public Hitter Hitter = new Hitter();
+	public PlayerMoveComponent MoveComponent;
 	public Vector3 CurMoveDirection { get; set; }
 	public PNJState CurAnimalState { get; set; }
 
@@ -122,7 +123,7 @@ public class PlayerCtrl : MonoBehaviour
 		GM.inst._playerScore?[this] = 1;
 	}
 
-	private void OnDestroy() { PlayerManager.Instance.PlayerList.Remove(this); }
+	private void OnDestroy() { PlayerManager.Instance.PlayerList.Remove(this); MoveComponent?.Release(); }
 
 	private void Update()
 	{

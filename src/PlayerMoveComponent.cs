@@ -14,6 +14,13 @@ public class PlayerMoveComponent
 		Joystick.onTouchEnd += OnTouchEnd;
 	}
 
+	public void Release()
+	{
+		Joystick.onMove -= OnJoystickMove;
+		Joystick.onDragEnd -= OnDragEnd;
+		Joystick.onTouchEnd -= OnTouchEnd;
+	}
+
 	private void OnJoystickMove(Vector2 dir)
 	{
 		Direction = new Vector3(dir.x, 0f, dir.y);

@@ -293,6 +293,11 @@ public class FighterTests
 		Joystick.Lift();
 		PlayerLoop.Run(0.2f);
 		Assert.Equal((at, true), (p.transform.position, p.PNJMove.IsStopMove));
+
+		Object.Destroy(p.gameObject);
+		PlayerLoop.RunFrame(Frame);
+		Joystick.Move(new Vector2(-1, 0));
+		Assert.NotEqual(Vector3.left, p.CurMoveDirection);
 	}
 
 	[Fact]

@@ -317,9 +317,15 @@ public class WindowTests
 		PlayerLoop.Run(0.05f);
 		Assert.Equal("Hat(Clone)", bone.GetChild(0).name);
 		Assert.Contains("1 is wearing", Logged(() => outfits.WearOutfit(1, player, false)));
+		// Another player wears the same hat by its own outfits, and keeps it when the main player changes hers.
+		var other = Player(Vector3.right * 3);
+		outfits.AddPlayer(other);
+		outfits.WearOutfit(1, other, false);
+		PlayerLoop.Run(0.05f);
 		outfits.WearOutfit(2, player, false);
 		PlayerLoop.Run(0.05f);
 		Assert.Equal((1, PlayerCtrl.Extra.voiceOnly), (bone.childCount, player.BodyColor));
+		Assert.Equal("Hat(Clone)", other.transform.Find((string)OutfitManager.GetData(1, 3)).GetChild(0).name);
 		outfits.UnwearOutfit(2, player);
 		PlayerLoop.Run(0.05f);
 		Assert.Equal((0, PlayerCtrl.Extra.None), (bone.childCount, player.BodyColor));

@@ -46,7 +46,7 @@ public class GameSceneLauncher : MonoBehaviour
         foreach (var player in playerManager.PlayerList) GM.inst._playerScore[player] = 1;
         var ctrl = asset.GetComponent<PlayerCtrl>();
         playerManager.mainPlayer = ctrl;
-        new PlayerMoveComponent().Init(ctrl);
+        (ctrl.MoveComponent = new PlayerMoveComponent()).Init(ctrl);
         ctrl.CamFollower = _cameraFollow = FindObjectOfType<CameraFollow>();
         StartCoroutine(ScaleAll(asset, ctrl)); 
         GiveRandomWeapon(ctrl);
@@ -126,6 +126,7 @@ public class GameSceneLauncher : MonoBehaviour
             g.SetActive(false);
             ctrl.Weapon = r500.GetComponent<RangedWponLogic>();
         }
+        foreach (var gun in new[] { g, f, outgame, m4s90, r500 }) if (gun != ctrl.Weapon.gameObject) Destroy(gun);
         ctrl.Weapon.Equip(ctrl);
     }
 }
