@@ -49,17 +49,19 @@ public class AiTests
 		var go = new GameObject("Tree");
 		go.SetActive(false);
 		var tree = go.AddComponent<BehaviorTree>();
-		tree.taskTypes.Add("Behaviour_PlayThrow");
+		tree.taskTypes.AddRange(new[] { "Behaviour_PlayThrow", "Behaviour_MoveToSafePoint" });
 		go.SetActive(true);
 		PlayerLoop.Run(0.2f);
-		Assert.Equal((0, TaskStatus.Success, TaskStatus.Success), (c.CurrentStateType, Status(c), tree.tasks[0].OnUpdate()));
+		Assert.Equal((0, TaskStatus.Success, TaskStatus.Success, TaskStatus.Success), (c.CurrentStateType, Status(c), tree.tasks[0].OnUpdate(), tree.tasks[1].OnUpdate()));
 	}
 
-	[Fact]
-	public void BlockedThrowTaskBreaksTheBlockOnceThenThrowsAgain()
+	[Theory]
+	[InlineData("Behaviour_PlayThrow", 1, 19)]
+	[InlineData("Behaviour_PlayTornadoThrow", 20, 21)]
+	public void BlockedThrowTaskBreaksTheBlockOnceThenThrowsAgain(string task, int throwId, int beachThrowId)
 	{
 		Fresh();
-		var c = Fighter(new[] { "Behaviour_PlayThrow" });
+		var c = Fighter(new[] { task });
 		c.StateInput(6, true); // a catch: the hands hold
 		Box("Wall", new Vector3(-0.5f, 0.3f, 0.3f), 0.1f);
 		PlayerLoop.RunFrame(Time.fixedDeltaTime); // the hand meets the wall, then the task runs
@@ -67,36 +69,42 @@ public class AiTests
 		for (int i = 0; i < 6; i++)
 		{
 			PlayerLoop.RunFrame(Frame);
-			Assert.Contains(c.CurrentStateType, new[] { 1, 19 });
+			Assert.Contains(c.CurrentStateType, new[] { throwId, beachThrowId });
 		}
 	}
 
+	static readonly int[] punches = { 13, 14, 15, 16, 17 };
+
 	[Fact]
-	public void MoveToDropPointBoostsAndWalksToThePathEnd()
+	public void MoveToDropPointBoostsAndWalksToThePathEndBeforeTheNextTask()
 	{
 		Fresh();
 		Grid(100).Scan();
-		var c = Fighter(new[] { "Behaviour_MoveToDropPoint needAstar=true" }, p => p.Destination = new Vector3(10f, 0f, 0f));
+		var c = Fighter(new[] { "Behaviour_MoveToDropPoint needAstar=true", "Behaviour_PlayPunch" }, p => p.Destination = new Vector3(10f, 0f, 0f));
 		PlayerLoop.Run(1f);
 		Assert.InRange(c.transform.position.x, 3.5f, 4.5f); // walk speed 2, doubled by TurboMove
+		Assert.DoesNotContain(c.CurrentStateType, punches);
 		PlayerLoop.Run(2f);
 		Assert.Equal(c.FindingPathFinalPoint, c.transform.position);
 		Assert.True(Vector3.Distance(c.FindingPathFinalPoint, c.Destination) < 1f);
+		Assert.Contains(c.CurrentStateType, punches);
 	}
 
 	[Fact]
-	public void MoveToClimbPointSucceedsWhenTheMoverStops()
+	public void MoveToClimbPointRunsUntilTheMoverStopsThenTheNextTaskActs()
 	{
 		Fresh();
 		Grid(100).Scan();
-		var c = Fighter(new[] { "Behaviour_MoveToClimbPoint needAstar=true" }, p => p.Destination = new Vector3(3f, 0f, 0f));
+		var c = Fighter(new[] { "Behaviour_MoveToClimbPoint needAstar=true", "Behaviour_PlayPunch" }, p => p.Destination = new Vector3(3f, 0f, 0f));
 		PlayerLoop.Run(0.5f);
 		Assert.True(c.SM.NavMeshPlayer.IsMoving);
-		Assert.NotEqual(TaskStatus.Success, Status(c));
+		Assert.DoesNotContain(c.CurrentStateType, punches);
+		Assert.Equal(TaskStatus.Running, Status(c));
 		PlayerLoop.Run(2f);
 		Assert.False(c.SM.NavMeshPlayer.IsMoving);
 		Assert.Equal(c.FindingPathFinalPoint, c.transform.position);
 		Assert.Equal(TaskStatus.Success, Status(c));
+		Assert.Contains(c.CurrentStateType, punches);
 	}
 
 	[Fact]

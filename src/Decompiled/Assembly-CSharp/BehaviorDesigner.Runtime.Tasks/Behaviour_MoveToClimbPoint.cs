@@ -41,6 +41,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 			{
 				this._init = true;
 			}
+			this._curStatus = TaskStatus.Running;
 			this.Refresh();
 			if (!this.APR_Player.SM.NavMeshPlayer.IsMoving)
 			{
@@ -57,6 +58,10 @@ namespace BehaviorDesigner.Runtime.Tasks
 		public override TaskStatus OnUpdate()
 		{
 			base.OnUpdate();
+			if (!this.APR_Player.SM.NavMeshPlayer.IsMoving)
+			{
+				this.Stop();
+			}
 			return this._curStatus;
 		}
 	}

@@ -15,6 +15,8 @@ namespace BehaviorDesigner.Runtime.Tasks
 
 		private TaskStatus _status;
 
+		private bool _init;
+
 		public override void OnBehaviorRestart()
 		{
 			this.Stop();
@@ -22,25 +24,34 @@ namespace BehaviorDesigner.Runtime.Tasks
 
 		public override void OnStart()
 		{
+			this._status = TaskStatus.Running;
 			this.APR_Player.SM.TurboMove(999f);
 			if (!this.needAstar)
 			{
 				return;
 			}
-			this.APR_Player.InitPathfinder();
-			this.APR_Player.FindingPathComplete += delegate()
+			if (!this._init)
 			{
-				if (this._destination != this.APR_Player.FindingPathFinalPoint)
+				this._init = true;
+				this.APR_Player.FindingPathComplete += delegate()
 				{
-					this._destination = this.APR_Player.FindingPathFinalPoint;
-					this.APR_Player.SM.NavMeshPlayer.Move(this.APR_Player.SpeedType, this._destination);
-				}
-			};
+					if (this._destination != this.APR_Player.FindingPathFinalPoint)
+					{
+						this._destination = this.APR_Player.FindingPathFinalPoint;
+						this.APR_Player.SM.NavMeshPlayer.Move(this.APR_Player.SpeedType, this._destination);
+					}
+				};
+			}
+			this.APR_Player.InitPathfinder();
 		}
 
 		public override TaskStatus OnUpdate()
 		{
 			base.OnUpdate();
+			if (!this.APR_Player.SM.NavMeshPlayer.IsMoving)
+			{
+				this.Stop();
+			}
 			return this._status;
 		}
 

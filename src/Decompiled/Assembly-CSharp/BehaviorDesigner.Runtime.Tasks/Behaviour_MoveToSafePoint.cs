@@ -21,13 +21,14 @@ namespace BehaviorDesigner.Runtime.Tasks
 		public override TaskStatus OnUpdate()
 		{
 			this._time += Time.deltaTime;
-			if (this._time >= this.SearchInterval)
+			if (this._time >= this.SearchInterval && this.APR_Player != null)
 			{
 				this._time = 0f;
 				this.APR_Player.SearchBestEscapePoint();
 				if (this.needAstar)
 				{
 					this.APR_Player.InitPathfinder();
+					this.APR_Player.FindingPathComplete -= this.OnMoveStop;
 					this.APR_Player.FindingPathComplete += this.OnMoveStop;
 				}
 			}

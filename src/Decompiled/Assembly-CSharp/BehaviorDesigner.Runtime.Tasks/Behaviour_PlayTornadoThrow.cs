@@ -9,7 +9,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 	{
 		public override TaskStatus OnUpdate()
 		{
-			base.OnUpdate();
+			this._curStatus = (this.APR_Player == null || this.APR_Player.Hp <= 0) ? TaskStatus.Success : TaskStatus.Failure;
 			if (this.APR_Player != null && this._curStatus == TaskStatus.Failure)
 			{
 				if (this.APR_Player.IsBlock())
