@@ -240,6 +240,8 @@ public class FlowTests
 		button.onClick.Invoke();
 		PlayerLoop.RunFrame(Frame);
 		Assert.Equal(SceneConst.TEST_ONE_SCENE, SceneManager.Instance.CurrentSceneName);
+		Assert.DoesNotContain("[Error]", Logged(() => { _ = ResManager.instance.LoadSceneAsync(SceneConst.GAME_SCENE); PlayerLoop.Run(0.1f); }));
+		Assert.Equal(SceneConst.GAME_SCENE, SceneManager.Instance.CurrentSceneName);
 	}
 
 	[Fact]
@@ -293,6 +295,10 @@ public class FlowTests
 		music.PlaySound(new Vector3(4, 5, 6), name);
 		Assert.Single(Object.FindObjectsOfType<AudioSource>(), s => s.gameObject.name == name);
 		Assert.Equal(new Vector3(4, 5, 6), placed.transform.position);
+		var bgm = music.GetComponents<AudioSource>()[1];
+		music.SoundStopClips(name);
+		Assert.False(placed.isPlaying);
+		Assert.True(bgm && bgm.isPlaying);
 		music.SoundPlayShot(name, MgrMusic.PlayType.Unique, 0.3f);
 		Assert.Equal(0.3f, shot.volume);
 		music.SoundPlayShot(name, MgrMusic.PlayType.Single, 0.7f);
@@ -315,8 +321,7 @@ public class FlowTests
 		sound.OnPointerClick(null);
 		Assert.Equal(1f, shot.volume);
 		var timed = new GameObject("timed").AddComponent<SoundDuration>();
-		timed._destroyTime = 1f;
-		timed.DestroyDelay(0f);
+		timed.DestroyDelay(1f);
 		PlayerLoop.Run(0.9f);
 		Assert.True(timed);
 		PlayerLoop.Run(0.2f);

@@ -114,14 +114,7 @@ public class MgrMusic : MonoBehaviour
                 {
                     if (count >= 1)
                     {
-                        AudioSource audioSource;
-                        if (_pools.Count > 0)
-                            audioSource = _pools.Dequeue();
-                        else
-                            audioSource = gameObject.AddComponent<AudioSource>();
-                        audioSource.clip = _audioClipDic[name];
-                        audioSource.loop = false;
-                        audioSource.Stop();
+                        SoundStopClips(name);
                         _audioActiveCount[key] -= 1;
                     }
                 }
@@ -395,7 +388,7 @@ public class MgrMusic : MonoBehaviour
         ShotAudioSource2D.Pause();
         foreach (var item in GameObject.FindObjectsOfType<AudioSource>())
         {
-            item.Pause();
+            if (item.clip != null && item.clip.name == name) item.Pause();
         }
     }
 
@@ -406,11 +399,11 @@ public class MgrMusic : MonoBehaviour
         var list = new List<AudioSource>();
         foreach (var item in GameObject.FindObjectsOfType<AudioSource>())
         {
-            list.Add(item);
+            if (item.clip != null && item.clip.name == name) list.Add(item);
         }
         foreach (var item in list)
         {
-            DestroyImmediate(item);
+            item.Stop();
         }
 
     }

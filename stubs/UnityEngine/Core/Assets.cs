@@ -205,8 +205,9 @@ namespace UnityEngine.AddressableAssets
 			Op.Later<GameObject>(() => (GameObject)Object.Instantiate(Source(key), position, rotation));
 		public static AsyncOperationHandle<IResourceLocator> InitializeAsync() => Op.Later<IResourceLocator>(() => null);
 		public static AsyncOperationHandle<SceneInstance> LoadSceneAsync(object key, LoadSceneMode loadMode = LoadSceneMode.Single) =>
-			Op.Later<SceneInstance>(() => { SceneManager.Switch(Key(key).ToString(), loadMode); return new SceneInstance(); });
-		public static AsyncOperationHandle<SceneInstance> UnloadSceneAsync(SceneInstance scene, bool autoReleaseHandle = true) => Op.Later<SceneInstance>(() => scene);
+			Op.Later<SceneInstance>(() => { SceneManager.Switch(Key(key).ToString(), loadMode); return new SceneInstance { Scene = new Scene { name = Key(key).ToString() } }; });
+		public static AsyncOperationHandle<SceneInstance> UnloadSceneAsync(SceneInstance scene, bool autoReleaseHandle = true) =>
+			Op.Later<SceneInstance>(() => { SceneManager.Unload(scene.Scene.name); return scene; });
 	}
 }
 
@@ -246,7 +247,7 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
 
 namespace UnityEngine.ResourceManagement.ResourceProviders
 {
-	public struct SceneInstance { }
+	public struct SceneInstance { public SceneManagement.Scene Scene { get; internal set; } }
 }
 
 namespace UnityEngine.SceneManagement
@@ -260,6 +261,7 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		internal static string active = "SampleScene";
+		internal static readonly List<string> added = new(); // scenes loaded additively beside the active one
 		public static Scene GetActiveScene() => new Scene { name = active };
 		public static void LoadScene(string sceneName) => PlayerLoop.pending.Add((Time.frameCount, () => Switch(sceneName, LoadSceneMode.Single)));
 		internal static void Switch(string sceneName, LoadSceneMode mode)
@@ -268,7 +270,17 @@ namespace UnityEngine.SceneManagement
 			{
 				foreach (var g in PlayerLoop.scene.ToArray()) if (g.transform.p == null && !g.keep) PlayerLoop.Kill(g);
 				active = sceneName;
+				added.Clear();
 			}
+			else added.Add(sceneName);
+		}
+		// As Unity: the last loaded scene cannot be unloaded; unloading the active one makes the next loaded scene active.
+		internal static void Unload(string sceneName)
+		{
+			if (sceneName != active) { added.Remove(sceneName); return; }
+			if (added.Count == 0) throw new InvalidOperationException("Unloading the last loaded scene " + sceneName + " is not supported. Please use SceneManager.LoadScene() to switch to another scene.");
+			active = added[0];
+			added.RemoveAt(0);
 		}
 	}
 }

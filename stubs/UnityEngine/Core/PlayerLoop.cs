@@ -82,6 +82,7 @@ namespace UnityEngine
 			Time.Reset();
 			Assets.Clear();
 			SceneManagement.SceneManager.active = "SampleScene";
+			SceneManagement.SceneManager.added.Clear();
 		}
 
 		public static void SendApplicationFocus(bool focus)

@@ -7,6 +7,7 @@ public class SoundDuration : MonoBehaviour
     public float _destroyTime;
     public void DestroyDelay(float delay)
     {
+        _destroyTime = delay;
         StartCoroutine(Destroy());
     }
     IEnumerator Destroy()

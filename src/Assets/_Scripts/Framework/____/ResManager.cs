@@ -40,8 +40,7 @@ public class ResManager : Singleton<ResManager>
     /// <returns></returns>
     public async Task LoadSceneAsync(string name)
     {
-        var sceneInstance = await Addressables.LoadSceneAsync(name).Task;
-        await Addressables.UnloadSceneAsync(sceneInstance, true).Task;
+        await Addressables.LoadSceneAsync(name).Task;
     }
 
     public T Load<T>(string key, bool instantiate = true) where T : Object
