@@ -84,13 +84,13 @@ public class GuideUI : BaseWindow
     {
         if (!coroutineStart)
         {
-            Guide();
+            StartCoroutine(Guide());
             coroutineStart = true;
         }
     }
     public override void OnClose() { }
 
-    void Guide()
+    IEnumerator Guide()
     {
         for (int i = 0; i < 10; i++)
         {
@@ -114,6 +114,17 @@ public class GuideUI : BaseWindow
             ui_HintText.text = hintStrings[i];
             ui_Hint.GetComponent<RectTransform>().localPosition = hintPoints[i];
             ui_Hand.GetComponent<RectTransform>().localPosition = handPoints[i];
+            // A step that names a button waits until the button is there and clicked (the step's action runs then).
+            bool clicked = btnPaths[i] == "not";
+            while (!clicked)
+            {
+                yield return null;
+                if (btn == null && (btn = GameObject.Find(btnPaths[i])?.GetComponent<Button>()) != null)
+                {
+                    btn.onClick.AddListener(actions[i]);
+                    btn.onClick.AddListener(() => clicked = true);
+                }
+            }
         }
     }
     void AddUnityActionCobacks()

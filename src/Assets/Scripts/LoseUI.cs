@@ -63,7 +63,7 @@ public class LoseUI : BaseWindow
                 ui_CountDownText.text = UICountTime.ToString();
                 countTime = 0;
             }
-            ui_hart_bg.transform.localScale = Vector3.Lerp(new Vector3(0.99f, 0.99f, 0.99f), new Vector3(1.15f, 1.15f, 1.15f), (ui_hart_bg.transform.localScale.x - 0.99f) / 0.16f);
+            ui_hart_bg.transform.localScale = Vector3.Lerp(new Vector3(0.99f, 0.99f, 0.99f), new Vector3(1.15f, 1.15f, 1.15f), (ui_hart_bg.transform.localScale.x - 0.99f) / 0.16f + js * Time.deltaTime);
             if (ui_hart_bg.transform.localScale.x >= 1.14f)
             {
                 js = -1;

@@ -121,7 +121,7 @@ public partial class UIManager : MonoBehaviour
             {
                 if (i == 0)
                 {
-                    var bean = instance.pages[GetPageType(parent.GetChild(i).gameObject.name)];
+                    instance.pages.TryGetValue(GetPageType(parent.GetChild(i).gameObject.name), out PageBean bean);
                     //在设置的时候加上当前这个物件
                     index = bean == null ? 100 : bean._pageGo.transform.GetSiblingIndex() + 1;
                     break;
@@ -151,7 +151,7 @@ public partial class UIManager : MonoBehaviour
     public async void OpenPage(PageType pageType, PageOpenedCallback callback = null)
     {
         string newKey = pageType.ToString();
-        if (isOpen(pageType))
+        if (isOpen(pageType) || isLoad(pageType) && pages[pageType].isLoading)
         {
             Debug.Log("OpenPage error isOpen: " + newKey);
             return;
@@ -161,7 +161,14 @@ public partial class UIManager : MonoBehaviour
         {
             bean = (instance.pages[pageType] = new PageBean());
             bean.openPageCallback = callback;
+            bean.isLoading = true;
             var targetGo = await ResManager.instance.LoadAssetAsync<GameObject>(newKey);
+            bean.isLoading = false;
+            if (targetGo == null)
+            {
+                pages.Remove(pageType);
+                return;
+            }
             GameObject go = UnityEngine.Object.Instantiate<GameObject>(targetGo);
             go.transform.localPosition = Vector3.zero;
             go.transform.localScale = Vector3.one;
@@ -187,6 +194,7 @@ public partial class UIManager : MonoBehaviour
             {
                 bean.window.BringToFront();
                 bean.window.PageType = pageType;
+                bean.window.SetOpenPageCallback(bean.openPageCallback);
                 bean.window.OpenWindow();
                 ArrangePopup arrangePopup = bean._pageGo.transform.GetComponent<ArrangePopup>();
                 if (arrangePopup != null)

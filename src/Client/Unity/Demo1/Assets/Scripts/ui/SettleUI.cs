@@ -173,6 +173,7 @@ public partial class SettleUI : BaseWindow
     {
         if (!isAbleToOperate)
             return;
+        isAbleToOperate = false;
 
         SelectUi();
         NextLevel();
