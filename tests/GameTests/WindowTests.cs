@@ -55,7 +55,10 @@ public class WindowTests
 	public void PagesOpenOnceCloseReopenAndRelease()
 	{
 		Start();
+		int opened = 0;
+		UIManager.instance.OpenPage(PageType.LoseUI, () => opened++);
 		var lose = Open<LoseUI>(PageType.LoseUI);
+		Assert.Equal(1, opened);
 		Transform root = UIManager.instance.GetTargetWindowRoot(UIWindowType.APP_MOBILE);
 		Assert.Equal(("LoseUI", root.childCount - 1, PageType.LoseUI), (lose.name, lose.transform.GetSiblingIndex(), lose.PageType));
 		Assert.Contains("OpenPage error isOpen: LoseUI", Logged(() => Open<LoseUI>(PageType.LoseUI)));
@@ -89,15 +92,16 @@ public class WindowTests
 	}
 
 	[Fact]
-	public void GuideRunsItsStepsAndPlacesHintAndHand()
+	public void GuideShowsItsStepsAndWaitsAtTheStepWhoseButtonIsToBeClicked()
 	{
 		Start();
 		string heard = "";
 		foreach (var e in new[] { "GuideGame", "GuideSwitch", "GuideSelect" }) EventCenter.notify.add(e, () => heard += e + ",");
 		var guide = Open<GuideUI>(PageType.GuideUI);
-		Assert.Equal("GuideGame,GuideSwitch,GuideSelect,GuideSelect,", heard);
-		Assert.Equal((new Vector3(180, 200, 0), new Vector3(50, -50, 0)), (guide.transform.Find("Image").localPosition, guide.transform.Find("Hand").localPosition));
-		Assert.False(guide.transform.Find("Hand").GetComponent<Image>().enabled);
+		PlayerLoop.Run(1f);
+		Assert.Equal("GuideGame,GuideSwitch,", heard);
+		Assert.Equal((new Vector3(-50, -65, 0), new Vector3(50, -50, 0)), (guide.transform.Find("Image").localPosition, guide.transform.Find("Hand").localPosition));
+		Assert.True(guide.transform.Find("Hand").GetComponent<Image>().enabled);
 	}
 
 	[Fact]
@@ -168,6 +172,7 @@ public class WindowTests
 		Transform hand = shop.transform.Find("MainRole/LeftHand"), head = shop.transform.Find("MainRole/Head");
 		Assert.Equal("250", TextOf(shop, "Top/Money"));
 		Assert.Equal(3, shop.transform.Find("Grid").Cast<Transform>().Count(t => t.gameObject.activeSelf));
+		Assert.Equal(new[] { "Bat", "Axe", "Hammer" }, shop.transform.Find("Grid").Cast<Transform>().Where(t => Shown(t, "Icon")).Select(t => t.Find("Icon").GetComponent<Image>().sprite.name));
 		Pick(Item(shop, 0));
 		Assert.Equal("Weapon(Clone)", shop.transform.Find("Model").GetChild(0).name);
 		Click(shop, "Buttons/Use");
@@ -188,6 +193,7 @@ public class WindowTests
 		Click(shop, "Buttons/Use");
 		PlayerLoop.Run(0.05f);
 		Assert.Equal(("2", 50, "Hat(Clone)", "Weapon(Clone)"), (DataCenter.BagRoom.itemInUse.id, GameData.inst.data.coin, head.GetChild(0).name, hand.GetChild(0).name));
+		Pick(Item(shop, 1));
 		Assert.True(Shown(shop, "Buttons/Demount") && Shown(Item(shop, 1), "MaiChu"));
 		Click(shop, "Buttons/Demount");
 		PlayerLoop.Run(0.05f);
@@ -231,6 +237,9 @@ public class WindowTests
 		Click(shop, "Buttons/Buy");
 		Assert.Null(DataCenter.BagRoom.GetPlayer("301"));
 		GameData.inst.data.coin = 500;
+		Pick(shop.transform.Find("Tabs/Juese"));
+		Pick(Item(shop, 0));
+		Assert.True(Shown(shop, "Buttons/Buy") && !Shown(shop, "Buttons/Use"));
 		Click(shop, "Buttons/Buy");
 		Assert.NotNull(DataCenter.BagRoom.GetPlayer("301"));
 		Assert.Equal(0, GameData.inst.data.coin);
@@ -239,6 +248,8 @@ public class WindowTests
 		Pick(Item(shop, 0));
 		Click(shop, "Buttons/Use");
 		Assert.Equal(("301", "Character(Clone)"), (DataCenter.BagRoom.itemInUse.id, shop.transform.Find("MainRole/Body").GetChild(0).name));
+		PlayerLoop.Run(0.05f);
+		Assert.True(Shown(Item(shop, 0), "InUse"));
 
 		UIMenu.Instance.gameObject.SetActive(false);
 		Click(shop, "Back");
@@ -294,8 +305,12 @@ public class WindowTests
 		Assert.Equal(1f, daily.transform.Find("Mission2/Slider").GetComponent<Slider>().value);
 		var left = TimeSpan.Parse(TextOf(daily, "TopTime"));
 		Assert.InRange((DateTime.UtcNow.Date.AddDays(1) - DateTime.UtcNow - left).TotalSeconds, -2, 2);
-		Click(daily, "Mission1/Go");
-		PlayerLoop.Run(0.05f);
+		Assert.DoesNotContain("Exception", Logged(() =>
+		{
+			Click(daily, "Mission1/Go");
+			Click(daily, "Mission1/Go");
+			PlayerLoop.Run(0.05f);
+		}));
 		Assert.NotNull(GameObject.Find("PlayerScene"));
 		Click(daily, "Close");
 		Assert.False(daily.gameObject.activeSelf);

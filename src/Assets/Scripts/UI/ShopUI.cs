@@ -40,6 +40,8 @@ public class ShopUI : BaseWindow
 
 	private int temporaryId;
 
+	private int refreshCount;
+
 	private void Awake()
 	{
 		ui_back_btn.onClick.AddListener(OnBackClick);
@@ -157,13 +159,15 @@ public class ShopUI : BaseWindow
 	private async void RefreshWeaponData()
 	{
 		ClearItemGrid();
-		int slot = 0;
+		int slot = 0, refresh = ++refreshCount;
 		foreach (var wroom in GameMgr.instance.weaponRoom.WRoomsToList)
 		{
 			var oneData = (Weapon_DataBean)wroom.Value;
 			var task = WeaponInfo.GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
+				if (refresh != refreshCount)
+					return;
 				var itemGo = CreateNewItem(task.Result, slot++);
 				SetItemPrice(itemGo, 0, isTaskGoods: false);
 				SetItemEquipState(itemGo, DataCenter.BagRoom.itemInUse.id == oneData.Id.ToString());
@@ -199,13 +203,15 @@ public class ShopUI : BaseWindow
 	private void RefreshHatData()
 	{
 		ClearItemGrid();
-		int slot = 0;
+		int slot = 0, refresh = ++refreshCount;
 		foreach (var orom in GameMgr.instance.outfitRoom.ORoomsToList)
 		{
 			var oneData = (Outfit_DataBean)orom.Value;
 			var task = Object.FindObjectOfType<MainRole>().hatPart.GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
+				if (refresh != refreshCount)
+					return;
 				var itemGo = CreateNewItem(task.Result, slot++);
 				SetItemPrice(itemGo, 0, isTaskGoods: false);
 				bool have = DataCenter.BagRoom.GetOutfit(oneData.Id.ToString()) != null;
@@ -253,13 +259,15 @@ public class ShopUI : BaseWindow
 	private void RefreshJueseData()
 	{
 		ClearItemGrid();
-		int slot = 0;
+		int slot = 0, refresh = ++refreshCount;
 		foreach (var prom in GameMgr.instance.playerRoom.PRoomsToList)
 		{
 			var oneData = (Player_DataBean)prom.Value;
 			var task = Object.FindObjectOfType<MainRole>().GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
+				if (refresh != refreshCount)
+					return;
 				var itemGo = CreateNewItem(task.Result, slot++);
 				SetItemPrice(itemGo, 0, isTaskGoods: false);
 				bool have = DataCenter.BagRoom.GetPlayer(oneData.Id.ToString()) != null;
@@ -285,7 +293,7 @@ public class ShopUI : BaseWindow
 						inPlayer = true;
 						inHade = have;
 						inWeapon = false;
-						ChangeButtons(BtnType.use.ToString());
+						ChangeButtons("buy");
 					}
 					SetItemIndex(temporaryId);
 				});
@@ -321,7 +329,8 @@ public class ShopUI : BaseWindow
 			val2.transform.localScale = Vector3.one;
 			val2.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
 			val2.transform.Find("shopStorm").gameObject.SetActive(false);
-			val2.transform.Find("Icon").gameObject.SetActive(false);
+			val2.transform.Find("Icon").GetComponent<Image>().sprite = sprite;
+			val2.transform.Find("Icon").gameObject.SetActive(true);
 			val2.transform.Find("InUse").gameObject.SetActive(false);
 			val2.transform.Find("Down").gameObject.SetActive(false);
 			val2.transform.Find("MaiChu").gameObject.SetActive(false);
@@ -330,7 +339,8 @@ public class ShopUI : BaseWindow
 		var leftUp = val.GetChild(id).transform;
 		leftUp.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
 		leftUp.transform.Find("shopStorm").gameObject.SetActive(false);
-		leftUp.transform.Find("Icon").gameObject.SetActive(false);
+		leftUp.transform.Find("Icon").GetComponent<Image>().sprite = sprite;
+		leftUp.transform.Find("Icon").gameObject.SetActive(true);
 		leftUp.transform.Find("InUse").gameObject.SetActive(false);
 		leftUp.transform.Find("Down").gameObject.SetActive(false);
 		leftUp.transform.Find("MaiChu").gameObject.SetActive(false);
@@ -397,6 +407,7 @@ public class ShopUI : BaseWindow
 		case "use":
 			ui_use_button.gameObject?.SetActive(true);
 			break;
+		case "unWear":
 		case "demount":
 			ui_demount_button.gameObject?.SetActive(true);
 			break;
@@ -418,9 +429,9 @@ public class ShopUI : BaseWindow
 				Debug.Log("穿上武器或者脸");
 				DataCenter.BagRoom.itemInUse = DataCenter.BagRoom.GetPlayer(temporaryId.ToString());
 				PlayerInfo.LoadPlayerModel(Object.FindObjectOfType<MainRole>().MainRoleParent, int.Parse(DataCenter.BagRoom.itemInUse.id));
-				RefreshJueseData();
 				RefreshWeaponData();
 				RefreshHatData();
+				RefreshJueseData();
 				ChangeButtons(BtnType.inuse.ToString());
 			}
 			else if (inWeapon)
