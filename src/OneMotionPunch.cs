@@ -64,8 +64,8 @@ public class OneMotionPunch : OneMotion
 		this.UpperLeftArm.localScale = Vector3.one;
 		this.LowerRightArm.localScale = Vector3.one;
 		this.UpperRightArm.localScale = Vector3.one;
-		this.LowerLeftArm.localRotation = this.LowerRightArmQ * Quaternion.Euler(-100f, 0f, 0f);
-		this.UpperLeftArm.localRotation = this.UpperRightArmQ * Quaternion.Euler(0f, 0f, -30f);
+		this.LowerLeftArm.localRotation = this.LowerLeftArmQ * Quaternion.Euler(-100f, 0f, 0f);
+		this.UpperLeftArm.localRotation = this.UpperLeftArmQ * Quaternion.Euler(0f, 0f, -30f);
 	}
 
 	private void LeftPunchFire()
@@ -76,8 +76,8 @@ public class OneMotionPunch : OneMotion
 		this.UpperLeftArm.localScale = Vector3.one;
 		this.LowerRightArm.localScale = Vector3.one;
 		this.UpperRightArm.localScale = Vector3.one;
-		this.LowerLeftArm.localRotation = this.LowerRightArmQ * Quaternion.Euler(-50f, 0f, 0f);
-		this.UpperLeftArm.localRotation = this.UpperRightArmQ * Quaternion.Euler(0f, 0f, -30f);
+		this.LowerLeftArm.localRotation = this.LowerLeftArmQ * Quaternion.Euler(-50f, 0f, 0f);
+		this.UpperLeftArm.localRotation = this.UpperLeftArmQ * Quaternion.Euler(0f, 0f, -30f);
 		AnimeMotionCtrl.Instance.fistAnimCompleted = true;
 		this.RealInstance<ImpactManager>().DoImpact();
 	}

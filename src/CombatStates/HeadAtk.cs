@@ -105,12 +105,12 @@ public class State_HeadAtk : AnimatorState
 				if ((this._ctrl.IsTargetLeft(target.transform) && AstarPath.active.GetNearest(this._ctrl._transform.position - this._ctrl._transform.right * 0.5f, NNConstraint.Walkable).node.Walkable) || (!this._ctrl.IsTargetLeft(target.transform) && AstarPath.active.GetNearest(this._ctrl._transform.position - this._ctrl._transform.right * -0.5f, NNConstraint.Walkable).node.Walkable))
 				{
 					this._ctrl._rigid.velocity = Vector3.zero;
-					this._ctrl._transform.Translate(20f * Time.deltaTime * (target.transform.position - this._ctrl._transform.position).normalized);
+					this._ctrl._transform.Translate(20f * Time.deltaTime * (target.transform.position - this._ctrl._transform.position).normalized, Space.World);
 				}
 				else
 				{
 					this._ctrl._rigid.velocity = Vector3.zero;
-					this._ctrl._transform.Translate(20f * Time.deltaTime * ((target.transform.position - this._ctrl._transform.position).normalized - this._ctrl._transform.right).normalized);
+					this._ctrl._transform.Translate(20f * Time.deltaTime * ((target.transform.position - this._ctrl._transform.position).normalized - this._ctrl._transform.right).normalized, Space.World);
 				}
 				yield return 0;
 			}
@@ -119,7 +119,7 @@ public class State_HeadAtk : AnimatorState
 				this._ctrl.LookAtTarget(target.transform, true);
 				if (Vector3.Distance(target.transform.position, this._ctrl._transform.position) <= 2.5f)
 				{
-					this._ctrl._transform.Translate(20f * Time.deltaTime * (this._ctrl._transform.position - target.transform.position).normalized);
+					this._ctrl._transform.Translate(20f * Time.deltaTime * (this._ctrl._transform.position - target.transform.position).normalized, Space.World);
 				}
 				yield return 0;
 			}

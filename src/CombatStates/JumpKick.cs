@@ -85,7 +85,7 @@ public class State_JumpKick : AnimatorState
 			}
 		}
 		this._ctrl.Animal.SetFloat("State", 6f);
-		this._ctrl.transform.right = dir;
+		this._ctrl.transform.right = this._ctrl._data.GetNewNormal(dir - this._ctrl.Position);
 		this._ctrl.MoveToDir(this._ctrl.transform.right * 40f, 0.267f);
 	}
 

@@ -82,6 +82,27 @@ public class FighterTests
 	}
 
 	[Fact]
+	public void AutoJumpKickFliesAtTheTargetAndTheTurnedKickerStillChasesItWithAHeadAttack()
+	{
+		PlayerCtrl[] ps = Round(new Vector3(10, 0, 0), new Vector3(4, 0, 0));
+		PlayerCtrl p = ps[0], target = ps[1];
+		var u = Upper(p);
+		Grid(30);
+		p._autoOff = true;
+		p._target = target;
+		u.SetCurState(u.KickAtk);
+		PlayerLoop.Run(0.1f);
+		Assert.InRange(p.transform.position.x, 5f, 8f);
+		Assert.True(p.transform.right.x < -0.9f);
+
+		target.transform.position = new Vector3(-4, 0, 0);
+		p._nextAtkName = "Atk_Punch";
+		u.SetCurState(u.HeadAtk);
+		PlayerLoop.Run(1f);
+		Assert.InRange(Vector3.Distance(p.transform.position, target.transform.position), 2f, 3.6f);
+	}
+
+	[Fact]
 	public void HeavyPunchesAlternateArmsShowTheBoxEachTimeAndGoToHeadAtkForAHeadAttack()
 	{
 		PlayerCtrl p = Round(Vector3.zero)[0];

@@ -27,6 +27,7 @@ public class WeaponTests
 	{
 		Fresh();
 		Spawn("GM");
+		Spawn("MgrMusic");
 		holder = Level(otherAt);
 		other = PlayerManager.Instance.PlayerList.Single(p => !p.IsMainPlayer);
 		var w = Spawn(model).GetComponent<SHWponLogic>();
@@ -82,6 +83,19 @@ public class WeaponTests
 		PlayerLoop.Run(0.5f);
 		Assert.True(holder.body.transform.position.y > y + 0.5f && holder.OutterT > 0f);
 		Assert.Equal(new Vector3(0.195f, -0.23f, 0.24f), w.PointTrans.localPosition);
+	}
+
+	[Fact]
+	public void SingleHandAndFingerAttacksStrikeAndReturnToIdle()
+	{
+		foreach (var (model, finger) in new[] { ("ShopModel/Bat", false), ("ShopModel/Hammer", true) })
+		{
+			var w = Armed(model, new Vector3(4, 1.35f, 0), new Vector3(0, 2.5f, 0), out var holder, out _);
+			holder.Weapon = w;
+			var u = holder.AnimStates.Upper;
+			u.SetCurState(finger ? u.SHWponAtk_Finger : u.SHWponAtk);
+			Assert.Equal((u.UpperIdle, 4), (u.CurState, holder.stateInfo.curAtioname));
+		}
 	}
 
 	[Fact]
@@ -271,8 +285,10 @@ public class WeaponTests
 		PlayerLoop.Run(0.05f);
 		Assert.True(Vector3.Distance(charged.transform.position, player.Position) < d - 0.2f);
 		Assert.Equal(1f, charged.GetComponent<Animator>().speed);
+		PlayerLoop.Run(0.5f);
 		Vector3 v = charged.GetComponent<Rigidbody>().velocity;
-		Assert.True(v.magnitude > 5f && Vector3.Angle(v, charged.transform.right) < 1f);
+		Assert.True(Vector3.Angle(v, charged.transform.right) < 1f);
+		Assert.Equal(5f, v.magnitude, 3);
 		Assert.Equal((3, 6), (gun.GetComponentsInChildren<GunBullet>().Length, Object.FindObjectsOfType<GunBullet>().Length));
 	}
 

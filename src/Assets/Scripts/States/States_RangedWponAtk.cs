@@ -67,7 +67,7 @@ public class State_RangedWponAtk : AnimatorState
 			{
 				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
-			this.WponAtk();
+			this._ctrl.StartCoroutine(this.WponAtk());
 		}
 	}
 

@@ -53,7 +53,7 @@ public class State_SHWponAtk : AnimatorState
 	public override void Start()
 	{
 		base.Start();
-		this.WponAtk();
+		this._ctrl.StartCoroutine(this.WponAtk());
 	}
 
 	private IEnumerator WponAtk()

@@ -18,6 +18,7 @@ public class State_SHWponAtk_Finger : AnimatorState
 			this._needCal = true;
 		}
 		this.Stop();
+		this.SetAudioVol(1f);
 		if (this._curYield != null)
 		{
 			base.GTimerMgr.CommonTimer.StopTimeLine(this._curYield);
@@ -54,7 +55,7 @@ public class State_SHWponAtk_Finger : AnimatorState
 	public override void Start()
 	{
 		base.Start();
-		this.WponAtk();
+		this._ctrl.StartCoroutine(this.WponAtk());
 	}
 
 	private IEnumerator WponAtk()

@@ -14,7 +14,7 @@ public class GunBullet : MonoBehaviour
 			this.rb.velocity -= new Vector3(this.rb.velocity.x, 0f, this.rb.velocity.z);
 			return;
 		}
-		this.rb.AddForce(base.transform.right * this.speed, ForceMode.VelocityChange);
+		this.rb.velocity = base.transform.right * this.speed;
 	}
 
 	public void Shoot()

@@ -12,7 +12,7 @@ public class JumpKickState : LandState
 
     public override void Init(string param)
     {
-        GameObject hips = _ctrl.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
+        GameObject hips = _ctrl.transform.Find("skeleton/Ybot_skeleton:Hips")?.gameObject;
         if (_ctrl.charID == 0)
         {
             hips = _ctrl.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
@@ -70,16 +70,16 @@ public class JumpKickState : LandState
 
     void SetJoint()
     {
-        GameObject hips = _ctrl.transform.Find("skeleton/Ybot_skeleton:Hips").gameObject;
+        GameObject hips = _ctrl.transform.Find("skeleton/Ybot_skeleton:Hips")?.gameObject;
         if (_ctrl.charID == 0)
         {
             hips = _ctrl.transform.Find("skeleton/model_02_0_skeleton:Hips").gameObject;
         }
 
-        GameObject jiontGameObject = new GameObject();
         GameObject turretHead     = GameObject.FindWithTag("TurretHead");
         if (turretHead != null)
         {
+            GameObject jiontGameObject = new GameObject();
             jiontGameObject.transform.position = turretHead.transform.position;
             jiontGameObject.transform.eulerAngles = turretHead.transform.eulerAngles;
             CharacterJoint joint = jiontGameObject.AddComponent<CharacterJoint>();
