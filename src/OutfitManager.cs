@@ -36,7 +36,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 			if (flag2)
 			{
 				string outfitBonePath = (string)OutfitManager.GetData(outfitID, 3);
-				this.wearingOutfit = container.WornOutfit[type] = playerCtrl.GetModelPart(outfitAsset, outfitBonePath, isInGameScene);
+				container.WornOutfit[type] = playerCtrl.GetModelPart(outfitAsset, outfitBonePath, isInGameScene);
 				bool flag3 = OutfitManager.GetOutfit((OutfitType)type, num) == null;
 				if (flag3)
 				{
