@@ -1,4 +1,5 @@
 using ARP.APR.Scripts;
+using ARP.APR.Scripts.Contract;
 using UnityEngine;
 
 namespace BehaviorDesigner.Runtime.Tasks
@@ -33,7 +34,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 				}
 				else
 				{
-					this.APR_Player.SM.StateInput(6, true);
+					this.APR_Player.SM.StateInput(StateIds.Catch, true);
 				}
 			}
 			return this._curStatus;
