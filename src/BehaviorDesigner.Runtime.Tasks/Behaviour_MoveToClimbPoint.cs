@@ -13,7 +13,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
 		private bool _hasDes;
 
-		private TaskStatus _curStatus;
+		private TaskStatus _status;
 
 		private bool _init;
 
@@ -41,7 +41,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 			{
 				this._init = true;
 			}
-			this._curStatus = TaskStatus.Running;
+			this._status = TaskStatus.Running;
 			this.Refresh();
 			if (!this.APR_Player.SM.NavMeshPlayer.IsMoving)
 			{
@@ -51,7 +51,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
 		private void Stop()
 		{
-			this._curStatus = TaskStatus.Success;
+			this._status = TaskStatus.Success;
 			this._hasDes = false;
 		}
 
@@ -62,7 +62,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 			{
 				this.Stop();
 			}
-			return this._curStatus;
+			return this._status;
 		}
 	}
 }
