@@ -9,7 +9,6 @@ namespace BehaviorDesigner.Runtime.Tasks
 	public abstract class Task
 	{
 		protected GameObject gameObject;
-		protected Transform transform;
 		internal bool interrupted;
 
 		internal BehaviorTree Owner { get; private set; }
@@ -18,7 +17,6 @@ namespace BehaviorDesigner.Runtime.Tasks
 		{
 			Owner = owner;
 			gameObject = owner.gameObject;
-			transform = owner.transform;
 			OnAwake();
 		}
 
