@@ -1,5 +1,4 @@
 using ARP.APR.Scripts;
-using ARP.APR.Scripts.Contract;
 using UnityEngine;
 
 namespace BehaviorDesigner.Runtime.Tasks
@@ -34,7 +33,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 				}
 				else
 				{
-					this.APR_Player.SM.StateInput(StateIds.Catch, true);
+					this.APR_Player.SM.StateInput(6, true);
 				}
 			}
 			return this._curStatus;
