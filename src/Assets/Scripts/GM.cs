@@ -264,7 +264,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 			var minute = (difference / 60) % 60;
 			text.text = string.Concat (string.Format ("{0:D2}", (int)hour), ":", string.Format ("{0:D2}", (int)minute));
 			if (date - GameData.inst.data.timeDayOnce >= ShowGetGoldInterval) {
-				GameData.inst.data.timeDayOnce = (int)date;
+				GameData.inst.data.timeDayOnce = date;
 				if (GameData.inst.data.showTime < ShowWheel) {
 					GameData.inst.data.showTime++;
 					Event ("CreateGoldBox");

@@ -162,7 +162,7 @@ public class ShopUI : BaseWindow
 		int slot = 0, refresh = ++refreshCount;
 		foreach (var wroom in GameMgr.instance.weaponRoom.WRoomsToList)
 		{
-			var oneData = (Weapon_DataBean)wroom.Value;
+			var oneData = wroom.Value;
 			var task = WeaponInfo.GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
@@ -206,7 +206,7 @@ public class ShopUI : BaseWindow
 		int slot = 0, refresh = ++refreshCount;
 		foreach (var orom in GameMgr.instance.outfitRoom.ORoomsToList)
 		{
-			var oneData = (Outfit_DataBean)orom.Value;
+			var oneData = orom.Value;
 			var task = Object.FindObjectOfType<MainRole>().hatPart.GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
@@ -262,7 +262,7 @@ public class ShopUI : BaseWindow
 		int slot = 0, refresh = ++refreshCount;
 		foreach (var prom in GameMgr.instance.playerRoom.PRoomsToList)
 		{
-			var oneData = (Player_DataBean)prom.Value;
+			var oneData = prom.Value;
 			var task = Object.FindObjectOfType<MainRole>().GetTex(oneData.Id);
 			task.GetAwaiter().OnCompleted(delegate
 			{
