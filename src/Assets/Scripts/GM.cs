@@ -99,8 +99,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 		var time = t;
 		while (true) {
 			yield return null;
-			var deltaTime = Time.deltaTime;
-			time -= deltaTime;
+			time -= Time.deltaTime;
 			if (time <= 0) {
 				Event ("OnClose", true);
 				yield break;
@@ -252,8 +251,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 	}
 
 	public int GetCurrentDate () {
-		var date = Utils.GetTimestamp () / 86400;
-		return date;
+		return Utils.GetTimestamp () / 86400;
 	}
 
 	public void UpdateOnlineRewardText (UnityEngine.UI.Text text) {

@@ -27,8 +27,7 @@ public class GameData : Singleton<GameData> {
 		var str = Utils.BinaryObject.BinaryToString<GameDataStruct> (data);
 		Utils.Encryption encryption = new Utils.Encryption ();
 		var reString = "";
-		var status = encryption.Encode (str, out reString);
-		if (status == false) {
+		if (encryption.Encode (str, out reString) == false) {
 			loge ("_encryption_decoded_failed");
 		}
 		File.WriteAllText (SavePath, reString);
@@ -44,8 +43,7 @@ public class GameData : Singleton<GameData> {
 				loge ("_encryption_decoded_failed");
 				return;
 			}
-			var data = Utils.BinaryObject.StringToObject<GameDataStruct> (str);
-			this.data = data;
+			this.data = Utils.BinaryObject.StringToObject<GameDataStruct> (str);
 		} else {
 			logw ("文件 " + SavePath + " 不存在");
 		}
