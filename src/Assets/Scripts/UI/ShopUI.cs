@@ -148,10 +148,9 @@ public class ShopUI : BaseWindow
 
 	private void ClearItemGrid()
 	{
-		Transform val = ui_item_grid;
-		for (int i = 0; i < val.childCount; i++)
+		for (int i = 0; i < ui_item_grid.childCount; i++)
 		{
-			Transform child = val.GetChild(i);
+			Transform child = ui_item_grid.GetChild(i);
 			child.gameObject.SetActive(false);
 		}
 	}
@@ -271,8 +270,8 @@ public class ShopUI : BaseWindow
 				var itemGo = CreateNewItem(task.Result, slot++);
 				SetItemPrice(itemGo, 0, isTaskGoods: false);
 				bool have = DataCenter.BagRoom.GetPlayer(oneData.Id.ToString()) != null;
-				bool flag = DataCenter.BagRoom.itemInUse.id == oneData.Id.ToString();
-				SetItemEquipState(itemGo, flag);
+				bool isEquip = DataCenter.BagRoom.itemInUse.id == oneData.Id.ToString();
+				SetItemEquipState(itemGo, isEquip);
 				SetItemSelectState(itemGo, inPlayer);
 				SetItemHaveState(itemGo, have);
 				itemGo.GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
@@ -285,7 +284,7 @@ public class ShopUI : BaseWindow
 						inPlayer = true;
 						inHade = have;
 						inWeapon = false;
-						ChangeButtons((!flag) ? BtnType.use.ToString() : BtnType.inuse.ToString());
+						ChangeButtons((!isEquip) ? BtnType.use.ToString() : BtnType.inuse.ToString());
 					}
 					else
 					{
@@ -322,67 +321,66 @@ public class ShopUI : BaseWindow
 
 	private GameObject CreateNewItem(Sprite sprite, int id)
 	{
-		var val = ui_item_grid;
-		if (val.childCount == id)
+		var grid = ui_item_grid;
+		if (grid.childCount == id)
 		{
-			var val2 = Object.Instantiate(val.GetChild(val.childCount - 1).gameObject, val);
-			val2.transform.localScale = Vector3.one;
-			val2.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
-			val2.transform.Find("shopStorm").gameObject.SetActive(false);
-			val2.transform.Find("Icon").GetComponent<Image>().sprite = sprite;
-			val2.transform.Find("Icon").gameObject.SetActive(true);
-			val2.transform.Find("InUse").gameObject.SetActive(false);
-			val2.transform.Find("Down").gameObject.SetActive(false);
-			val2.transform.Find("MaiChu").gameObject.SetActive(false);
-			return val2;
+			var newItem = Object.Instantiate(grid.GetChild(grid.childCount - 1).gameObject, grid);
+			newItem.transform.localScale = Vector3.one;
+			newItem.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
+			newItem.transform.Find("shopStorm").gameObject.SetActive(false);
+			newItem.transform.Find("Icon").GetComponent<Image>().sprite = sprite;
+			newItem.transform.Find("Icon").gameObject.SetActive(true);
+			newItem.transform.Find("InUse").gameObject.SetActive(false);
+			newItem.transform.Find("Down").gameObject.SetActive(false);
+			newItem.transform.Find("MaiChu").gameObject.SetActive(false);
+			return newItem;
 		}
-		var leftUp = val.GetChild(id).transform;
-		leftUp.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
-		leftUp.transform.Find("shopStorm").gameObject.SetActive(false);
-		leftUp.transform.Find("Icon").GetComponent<Image>().sprite = sprite;
-		leftUp.transform.Find("Icon").gameObject.SetActive(true);
-		leftUp.transform.Find("InUse").gameObject.SetActive(false);
-		leftUp.transform.Find("Down").gameObject.SetActive(false);
-		leftUp.transform.Find("MaiChu").gameObject.SetActive(false);
-		leftUp
+		var item = grid.GetChild(id).transform;
+		item.transform.Find("Down/Text").GetComponent<Text>().text = 0.ToString();
+		item.transform.Find("shopStorm").gameObject.SetActive(false);
+		item.transform.Find("Icon").GetComponent<Image>().sprite = sprite;
+		item.transform.Find("Icon").gameObject.SetActive(true);
+		item.transform.Find("InUse").gameObject.SetActive(false);
+		item.transform.Find("Down").gameObject.SetActive(false);
+		item.transform.Find("MaiChu").gameObject.SetActive(false);
+		item
 			.gameObject.SetActive(value: true);
-		return leftUp.transform.gameObject;
+		return item.transform.gameObject;
 	}
 
 	private void SetItemPrice(GameObject itemGo, int price, bool isTaskGoods)
 	{
-		Transform val = itemGo.transform.Find("Down/Text");
-		if (!(val == null))
+		Transform priceText = itemGo.transform.Find("Down/Text");
+		if (!(priceText == null))
 		{
-			Text component = val.GetComponent<Text>();
-			component.text = 0.ToString();
+			priceText.GetComponent<Text>().text = 0.ToString();
 		}
 	}
 
 	private void SetItemEquipState(GameObject itemGo, bool isOn)
 	{
-		Transform val = itemGo.transform.Find("InUse");
-		if (val != null)
+		Transform inUseMark = itemGo.transform.Find("InUse");
+		if (inUseMark != null)
 		{
-			val.gameObject.SetActive(isOn);
+			inUseMark.gameObject.SetActive(isOn);
 		}
 	}
 
 	private void SetItemSelectState(GameObject itemGo, bool isOn)
 	{
-		Transform val = itemGo.transform.Find("Down/Image");
-		if (val != null)
+		Transform selectMark = itemGo.transform.Find("Down/Image");
+		if (selectMark != null)
 		{
-			val.gameObject.SetActive(isOn);
+			selectMark.gameObject.SetActive(isOn);
 		}
 	}
 
 	private void SetItemHaveState(GameObject itemGo, bool have)
 	{
-		Transform val = itemGo.transform.Find("MaiChu");
-		if (val != null)
+		Transform haveMark = itemGo.transform.Find("MaiChu");
+		if (haveMark != null)
 		{
-			val.gameObject.SetActive(have);
+			haveMark.gameObject.SetActive(have);
 		}
 	}
 
