@@ -153,8 +153,8 @@ public class GM : SingletonMonoBehaviour<GM> {
 
 	private IEnumerator OnWin () {
 		isWin = true;
-		foreach (var playerCoin in _playerScore) {
-			if (playerCoin.Value == 1) {
+		foreach (var pair in _playerScore) {
+			if (pair.Value == 1) {
 				var currentAward = gameSetting.awardPerLevel;
 				AddCoin ((int)currentAward);
 				getAwardNum = (int)currentAward;

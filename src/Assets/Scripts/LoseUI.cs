@@ -14,7 +14,7 @@ public class LoseUI : BaseWindow
     private int totalCountTime;
     private bool isClosing;
 
-    private int js;
+    private int pulseSpeed;
     // 心的最大缩放
     private float bgMaxScale = 1;
 
@@ -31,8 +31,8 @@ public class LoseUI : BaseWindow
         totalCountTime = UICountTime;
         gameObject.transform.localScale = new Vector3(1, 1, 1);
         gameObject.transform.Find("ReviveBtn").gameObject.transform.localScale = new Vector3(0, 0, 0);
-        js = 0;
-        js = InitData.isContinueGame ? 2 : 5;
+        pulseSpeed = 0;
+        pulseSpeed = InitData.isContinueGame ? 2 : 5;
         EventCenter.Brocast("loseUI");
         Process();
     }
@@ -63,14 +63,14 @@ public class LoseUI : BaseWindow
                 ui_CountDownText.text = UICountTime.ToString();
                 countTime = 0;
             }
-            ui_hart_bg.transform.localScale = Vector3.Lerp(new Vector3(0.99f, 0.99f, 0.99f), new Vector3(1.15f, 1.15f, 1.15f), (ui_hart_bg.transform.localScale.x - 0.99f) / 0.16f + js * Time.deltaTime);
+            ui_hart_bg.transform.localScale = Vector3.Lerp(new Vector3(0.99f, 0.99f, 0.99f), new Vector3(1.15f, 1.15f, 1.15f), (ui_hart_bg.transform.localScale.x - 0.99f) / 0.16f + pulseSpeed * Time.deltaTime);
             if (ui_hart_bg.transform.localScale.x >= 1.14f)
             {
-                js = -1;
+                pulseSpeed = -1;
             }
             if (ui_hart_bg.transform.localScale.x <= 1.0f)
             {
-                js = 1;
+                pulseSpeed = 1;
             }
             countTime += Time.deltaTime;
         }
