@@ -86,15 +86,15 @@ public class LuckyDrawUI : BaseWindow
         {
             yield break;
         }
-        int temp = Random.Range(2 * 9 + (8 - number % 8), 3 * 9 + (8 - number % 8));
-        for (int i = 0; i < temp; i++)
+        int steps = Random.Range(2 * 9 + (8 - number % 8), 3 * 9 + (8 - number % 8));
+        for (int i = 0; i < steps; i++)
         {
             yield return new WaitForSeconds((10f - i * 0.1f) * 0.015f);
             this.transform.Find("PitchOn (" + ((i + number) % 8 + 1) + ")").GetComponent<Image>().enabled = false;
             this.transform.Find("PitchOn (" + ((i + number + 1) % 8 + 1) + ")").GetComponent<Image>().enabled = true;
         }
-        var getNumber = (temp + number) % 8;
-        switch (getNumber)
+        var prize = (steps + number) % 8;
+        switch (prize)
         {
             case 0: GM.inst.AddCoin(100); break;
             case 1: GM.inst.AddCoin(200); break;
