@@ -94,14 +94,12 @@ public class MgrMusic : MonoBehaviour
 
         int count = 0;
 
-        var key = name;
-
         switch (type)
         {
             case PlayType.Normal:
                 break;
             case PlayType.Single:
-                if (_audioActiveCount.TryGetValue(key, out count))
+                if (_audioActiveCount.TryGetValue(name, out count))
                 {
                     if (count >= 1)
                     {
@@ -110,12 +108,12 @@ public class MgrMusic : MonoBehaviour
                 }
                 break;
             case PlayType.Unique:
-                if (_audioActiveCount.TryGetValue(key, out count))
+                if (_audioActiveCount.TryGetValue(name, out count))
                 {
                     if (count >= 1)
                     {
                         SoundStopClips(name);
-                        _audioActiveCount[key] -= 1;
+                        _audioActiveCount[name] -= 1;
                     }
                 }
                 break;
