@@ -86,14 +86,14 @@ public partial class SettleUI : BaseWindow
     private void SetPlayerRank(int num)
     {
         string numStr = num.ToString();
-        GameObject temp;
+        GameObject digit;
         for (int i = 0; i < numStr.Length; i++)
         {
-            temp = ResManager.instance.Load<GameObject>("ui_prefab/settle/ui_rank_" + num.ToString()[i] + ".prefab");
-            temp.transform.parent = ui_rank_num;
-            temp.transform.localPosition = Vector3.zero;
-            temp.transform.localScale = new Vector3(1f, 1f, 1f);
-            temp.transform.localEulerAngles = new Vector3(0, 0, 0);
+            digit = ResManager.instance.Load<GameObject>("ui_prefab/settle/ui_rank_" + num.ToString()[i] + ".prefab");
+            digit.transform.parent = ui_rank_num;
+            digit.transform.localPosition = Vector3.zero;
+            digit.transform.localScale = new Vector3(1f, 1f, 1f);
+            digit.transform.localEulerAngles = new Vector3(0, 0, 0);
         }
     }
 
@@ -211,7 +211,7 @@ public partial class SettleUI : BaseWindow
     {
         yield return new WaitForSeconds(1f);
 
-        var tempMove = GameObject.Find("PlayingUI").transform.Find("moneyPos").transform;
+        var moneyPos = GameObject.Find("PlayingUI").transform.Find("moneyPos").transform;
         DOTween.To(() => coinTargetTrans.transform.GetComponent<RectTransform>().anchoredPosition, x => coinTargetTrans.transform.GetComponent<RectTransform>().anchoredPosition = x, new Vector2( -280, 523), 1f);
         var lastTrans = Instantiate(smallCoinTrans);
         lastTrans.SetParent(coinsLayer);
@@ -219,7 +219,7 @@ public partial class SettleUI : BaseWindow
         lastTrans.GetComponent<Image>().gameObject.SetActive(true);
         lastTrans.DOLocalMove(new Vector3(-280 + Random.Range(-250, 250), 523 + Random.Range(-180, 180), 0), Random.Range(0.2f, 0.5f)).OnComplete(() =>
         {
-            lastTrans.DOLocalMove(tempMove.localPosition, 1f);
+            lastTrans.DOLocalMove(moneyPos.localPosition, 1f);
             lastTrans.DOScale(new Vector3(0.5f, 0.5f, 0), 0.5f).OnComplete(() =>
             {
                 Destroy(lastTrans.gameObject);
