@@ -21,7 +21,7 @@ public class GuideUI : BaseWindow
         ui_HintText = ui_Hint.transform.Find("Text").GetComponent<Text>();
         ui_Hand = transform.Find("Hand").GetComponent<Image>();
 
-        AddUnityActionCobacks();
+        AddStepActions();
 
         hintStrings = new string[10] {
             "ステージ1開始！",
@@ -127,7 +127,7 @@ public class GuideUI : BaseWindow
             }
         }
     }
-    void AddUnityActionCobacks()
+    void AddStepActions()
     {
         UnityEngine.Events.UnityAction firstStepAction = () =>
         {

@@ -183,9 +183,9 @@ public partial class UIManager : MonoBehaviour
             go.SetActive(true);
             Debug.Log("UIManager SetChildIndex");
             //如果窗口设置成级联窗口，那么就会把它前面的级联窗口root层级设置为会话模式
-            ArrangePopup rectSetting = go.transform.GetComponent<ArrangePopup>();
-            if (rectSetting != null)
-                rectSetting.AddPopup(pageType.ToString());
+            ArrangePopup popup = go.transform.GetComponent<ArrangePopup>();
+            if (popup != null)
+                popup.AddPopup(pageType.ToString());
 
             bean.window = bean._pageGo.GetComponent<BaseWindow>();
             if (bean.window == null)
@@ -212,9 +212,9 @@ public partial class UIManager : MonoBehaviour
             GameObject go = bean._pageGo;
 
             //先把上一个级联窗口模式的窗口恢复出来
-            ArrangePopup rectSetting = go.GetComponent<ArrangePopup>();
-            if (rectSetting != null)
-                rectSetting.AddPopup(pageType.ToString());
+            ArrangePopup popup = go.GetComponent<ArrangePopup>();
+            if (popup != null)
+                popup.AddPopup(pageType.ToString());
             //把对应的回调设置
             //把对应的page Bring它前面一层
             Debug.Log("isLoad:" + pageType.ToString());
