@@ -72,14 +72,14 @@ public class LuckyDrawUI : BaseWindow
     {
         isrun = true;
         ui_LotteryBtn.interactable = false;
-        StartCoroutine(Style1());
+        StartCoroutine(Spin());
     }
 
     void ChangeLimit()
     {
     }
 
-    IEnumerator Style1()
+    IEnumerator Spin()
     {
         //启动转盘
         if (false == isrun)
