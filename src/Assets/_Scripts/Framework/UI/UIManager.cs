@@ -93,11 +93,11 @@ public partial class UIManager : MonoBehaviour
             UnityEngine.Assertions.Assert.IsFalse((int)windowType < 0, $"窗口类型为负整数 WindowType = {windowType} 的UIWindow非法，请在Config界面修改为非负整数");
             //sortOrder不允许设置负数
             canvas.sortingOrder = (int)windowType;
-            WindowRootInfo roots = new WindowRootInfo();
-            roots.root = subRoot.transform;
-            roots.startDepth = (int)windowType + 10;
+            WindowRootInfo rootInfo = new WindowRootInfo();
+            rootInfo.root = subRoot.transform;
+            rootInfo.startDepth = (int)windowType + 10;
 
-            m_WindowRootDic.Add(windowType, roots);
+            m_WindowRootDic.Add(windowType, rootInfo);
         }
     }
 
