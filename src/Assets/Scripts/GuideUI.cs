@@ -97,16 +97,16 @@ public class GuideUI : BaseWindow
             switch (i)
             {
                 case 0:
-                    EventCenter.Brocast("GuideGame");
+                    EventCenter.Broadcast("GuideGame");
                     break;
                 case 1:
-                    EventCenter.Brocast("GuideSwitch");
+                    EventCenter.Broadcast("GuideSwitch");
                     break;
                 case 3:
-                    EventCenter.Brocast("GuideSelect");
+                    EventCenter.Broadcast("GuideSelect");
                     break;
                 case 7:
-                    EventCenter.Brocast("GuideSelect");
+                    EventCenter.Broadcast("GuideSelect");
                     break;
             }
             ui_Hand.enabled = (hintPoints[i] == new Vector2(180, 200)) ? false : true;

@@ -33,7 +33,7 @@ public class LoseUI : BaseWindow
         gameObject.transform.Find("ReviveBtn").gameObject.transform.localScale = new Vector3(0, 0, 0);
         pulseSpeed = 0;
         pulseSpeed = InitData.isContinueGame ? 2 : 5;
-        EventCenter.Brocast("loseUI");
+        EventCenter.Broadcast("loseUI");
         Process();
     }
 
