@@ -121,7 +121,7 @@ public class DailyTaskUI : BaseWindow
 
     private void TopTime()
     {
-        System.TimeSpan    span           = DateTimeUTCData.GetTimeSpanToNexDay();
+        System.TimeSpan    span           = DateTimeUTCData.GetTimeSpanToNextDay();
         DateTime           dateTimeNow    = DateTime.Now;
         System.TimeSpan    span2          = new System.TimeSpan(dateTimeNow.Ticks);
         System.TimeSpan    time           = span.Negate().Duration().Add(span2).Duration();
