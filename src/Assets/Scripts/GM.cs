@@ -99,8 +99,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 		var time = t;
 		while (true) {
 			yield return null;
-			var deltaTime = Time.deltaTime;
-			time -= deltaTime;
+			time -= Time.deltaTime;
 			if (time <= 0) {
 				Event ("OnClose", true);
 				yield break;
@@ -154,8 +153,8 @@ public class GM : SingletonMonoBehaviour<GM> {
 
 	private IEnumerator OnWin () {
 		isWin = true;
-		foreach (var playerCoin in _playerScore) {
-			if (playerCoin.Value == 1) {
+		foreach (var pair in _playerScore) {
+			if (pair.Value == 1) {
 				var currentAward = gameSetting.awardPerLevel;
 				AddCoin ((int)currentAward);
 				getAwardNum = (int)currentAward;
@@ -252,8 +251,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 	}
 
 	public int GetCurrentDate () {
-		var date = Utils.GetTimestamp () / 86400;
-		return date;
+		return Utils.GetTimestamp () / 86400;
 	}
 
 	public void UpdateOnlineRewardText (UnityEngine.UI.Text text) {
@@ -264,7 +262,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 			var minute = (difference / 60) % 60;
 			text.text = string.Concat (string.Format ("{0:D2}", (int)hour), ":", string.Format ("{0:D2}", (int)minute));
 			if (date - GameData.inst.data.timeDayOnce >= ShowGetGoldInterval) {
-				GameData.inst.data.timeDayOnce = (int)date;
+				GameData.inst.data.timeDayOnce = date;
 				if (GameData.inst.data.showTime < ShowWheel) {
 					GameData.inst.data.showTime++;
 					Event ("CreateGoldBox");

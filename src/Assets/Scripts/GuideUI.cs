@@ -21,7 +21,7 @@ public class GuideUI : BaseWindow
         ui_HintText = ui_Hint.transform.Find("Text").GetComponent<Text>();
         ui_Hand = transform.Find("Hand").GetComponent<Image>();
 
-        AddUnityActionCobacks();
+        AddStepActions();
 
         hintStrings = new string[10] {
             "ステージ1開始！",
@@ -97,16 +97,16 @@ public class GuideUI : BaseWindow
             switch (i)
             {
                 case 0:
-                    EventCenter.Brocast("GuideGame");
+                    EventCenter.Broadcast("GuideGame");
                     break;
                 case 1:
-                    EventCenter.Brocast("GuideSwitch");
+                    EventCenter.Broadcast("GuideSwitch");
                     break;
                 case 3:
-                    EventCenter.Brocast("GuideSelect");
+                    EventCenter.Broadcast("GuideSelect");
                     break;
                 case 7:
-                    EventCenter.Brocast("GuideSelect");
+                    EventCenter.Broadcast("GuideSelect");
                     break;
             }
             ui_Hand.enabled = (hintPoints[i] == new Vector2(180, 200)) ? false : true;
@@ -127,7 +127,7 @@ public class GuideUI : BaseWindow
             }
         }
     }
-    void AddUnityActionCobacks()
+    void AddStepActions()
     {
         UnityEngine.Events.UnityAction firstStepAction = () =>
         {
