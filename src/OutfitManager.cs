@@ -7,8 +7,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 {
 	public void Init()
 	{
-		bool flag = this.playerOutfitContainer == null;
-		if (flag)
+		if (this.playerOutfitContainer == null)
 		{
 			this.playerOutfitContainer = new Dictionary<PlayerCtrl, outfitContainer>();
 		}
@@ -16,31 +15,27 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	public async void WearOutfit(int outfitID, PlayerCtrl playerCtrl, bool isInGameScene)
 	{
-		bool isWearingOutfit = this.IsWearingOutfit(outfitID, this.playerOutfitContainer[playerCtrl]);
-		if (!isWearingOutfit)
+		if (!this.IsWearingOutfit(outfitID, this.playerOutfitContainer[playerCtrl]))
 		{
 			outfitContainer container = this.playerOutfitContainer[playerCtrl];
 			int type = (int)OutfitManager.GetData(outfitID, 4);
-			int num = this.WearingOutfitInSameTypeID((OutfitType)type, container);
+			int sameTypeID = this.WearingOutfitInSameTypeID((OutfitType)type, container);
 			if ((OutfitType)type == OutfitType.HeadOutfit)
 			{
-				num = container.GetHeadOutfit[playerCtrl.charID];
+				sameTypeID = container.GetHeadOutfit[playerCtrl.charID];
 			}
-			bool flag = OutfitManager.GetOutfit((OutfitType)type, num) != null;
-			if (flag)
+			if (OutfitManager.GetOutfit((OutfitType)type, sameTypeID) != null)
 			{
-				this.UnwearOutfit(num, playerCtrl);
+				this.UnwearOutfit(sameTypeID, playerCtrl);
 			}
 			GameObject outfitAsset = await ResManager.instance.LoadAssetAsync<GameObject>(StaticString.OutfitAsset + "/" + (string)OutfitManager.GetData(outfitID, 2));
-			bool flag2 = outfitAsset != null;
-			if (flag2)
+			if (outfitAsset != null)
 			{
 				string outfitBonePath = (string)OutfitManager.GetData(outfitID, 3);
 				container.WornOutfit[type] = playerCtrl.GetModelPart(outfitAsset, outfitBonePath, isInGameScene);
-				bool flag3 = OutfitManager.GetOutfit((OutfitType)type, num) == null;
-				if (flag3)
+				if (OutfitManager.GetOutfit((OutfitType)type, sameTypeID) == null)
 				{
-					OutfitManager.GetOutfit((OutfitType)type, num);
+					OutfitManager.GetOutfit((OutfitType)type, sameTypeID);
 				}
 				switch ((OutfitType)type)
 				{
@@ -57,8 +52,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 					container.GetFootOutfit_R = outfitID;
 					break;
 				}
-				bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby;
-				if (willSetColor)
+				if ((int)OutfitManager.GetData(outfitID, 4) == (int)OutfitType.HeadOutfit && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby)
 				{
 					if ((int)OutfitManager.GetData(outfitID, 1) == 2)
 					{
