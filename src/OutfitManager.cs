@@ -181,25 +181,20 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	public void UnwearOutfit(int outfitID, PlayerCtrl playerCtrl)
 	{
-		int num = int.Parse(OutfitManager.GetData(outfitID, 4).ToString());
-		bool flag = num <= OutfitManager.outfitSection;
-		if (flag)
+		int type = int.Parse(OutfitManager.GetData(outfitID, 4).ToString());
+		if (type <= OutfitManager.outfitSection)
 		{
-			this.wearingOutfit = this.playerOutfitContainer[playerCtrl].WornOutfit[num];
-			bool flag2 = this.wearingOutfit;
-			if (flag2)
+			this.wearingOutfit = this.playerOutfitContainer[playerCtrl].WornOutfit[type];
+			if (this.wearingOutfit)
 			{
-				bool flag3 = this.wearingOutfit.GetComponent<HandImpact>();
-				if (flag3)
+				if (this.wearingOutfit.GetComponent<HandImpact>())
 				{
 					playerCtrl.isCatchBall = false;
 					Transform component = this.wearingOutfit.GetComponent<Transform>();
-					Transform transform = playerCtrl.transform.Find(StaticString.StunBall);
-					bool flag4 = transform != null && playerCtrl.GetComponent<StickyNinjaCtrl>();
-					if (flag4)
+					Transform stunBall = playerCtrl.transform.Find(StaticString.StunBall);
+					if (stunBall != null && playerCtrl.GetComponent<StickyNinjaCtrl>())
 					{
-						bool flag5 = playerCtrl.GetComponent<StickyNinjaCtrl>().isAttachBallToCheek;
-						if (flag5)
+						if (playerCtrl.GetComponent<StickyNinjaCtrl>().isAttachBallToCheek)
 						{
 							playerCtrl.GetComponent<StickyNinjaCtrl>().DetachBallToHand();
 						}
@@ -207,31 +202,30 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 				}
 				UnityEngine.Object.Destroy(this.wearingOutfit);
 			}
-			switch (num)
+			switch ((OutfitType)type)
 			{
-			case 1:
+			case OutfitType.HeadOutfit:
 				this.playerOutfitContainer[playerCtrl].GetHeadOutfit[playerCtrl.charID] = 0;
 				break;
-			case 2:
+			case OutfitType.BodyOutfit:
 				this.playerOutfitContainer[playerCtrl].GetBodyOutfit = 0;
 				break;
-			case 3:
+			case OutfitType.FootOutfit_L:
 				this.playerOutfitContainer[playerCtrl].GetFootOutfit_L = 0;
 				break;
-			case 4:
+			case OutfitType.FootOutfit_R:
 				this.playerOutfitContainer[playerCtrl].GetFootOutfit_R = 0;
 				break;
 			default:
 				Log.Error(null, new object[]
 				{
 					"Wrong outfitType number = ",
-					num,
+					type,
 					", you can not unwear that"
 				});
 				break;
 			}
-			bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby;
-			if (willSetColor)
+			if ((int)OutfitManager.GetData(outfitID, 4) == (int)OutfitType.HeadOutfit && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby)
 			{
 				playerCtrl.SetColor(PlayerCtrl.Extra.None);
 			}
