@@ -236,18 +236,15 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 	{
 		foreach (PlayerCtrl key in this.playerOutfitContainer.Keys)
 		{
-			bool flag = this.playerOutfitContainer[key].GetAccessoriesID != 0;
-			if (flag)
+			if (this.playerOutfitContainer[key].GetAccessoriesID != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetAccessoriesID, key);
 			}
-			bool flag2 = this.playerOutfitContainer[key].GetBodyOutfit != 0;
-			if (flag2)
+			if (this.playerOutfitContainer[key].GetBodyOutfit != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetBodyOutfit, key);
 			}
-			bool flag3 = this.playerOutfitContainer[key].GetEyeOutfit != 0;
-			if (flag3)
+			if (this.playerOutfitContainer[key].GetEyeOutfit != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetEyeOutfit, key);
 			}
@@ -260,33 +257,27 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
                 }
             }
 
-			bool flag4 = this.playerOutfitContainer[key].GetMask != 0;
-			if (flag4)
+			if (this.playerOutfitContainer[key].GetMask != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetMask, key);
 			}
-			bool flag5 = this.playerOutfitContainer[key].GetFootOutfit_L != 0;
-			if (flag5)
+			if (this.playerOutfitContainer[key].GetFootOutfit_L != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetFootOutfit_L, key);
 			}
-			bool flag6 = this.playerOutfitContainer[key].GetFootOutfit_R != 0;
-			if (flag6)
+			if (this.playerOutfitContainer[key].GetFootOutfit_R != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetFootOutfit_R, key);
 			}
-			bool flag7 = this.playerOutfitContainer[key].GetPlayerColor != 0;
-			if (flag7)
+			if (this.playerOutfitContainer[key].GetPlayerColor != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetPlayerColor, key);
 			}
-			bool flag8 = this.playerOutfitContainer[key].GetSuperCap != 0;
-			if (flag8)
+			if (this.playerOutfitContainer[key].GetSuperCap != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetSuperCap, key);
 			}
-			bool flag9 = this.playerOutfitContainer[key].GetHand != 0;
-			if (flag9)
+			if (this.playerOutfitContainer[key].GetHand != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetHand, key);
 			}
