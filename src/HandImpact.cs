@@ -7,19 +7,16 @@ public class HandImpact : ObjectImpact
 {
 	private void OnCollisionEnter(Collision other)
 	{
-		bool flag = other.collider.CompareTag(StaticString.Player) && !other.gameObject.GetComponent<PlayerCtrl>().isGameOvered;
-		if (flag)
+		if (other.collider.CompareTag(StaticString.Player) && !other.gameObject.GetComponent<PlayerCtrl>().isGameOvered)
 		{
 			Debug.Log("OnCollisionEnter with: " + other.gameObject.name);
 			base.playerHit = other.gameObject;
 			base.DoDamage();
-			bool flag2 = other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>() && base.playerHit.GetComponent<PlayerCtrl>().isGameOvered;
-			if (flag2)
+			if (other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>() && base.playerHit.GetComponent<PlayerCtrl>().isGameOvered)
 			{
 				bool isAttachBallToCheek = other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>().isAttachBallToCheek;
 				Debug.Log("HandImpact - isAttachBallToCheek = " + isAttachBallToCheek);
-				bool willDetachBallToHand = isAttachBallToCheek;
-				if (willDetachBallToHand)
+				if (isAttachBallToCheek)
 				{
 					other.gameObject.GetComponent<PlayerCtrl>().GetComponent<StickyNinjaCtrl>().DetachBallToHand();
 				}
