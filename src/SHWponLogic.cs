@@ -37,8 +37,7 @@ public class SHWponLogic : WponLogicBase
 			positionDamper = 0f,
 			maximumForce = 100f
 		};
-		JointDrive slerpDrive = _EquipDrive;
-		_joint.slerpDrive = slerpDrive;
+		_joint.slerpDrive = _EquipDrive;
 		_dropDrive = new JointDrive
 		{
 			mode = JointDriveMode.PositionAndVelocity,
@@ -82,8 +81,7 @@ public class SHWponLogic : WponLogicBase
 	{
 		base.Drop();
 		_joint.rotationDriveMode = RotationDriveMode.Slerp;
-		JointDrive slerpDrive = _dropDrive;
-		_joint.slerpDrive = slerpDrive;
+		_joint.slerpDrive = _dropDrive;
 		_joint.SetTargetRotationLocal(base.transform.localRotation, base.transform.localRotation);
 	}
 }

@@ -37,16 +37,16 @@ public class SHWponLogic_Finger : SHWponLogic
 		if (Container != null && Container.CurState == PlayerCtrl.StateType.Wepon)
 		{
 			StartCoroutine(KeepOutBody());
-			int num = LayerMask.NameToLayer("ActionPlayer");
-			if (!(collision.transform.root == base.transform.root) && collision.gameObject.layer == num && collision.collider.GetComponentInParent<PlayerCtrl>() != null)
+			int actionPlayerLayer = LayerMask.NameToLayer("ActionPlayer");
+			if (!(collision.transform.root == base.transform.root) && collision.gameObject.layer == actionPlayerLayer && collision.collider.GetComponentInParent<PlayerCtrl>() != null)
 			{
 				Container.OutterPos0 = Container.body.transform.position;
-				float num2 = (Container.body.transform.position - collision.transform.position).magnitude * 0.3f;
-				float num3 = 5f;
-				Vector3 vector = Container.body.transform.position + new Vector3((2f - num2) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f), 6.7f - Container.body.transform.position.y, (2f - num2) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f));
-				Container.OutterPos1 = new Vector3(vector.x, 6.7f, vector.z);
-				float num4 = Vector3.Distance(Container.OutterPos1, Container.OutterPos0);
-				Container.OutterT += num4 / num3 * Time.fixedDeltaTime;
+				float scaledDistance = (Container.body.transform.position - collision.transform.position).magnitude * 0.3f;
+				float outSpeed = 5f;
+				Vector3 outTarget = Container.body.transform.position + new Vector3((2f - scaledDistance) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f), 6.7f - Container.body.transform.position.y, (2f - scaledDistance) * ((UnityEngine.Random.Range(0, 2) == 0) ? (-1f) : 1f));
+				Container.OutterPos1 = new Vector3(outTarget.x, 6.7f, outTarget.z);
+				float outDistance = Vector3.Distance(Container.OutterPos1, Container.OutterPos0);
+				Container.OutterT += outDistance / outSpeed * Time.fixedDeltaTime;
 				Container.OutterT = Mathf.Clamp01(Container.OutterT);
 				Container.body.transform.position = Vector3.Lerp(Container.OutterPos0, Container.OutterPos1, Container.OutterT);
 				if (Container.OutterT >= 1f)
