@@ -10,8 +10,7 @@ public static class PlayerStateCheck
 
 	public static bool CanClimb(this PlayerCtrl _ctrl)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	public static bool CanClimb(this PlayerCtrl _ctrl, Vector3 direction)

@@ -61,8 +61,7 @@ public class RangedWponLogic : WponLogicBase
 	{
 		base.Drop();
 		Joint.rotationDriveMode = RotationDriveMode.Slerp;
-		JointDrive slerpDrive = _driveDrop;
-		Joint.slerpDrive = slerpDrive;
+		Joint.slerpDrive = _driveDrop;
 		Joint.SetTargetRotationLocal(base.transform.localRotation, base.transform.localRotation);
 	}
 
@@ -89,8 +88,7 @@ public class RangedWponLogic : WponLogicBase
 		Joint.SetTargetRotation(base.transform.localRotation * Quaternion.Euler(0f, AtkAngle, 0f), Quaternion.identity);
 		JointDrive slerpDrive = angularXDrive;
 		slerpDrive.maximumForce = 1f;
-		float num2 = AtkAngle;
-		Vector3 rotation = base.transform.localEulerAngles - new Vector3(0f, num2, 0f);
+		Vector3 rotation = base.transform.localEulerAngles - new Vector3(0f, AtkAngle, 0f);
 		Joint.SetTargetRotationLocal(Quaternion.Euler(rotation), Quaternion.identity);
 		Joint.slerpDrive = slerpDrive;
 		angularXDrive.maximumForce = 100f;
