@@ -25,8 +25,8 @@ public partial class GunInScene : MonoBehaviour
 	private void BulletLoad()
 	{
 		Vector3 v = new Vector3(base.transform.position.x - this.bulletPosition.position.x, base.transform.position.y - this.bulletPosition.position.y, 0f);
-		float num = Mathf.Sqrt(v.x * v.x + v.y * v.y);
-		int i = (int)(num * 2f);
+		float length = Mathf.Sqrt(v.x * v.x + v.y * v.y);
+		int i = (int)(length * 2f);
 		if (i == 0)
 		{
 			return;
@@ -37,8 +37,7 @@ public partial class GunInScene : MonoBehaviour
 			GameObject item = UnityEngine.Object.Instantiate<GameObject>(this.bullet);
 			list.Add(item);
 		}
-		int num2 = i;
-		float distance = num / num2;
+		float distance = length / i;
 		for (int k = 0; k < i; k++)
 		{
 			list[k].transform.localScale = Vector3.one * 0.25f;
