@@ -6,8 +6,8 @@ public class FightTool
 {
     public static float GetDisSqrXZ(Vector3 a, Vector3 b)
     {
-        float num = a.x - b.x;
-        float num2 = a.z - b.z;
-        return num * num + num2 * num2;
+        float dx = a.x - b.x;
+        float dz = a.z - b.z;
+        return dx * dx + dz * dz;
     }
 }

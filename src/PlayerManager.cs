@@ -35,9 +35,9 @@ public class PlayerManager : MonoBehaviour
 			{
 				if (face)
 				{
-					Vector3 lhs = player.transform.position - trans.transform.position;
-					float num = Vector3.Angle(lhs, rotationTrans.forward);
-					if (num > faceAngle)
+					Vector3 toPlayer = player.transform.position - trans.transform.position;
+					float angle = Vector3.Angle(toPlayer, rotationTrans.forward);
+					if (angle > faceAngle)
 					{
 						continue;
 					}

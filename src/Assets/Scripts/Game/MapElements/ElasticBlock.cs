@@ -17,9 +17,9 @@ public class ElasticBlock : MonoBehaviour
 	public void ActiveBlock()
 	{
 		base.StartCoroutine(this.StartAndEnd());
-		PlayerCtrl component = PlayerManager.Instance.mainPlayer.GetComponent<PlayerCtrl>();
+		PlayerCtrl player = PlayerManager.Instance.mainPlayer.GetComponent<PlayerCtrl>();
 		AstarPath.active.Scan();
-		component.GetComponent<Rigidbody>().AddForce(Vector3.up * this.force, ForceMode.VelocityChange);
+		player.GetComponent<Rigidbody>().AddForce(Vector3.up * this.force, ForceMode.VelocityChange);
 	}
 
 	private IEnumerator StartAndEnd()
