@@ -17,20 +17,19 @@ public class OneMotionMove : OneMotion
 
 	private void DoMove()
 	{
-        float num = PlayerSpeed.GetPlayerSpeed(this.playerCtrl);
-		bool flag = this.isAxisZero;
-		if (flag)
+        float moveSpeed = PlayerSpeed.GetPlayerSpeed(this.playerCtrl);
+		if (this.isAxisZero)
 		{
 			this.Direction = Vector3.zero;
 		}
 		else
 		{
 			float rotY = GameCtrl.Process.camCtrl.rotY2;
-			Quaternion lhs = Quaternion.AngleAxis(rotY, Vector3.up);
-			Vector3 normalized = (lhs * new Vector3(this.moveAxis.x, 0f, this.moveAxis.y)).normalized;
+			Quaternion camYaw = Quaternion.AngleAxis(rotY, Vector3.up);
+			Vector3 normalized = (camYaw * new Vector3(this.moveAxis.x, 0f, this.moveAxis.y)).normalized;
 			this.Direction = new Vector3(normalized.x, 0f, normalized.z);
         }
-		this.playerCtrl.body.GetComponent<Rigidbody>().AddForce(this.Direction * (num * 1.5f), ForceMode.Impulse);
+		this.playerCtrl.body.GetComponent<Rigidbody>().AddForce(this.Direction * (moveSpeed * 1.5f), ForceMode.Impulse);
 	}
 
 	private Vector2 moveAxis;
