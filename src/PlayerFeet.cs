@@ -27,15 +27,14 @@ public class PlayerFeet : MonoBehaviour
 		float value;
 		if (dic == null || dic.Count == 0)
 		{
-			GameValue instance = GameValue.Instance;
-			dic = instance.GetConfigKeyFloatDict("Cif_Cam_Magnification");
+			dic = GameValue.Instance.GetConfigKeyFloatDict("Cif_Cam_Magnification");
 		}
 		if (dic.TryGetValue(other.tag, out value))
 		{
 			if (!value.Equals(-1f))
 			{
-				int num = (this.Ctrl.IsMainPlayer ? ((int)value) : 0);
-				CinemachineManager.Instance.PlayShakeCamera(base.transform.position, num, 1f, 1f, 40f);
+				int shakeLevel = (this.Ctrl.IsMainPlayer ? ((int)value) : 0);
+				CinemachineManager.Instance.PlayShakeCamera(base.transform.position, shakeLevel, 1f, 1f, 40f);
 			}
 			_nextCameraTime = Time.time + 0.6f;
 		}
