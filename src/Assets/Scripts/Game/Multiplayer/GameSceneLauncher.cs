@@ -35,12 +35,12 @@ public class GameSceneLauncher : MonoBehaviour
     {
         var playerManager = PlayerManager.Instance;
         
-        var transform = PlayerPrefab.transform;
+        var prefabTransform = PlayerPrefab.transform;
         
         
-        transform.position = Vector3.up * 1.35f;
+        prefabTransform.position = Vector3.up * 1.35f;
         _myPlayerId = playerManager.MyPlayerId;
-        var instantiate = Addressables.Instantiate(PlayerPrefab.transform, transform.position, Quaternion.identity);
+        var instantiate = Addressables.Instantiate(PlayerPrefab.transform, prefabTransform.position, Quaternion.identity);
         GameObject asset =  await instantiate.Task;
         GM.inst.Init();
         foreach (var player in playerManager.PlayerList) GM.inst._playerScore[player] = 1;
@@ -90,11 +90,11 @@ public class GameSceneLauncher : MonoBehaviour
         var m4s90 = await Addressables.Instantiate(new AssetReferenceGameObject(GameData.Weapon.M4s90)).Task;
         var r500 = await Addressables.Instantiate(new AssetReferenceGameObject(GameData.Weapon.R500)).Task;
         g.SetActive(true);
-        var numebr = Random.Range(0, 5);
-        Debug.Log("the gun is " + numebr);
+        var gunIndex = Random.Range(0, 5);
+        Debug.Log("the gun is " + gunIndex);
         g.transform.parent = transform;
         ctrl.Weapon = g.GetComponent<RangedWponLogic>();
-        if (numebr == 0)
+        if (gunIndex == 0)
         {
             g.SetActive(false);
             f.SetActive(true);
@@ -102,7 +102,7 @@ public class GameSceneLauncher : MonoBehaviour
 
             ctrl.Weapon = f.GetComponent<RangedWponLogic>();
         }
-        else if (numebr == 1)
+        else if (gunIndex == 1)
         {
             g.SetActive(false);
             outgame.SetActive(true);
@@ -110,7 +110,7 @@ public class GameSceneLauncher : MonoBehaviour
 
             ctrl.Weapon = outgame.GetComponent<RangedWponLogic>();
         }
-        else if (numebr == 2)
+        else if (gunIndex == 2)
         {
             g.SetActive(false);
             m4s90.SetActive(true);
@@ -118,7 +118,7 @@ public class GameSceneLauncher : MonoBehaviour
 
             ctrl.Weapon = m4s90.GetComponent<RangedWponLogic>();
         }
-        else if (numebr == 3)
+        else if (gunIndex == 3)
         {
             r500.SetActive(true);
             r500.transform.parent = transform;
