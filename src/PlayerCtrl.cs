@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class PlayerCtrl : MonoBehaviour
 {
-	// -- game flow
 	public enum StateType { Idle, Move, Wepon, Ultimatums }
 
 	public StateType CurState { get; set; }
@@ -29,7 +28,6 @@ public class PlayerCtrl : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
-	// -- fighter: components, machines, states
 	public JointsComponent Joints;
 	public AnimatorStateComponent AnimStates;
 	public BalanceComponent Balance;
@@ -208,7 +206,6 @@ public class PlayerCtrl : MonoBehaviour
 
 	public void MyAssaultEffect(int index) { }
 
-	// -- weapons and contacts
 	public bool isGameOvered;
 
 	public GameObject body;
@@ -232,7 +229,6 @@ public class PlayerCtrl : MonoBehaviour
 		GM.inst.PlayerDie();
 	}
 
-	// -- windows
 	public enum Extra { None, voiceOnly }
 
 	public int charID;
