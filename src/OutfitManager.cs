@@ -7,8 +7,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 {
 	public void Init()
 	{
-		bool flag = this.playerOutfitContainer == null;
-		if (flag)
+		if (this.playerOutfitContainer == null)
 		{
 			this.playerOutfitContainer = new Dictionary<PlayerCtrl, outfitContainer>();
 		}
@@ -16,31 +15,27 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	public async void WearOutfit(int outfitID, PlayerCtrl playerCtrl, bool isInGameScene)
 	{
-		bool isWearingOutfit = this.IsWearingOutfit(outfitID, this.playerOutfitContainer[playerCtrl]);
-		if (!isWearingOutfit)
+		if (!this.IsWearingOutfit(outfitID, this.playerOutfitContainer[playerCtrl]))
 		{
 			outfitContainer container = this.playerOutfitContainer[playerCtrl];
 			int type = (int)OutfitManager.GetData(outfitID, 4);
-			int num = this.WearingOutfitInSameTypeID((OutfitType)type, container);
+			int sameTypeID = this.WearingOutfitInSameTypeID((OutfitType)type, container);
 			if ((OutfitType)type == OutfitType.HeadOutfit)
 			{
-				num = container.GetHeadOutfit[playerCtrl.charID];
+				sameTypeID = container.GetHeadOutfit[playerCtrl.charID];
 			}
-			bool flag = OutfitManager.GetOutfit((OutfitType)type, num) != null;
-			if (flag)
+			if (OutfitManager.GetOutfit((OutfitType)type, sameTypeID) != null)
 			{
-				this.UnwearOutfit(num, playerCtrl);
+				this.UnwearOutfit(sameTypeID, playerCtrl);
 			}
 			GameObject outfitAsset = await ResManager.instance.LoadAssetAsync<GameObject>(StaticString.OutfitAsset + "/" + (string)OutfitManager.GetData(outfitID, 2));
-			bool flag2 = outfitAsset != null;
-			if (flag2)
+			if (outfitAsset != null)
 			{
 				string outfitBonePath = (string)OutfitManager.GetData(outfitID, 3);
 				container.WornOutfit[type] = playerCtrl.GetModelPart(outfitAsset, outfitBonePath, isInGameScene);
-				bool flag3 = OutfitManager.GetOutfit((OutfitType)type, num) == null;
-				if (flag3)
+				if (OutfitManager.GetOutfit((OutfitType)type, sameTypeID) == null)
 				{
-					OutfitManager.GetOutfit((OutfitType)type, num);
+					OutfitManager.GetOutfit((OutfitType)type, sameTypeID);
 				}
 				switch ((OutfitType)type)
 				{
@@ -57,8 +52,7 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 					container.GetFootOutfit_R = outfitID;
 					break;
 				}
-				bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby;
-				if (willSetColor)
+				if ((int)OutfitManager.GetData(outfitID, 4) == (int)OutfitType.HeadOutfit && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby)
 				{
 					if ((int)OutfitManager.GetData(outfitID, 1) == 2)
 					{
@@ -187,25 +181,20 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 
 	public void UnwearOutfit(int outfitID, PlayerCtrl playerCtrl)
 	{
-		int num = int.Parse(OutfitManager.GetData(outfitID, 4).ToString());
-		bool flag = num <= OutfitManager.outfitSection;
-		if (flag)
+		int type = int.Parse(OutfitManager.GetData(outfitID, 4).ToString());
+		if (type <= OutfitManager.outfitSection)
 		{
-			this.wearingOutfit = this.playerOutfitContainer[playerCtrl].WornOutfit[num];
-			bool flag2 = this.wearingOutfit;
-			if (flag2)
+			this.wearingOutfit = this.playerOutfitContainer[playerCtrl].WornOutfit[type];
+			if (this.wearingOutfit)
 			{
-				bool flag3 = this.wearingOutfit.GetComponent<HandImpact>();
-				if (flag3)
+				if (this.wearingOutfit.GetComponent<HandImpact>())
 				{
 					playerCtrl.isCatchBall = false;
 					Transform component = this.wearingOutfit.GetComponent<Transform>();
-					Transform transform = playerCtrl.transform.Find(StaticString.StunBall);
-					bool flag4 = transform != null && playerCtrl.GetComponent<StickyNinjaCtrl>();
-					if (flag4)
+					Transform stunBall = playerCtrl.transform.Find(StaticString.StunBall);
+					if (stunBall != null && playerCtrl.GetComponent<StickyNinjaCtrl>())
 					{
-						bool flag5 = playerCtrl.GetComponent<StickyNinjaCtrl>().isAttachBallToCheek;
-						if (flag5)
+						if (playerCtrl.GetComponent<StickyNinjaCtrl>().isAttachBallToCheek)
 						{
 							playerCtrl.GetComponent<StickyNinjaCtrl>().DetachBallToHand();
 						}
@@ -213,31 +202,30 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 				}
 				UnityEngine.Object.Destroy(this.wearingOutfit);
 			}
-			switch (num)
+			switch ((OutfitType)type)
 			{
-			case 1:
+			case OutfitType.HeadOutfit:
 				this.playerOutfitContainer[playerCtrl].GetHeadOutfit[playerCtrl.charID] = 0;
 				break;
-			case 2:
+			case OutfitType.BodyOutfit:
 				this.playerOutfitContainer[playerCtrl].GetBodyOutfit = 0;
 				break;
-			case 3:
+			case OutfitType.FootOutfit_L:
 				this.playerOutfitContainer[playerCtrl].GetFootOutfit_L = 0;
 				break;
-			case 4:
+			case OutfitType.FootOutfit_R:
 				this.playerOutfitContainer[playerCtrl].GetFootOutfit_R = 0;
 				break;
 			default:
 				Log.Error(null, new object[]
 				{
 					"Wrong outfitType number = ",
-					num,
+					type,
 					", you can not unwear that"
 				});
 				break;
 			}
-			bool willSetColor = (int)OutfitManager.GetData(outfitID, 4) == 1 && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby;
-			if (willSetColor)
+			if ((int)OutfitManager.GetData(outfitID, 4) == (int)OutfitType.HeadOutfit && SceneManager.Instance.CurrentSceneName == SceneConst.Lobby)
 			{
 				playerCtrl.SetColor(PlayerCtrl.Extra.None);
 			}
@@ -248,18 +236,15 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
 	{
 		foreach (PlayerCtrl key in this.playerOutfitContainer.Keys)
 		{
-			bool flag = this.playerOutfitContainer[key].GetAccessoriesID != 0;
-			if (flag)
+			if (this.playerOutfitContainer[key].GetAccessoriesID != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetAccessoriesID, key);
 			}
-			bool flag2 = this.playerOutfitContainer[key].GetBodyOutfit != 0;
-			if (flag2)
+			if (this.playerOutfitContainer[key].GetBodyOutfit != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetBodyOutfit, key);
 			}
-			bool flag3 = this.playerOutfitContainer[key].GetEyeOutfit != 0;
-			if (flag3)
+			if (this.playerOutfitContainer[key].GetEyeOutfit != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetEyeOutfit, key);
 			}
@@ -272,33 +257,27 @@ public partial class OutfitManager : SingletonMonoBehaviour<OutfitManager>
                 }
             }
 
-			bool flag4 = this.playerOutfitContainer[key].GetMask != 0;
-			if (flag4)
+			if (this.playerOutfitContainer[key].GetMask != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetMask, key);
 			}
-			bool flag5 = this.playerOutfitContainer[key].GetFootOutfit_L != 0;
-			if (flag5)
+			if (this.playerOutfitContainer[key].GetFootOutfit_L != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetFootOutfit_L, key);
 			}
-			bool flag6 = this.playerOutfitContainer[key].GetFootOutfit_R != 0;
-			if (flag6)
+			if (this.playerOutfitContainer[key].GetFootOutfit_R != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetFootOutfit_R, key);
 			}
-			bool flag7 = this.playerOutfitContainer[key].GetPlayerColor != 0;
-			if (flag7)
+			if (this.playerOutfitContainer[key].GetPlayerColor != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetPlayerColor, key);
 			}
-			bool flag8 = this.playerOutfitContainer[key].GetSuperCap != 0;
-			if (flag8)
+			if (this.playerOutfitContainer[key].GetSuperCap != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetSuperCap, key);
 			}
-			bool flag9 = this.playerOutfitContainer[key].GetHand != 0;
-			if (flag9)
+			if (this.playerOutfitContainer[key].GetHand != 0)
 			{
 				this.UnwearOutfit(this.playerOutfitContainer[key].GetHand, key);
 			}
