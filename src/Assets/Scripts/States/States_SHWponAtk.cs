@@ -96,8 +96,7 @@ public class State_SHWponAtk : AnimatorState
 				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
 			short curAtkCount = this._ctrl.blLogic.atk.GetAtkCount();
-			bool flag2 = curAtkCount > 1;
-			if (flag2)
+			if (curAtkCount > 1)
 			{
 				int i = 1;
 				while (i < curAtkCount)

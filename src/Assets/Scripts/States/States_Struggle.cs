@@ -39,8 +39,7 @@ public class State_Struggle : State_Punch
 		IEnumerator timeLine = base.GTimerMgr.CommonTimer.ReplayTimeLine(0, 60, 0);
 		while (timeLine.MoveNext())
 		{
-			object obj = timeLine.Current;
-			yield return obj;
+			yield return timeLine.Current;
 		}
 		this.DoPunch();
 		yield break;
