@@ -39,7 +39,7 @@ public class State_RangedWponAtk : AnimatorState
 		base.Start();
 		if (this._ctrl != null)
 		{
-			bool flag = false;
+			bool usedFreeSkill = false;
 			if (this._ctrl.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE)
 			{
 				if (!this._ctrl.myEntity.IsCanUseE && this._ctrl.myEntity.EnumData.EnumValue == 0)
@@ -56,10 +56,10 @@ public class State_RangedWponAtk : AnimatorState
 			if (this._ctrl.myEntity != null)
 			{
 				RangedSkillDynamicParam.currentUsingSkillIndex = this._ctrl.MyStateMgr.SkillManager.CurUsingSkillIndex;
-				flag = this._ctrl.myEntity.CheckAndUseFreeSkill(2);
+				usedFreeSkill = this._ctrl.myEntity.CheckAndUseFreeSkill(2);
 			}
 			this._ctrl.stateInfo.curAtioname = 4;
-			if (flag)
+			if (usedFreeSkill)
 			{
 				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}

@@ -73,7 +73,7 @@ public class State_SHWponAtk_Finger : AnimatorState
 		}
 		else
 		{
-			bool flag = false;
+			bool usedFreeSkill = false;
 			if (this._ctrl != null && this._ctrl.myEntity != null && this._ctrl.myEntity.logic != null && this._ctrl.myEntity.logic.MyAutoBattle != null && this._ctrl.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE && !this._ctrl.myEntity.IsCanUseE)
 			{
 				this._ctrl.myEntity.logic.isStartE = true;
@@ -86,10 +86,10 @@ public class State_SHWponAtk_Finger : AnimatorState
 			}
 			if (this._ctrl.myEntity != null)
 			{
-				flag = this._ctrl.myEntity.CheckAndUseFreeSkill(1);
+				usedFreeSkill = this._ctrl.myEntity.CheckAndUseFreeSkill(1);
 			}
 			this._ctrl.stateInfo.curAtioname = 4;
-			if (flag)
+			if (usedFreeSkill)
 			{
 				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
