@@ -113,14 +113,14 @@ public class State_RangedWponAtk : AnimatorState
 		{
 			if (AnimatorControl.NeedDivideSectionSlow)
 			{
-				float time = Time.time;
+				float startTime = Time.time;
 				this._ctrl.MyChangeWengine(true);
-				float num = Time.time - time;
-				if (num > 0.0001f)
+				float elapsed = Time.time - startTime;
+				if (elapsed > 0.0001f)
 				{
-					this._WPON_TIME_0 -= num;
-					this._WEFFECT_CREATE_TIME_MID -= num;
-					this._WEFFECT_CREATE_TIME_END -= num;
+					this._WPON_TIME_0 -= elapsed;
+					this._WEFFECT_CREATE_TIME_MID -= elapsed;
+					this._WEFFECT_CREATE_TIME_END -= elapsed;
 				}
 			}
 			else
