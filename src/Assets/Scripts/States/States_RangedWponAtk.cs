@@ -138,7 +138,7 @@ public class State_RangedWponAtk : AnimatorState
 				this._ctrl.Weapon.SectionTime((long)len);
 			}
 			float blcTa = this._ctrl.blLogic.atk.GetATKSpeedArg(!this._curWpon.IsMainWpon);
-			float atkTa = (this._curWpon.GetAnimBaseSpaceTime() - this._WPON_TIME_OFFSET) / (float)(this._WPON_ANIM_DEFAULT_TIME + this._WPON_TIME_ADD);
+			float atkTa = (this._curWpon.GetAnimBaseSpaceTime() - this._WPON_TIME_OFFSET) / (this._WPON_ANIM_DEFAULT_TIME + this._WPON_TIME_ADD);
 			base.AnimatorSpeedCtrl.SetCurAnimSpeed(blcTa * atkTa, null);
 			base.AnimatorSpeedCtrl.SetSectionBeginTime(80);
 			FloatValue beforeSectionPointOffset = this._curWpon.RangedWponCfg.BeforeSectionPointOffset;
