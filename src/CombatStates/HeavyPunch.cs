@@ -66,12 +66,7 @@ public class State_HeavyPunch : AnimatorState
 	{
 		if (this._ctrl._atkName == "Atk_Head" || this._ctrl._nextAtkName == "Atk_Head")
 		{
-			UpperStateMachine stat = this._animator.Upper;
-			AnimatorState state = stat.CurState;
-			AnimatorState animatorState = stat.HeadAtk;
-			Type type = animatorState.GetType();
-			state = stat.HeadAtk;
-			stat.SetCurState(animatorState);
+			this._animator.Upper.SetCurState(this._animator.Upper.HeadAtk);
 			return;
 		}
 		if (this._preLeft)
