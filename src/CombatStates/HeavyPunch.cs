@@ -92,9 +92,9 @@ public class State_HeavyPunch : AnimatorState
 		}
 		else
 		{
-			ControlledJumpAnimation rightArm2 = this._ctrl._rightArm;
-			ControlledJumpAnimation leftArm2 = this._ctrl._leftArm;
-			if (!rightArm2.playing)
+			ControlledJumpAnimation rightArm = this._ctrl._rightArm;
+			ControlledJumpAnimation leftArm = this._ctrl._leftArm;
+			if (!rightArm.playing)
 			{
 				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
 				this._ctrl.StartCoroutine(this.Punch_Right());
@@ -102,7 +102,7 @@ public class State_HeavyPunch : AnimatorState
 				this._preLeft = true;
 				return;
 			}
-			if (!leftArm2.playing)
+			if (!leftArm.playing)
 			{
 				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
 				this._ctrl.StartCoroutine(this.Punch_Left());
