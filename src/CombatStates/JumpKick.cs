@@ -74,14 +74,14 @@ public class State_JumpKick : AnimatorState
 
 	private void SetKickDir(Vector3 dir)
 	{
-		float num = 100000f;
-		foreach (Vector3 vector in AstarPath.active.data.gridGraph.GetWalkableNodes(this._ctrl._data.GetNewNormal(dir)))
+		float nearestDistance = 100000f;
+		foreach (Vector3 node in AstarPath.active.data.gridGraph.GetWalkableNodes(this._ctrl._data.GetNewNormal(dir)))
 		{
-			float num2 = Vector3.Distance(dir, vector);
-			if (num2 < num)
+			float distance = Vector3.Distance(dir, node);
+			if (distance < nearestDistance)
 			{
-				dir = vector;
-				num = num2;
+				dir = node;
+				nearestDistance = distance;
 			}
 		}
 		this._ctrl.Animal.SetFloat("State", 6f);
