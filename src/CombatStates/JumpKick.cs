@@ -94,8 +94,7 @@ public class State_JumpKick : AnimatorState
 		yield return new WaitForSecondsRealtime(Time.unscaledDeltaTime);
 		for (;;)
 		{
-			float num = this._time;
-			this._time = num - Time.deltaTime;
+			this._time -= Time.deltaTime;
 			if (this._time < 0f)
 			{
 				break;
@@ -105,7 +104,7 @@ public class State_JumpKick : AnimatorState
 				this._hasKick = true;
 				this._ctrl.Animal.SetFloat("State", 7f);
 				this._ctrl._JumpKickBox.gameObject.SetActive(false);
-				for (float num2 = 0f; num2 < this._ctrl._jumpKickTime; num2 += Time.deltaTime)
+				for (float elapsed = 0f; elapsed < this._ctrl._jumpKickTime; elapsed += Time.deltaTime)
 				{
 					this._ctrl._isAtking = false;
 					if (this._ctrl._nextAtkName != null)
