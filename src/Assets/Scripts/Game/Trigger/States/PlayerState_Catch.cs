@@ -40,18 +40,18 @@ public class CatchingState : LandState
 		this._onGround = false;
 		foreach (PlayerCtrl playerCtrl in PlayerManager.Instance.PlayerList)
 		{
-			float num = this._ctrl.transform.position.x - playerCtrl.transform.position.x;
-			float num2 = this._ctrl.transform.position.y - playerCtrl.transform.position.y;
-			float num3 = (this._ctrl.transform.position - playerCtrl.transform.position).magnitude;
+			float distanceX = this._ctrl.transform.position.x - playerCtrl.transform.position.x;
+			float distanceY = this._ctrl.transform.position.y - playerCtrl.transform.position.y;
+			float handDistance = (this._ctrl.transform.position - playerCtrl.transform.position).magnitude;
 			if (this._ctrl.transform.right.x < playerCtrl.transform.position.x - this._ctrl.transform.position.x)
 			{
-				num3 = Vector2.Distance(this._ctrl.transform.position, playerCtrl.GetComponent<FixIKTarget>().rightHandTransform.position);
+				handDistance = Vector2.Distance(this._ctrl.transform.position, playerCtrl.GetComponent<FixIKTarget>().rightHandTransform.position);
 			}
 			else
 			{
-				num3 = Vector2.Distance(this._ctrl.transform.position, playerCtrl.GetComponent<FixIKTarget>().leftHandTransform.position);
+				handDistance = Vector2.Distance(this._ctrl.transform.position, playerCtrl.GetComponent<FixIKTarget>().leftHandTransform.position);
 			}
-			if (playerCtrl.tag != "Player" && (playerCtrl.PlayerState == PlayerState.BalanceState || playerCtrl.PlayerState == PlayerState.BeCatchingState) && Mathf.Abs(num) <= playerCtrl.getUpHandPower.triggerDis && Mathf.Abs(num2) <= 0.5f && num3 < 1f)
+			if (playerCtrl.tag != "Player" && (playerCtrl.PlayerState == PlayerState.BalanceState || playerCtrl.PlayerState == PlayerState.BeCatchingState) && Mathf.Abs(distanceX) <= playerCtrl.getUpHandPower.triggerDis && Mathf.Abs(distanceY) <= 0.5f && handDistance < 1f)
 			{
 				this._beCatcher = playerCtrl;
 			}
