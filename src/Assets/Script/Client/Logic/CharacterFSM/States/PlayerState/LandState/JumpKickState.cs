@@ -21,8 +21,7 @@ public class JumpKickState : LandState
         _qua = Quaternion.identity;
         if (Game.Instance.LogicManager.Tag == ETag.Player)
         {
-            bool b = _ctrl.IsMainPlayer;
-            if (b)
+            if (_ctrl.IsMainPlayer)
             {
                 Ragdoll ragdoll = _ctrl.gameObject.AddComponent<Ragdoll>();
                 ragdoll._duration = 2;
