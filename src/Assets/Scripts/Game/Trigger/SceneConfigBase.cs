@@ -36,8 +36,7 @@ public class SceneConfigBase : MonoBehaviour
 
 	protected Vector3 GetClosestPoint(Vector3 pos)
 	{
-		NNInfo val = AstarPath.active.GetNearest(pos);
-		return val.position;
+		return AstarPath.active.GetNearest(pos).position;
 	}
 
 	protected EventNotifyBase<ushort> _notify;
