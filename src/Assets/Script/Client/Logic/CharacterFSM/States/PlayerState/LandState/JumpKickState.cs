@@ -29,11 +29,11 @@ public class JumpKickState : LandState
                 GameObject joint = new GameObject();
                 joint.name = "joint";
                 LoadOneTime(ResManager.instance.LoadAssetAsync<GameObject>("colsphere"),
-                    (colloder_head, bSuccess) =>
+                    (colliderHead, bSuccess) =>
                     {
                         if (bSuccess)
                         {
-                            GameObject skeletonsphere = MonoBehaviour.Instantiate(colloder_head);
+                            GameObject skeletonsphere = MonoBehaviour.Instantiate(colliderHead);
                             skeletonsphere.transform.SetParent(joint.transform);
                         }
                     });
@@ -78,10 +78,10 @@ public class JumpKickState : LandState
         GameObject turretHead     = GameObject.FindWithTag("TurretHead");
         if (turretHead != null)
         {
-            GameObject jiontGameObject = new GameObject();
-            jiontGameObject.transform.position = turretHead.transform.position;
-            jiontGameObject.transform.eulerAngles = turretHead.transform.eulerAngles;
-            CharacterJoint joint = jiontGameObject.AddComponent<CharacterJoint>();
+            GameObject jointObject = new GameObject();
+            jointObject.transform.position = turretHead.transform.position;
+            jointObject.transform.eulerAngles = turretHead.transform.eulerAngles;
+            CharacterJoint joint = jointObject.AddComponent<CharacterJoint>();
             joint.axis            = new Vector3(1, 0, 0);
             joint.swingAxis       = new Vector3(0, 1, 0);
             joint.connectedBody   = hips.GetComponent<Rigidbody>();
