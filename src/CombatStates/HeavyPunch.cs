@@ -66,12 +66,7 @@ public class State_HeavyPunch : AnimatorState
 	{
 		if (this._ctrl._atkName == "Atk_Head" || this._ctrl._nextAtkName == "Atk_Head")
 		{
-			UpperStateMachine stat = this._animator.Upper;
-			AnimatorState state = stat.CurState;
-			AnimatorState animatorState = stat.HeadAtk;
-			Type type = animatorState.GetType();
-			state = stat.HeadAtk;
-			stat.SetCurState(animatorState);
+			this._animator.Upper.SetCurState(this._animator.Upper.HeadAtk);
 			return;
 		}
 		if (this._preLeft)
@@ -97,9 +92,9 @@ public class State_HeavyPunch : AnimatorState
 		}
 		else
 		{
-			ControlledJumpAnimation rightArm2 = this._ctrl._rightArm;
-			ControlledJumpAnimation leftArm2 = this._ctrl._leftArm;
-			if (!rightArm2.playing)
+			ControlledJumpAnimation rightArm = this._ctrl._rightArm;
+			ControlledJumpAnimation leftArm = this._ctrl._leftArm;
+			if (!rightArm.playing)
 			{
 				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
 				this._ctrl.StartCoroutine(this.Punch_Right());
@@ -107,7 +102,7 @@ public class State_HeavyPunch : AnimatorState
 				this._preLeft = true;
 				return;
 			}
-			if (!leftArm2.playing)
+			if (!leftArm.playing)
 			{
 				this._ctrl._audioSource.PlayOneShot(MgrMusic.Instance.GetAudioClip("HeavyPunch"));
 				this._ctrl.StartCoroutine(this.Punch_Left());

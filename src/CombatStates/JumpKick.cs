@@ -74,14 +74,14 @@ public class State_JumpKick : AnimatorState
 
 	private void SetKickDir(Vector3 dir)
 	{
-		float num = 100000f;
-		foreach (Vector3 vector in AstarPath.active.data.gridGraph.GetWalkableNodes(this._ctrl._data.GetNewNormal(dir)))
+		float nearestDistance = 100000f;
+		foreach (Vector3 node in AstarPath.active.data.gridGraph.GetWalkableNodes(this._ctrl._data.GetNewNormal(dir)))
 		{
-			float num2 = Vector3.Distance(dir, vector);
-			if (num2 < num)
+			float distance = Vector3.Distance(dir, node);
+			if (distance < nearestDistance)
 			{
-				dir = vector;
-				num = num2;
+				dir = node;
+				nearestDistance = distance;
 			}
 		}
 		this._ctrl.Animal.SetFloat("State", 6f);
@@ -94,8 +94,7 @@ public class State_JumpKick : AnimatorState
 		yield return new WaitForSecondsRealtime(Time.unscaledDeltaTime);
 		for (;;)
 		{
-			float num = this._time;
-			this._time = num - Time.deltaTime;
+			this._time -= Time.deltaTime;
 			if (this._time < 0f)
 			{
 				break;
@@ -105,7 +104,7 @@ public class State_JumpKick : AnimatorState
 				this._hasKick = true;
 				this._ctrl.Animal.SetFloat("State", 7f);
 				this._ctrl._JumpKickBox.gameObject.SetActive(false);
-				for (float num2 = 0f; num2 < this._ctrl._jumpKickTime; num2 += Time.deltaTime)
+				for (float elapsed = 0f; elapsed < this._ctrl._jumpKickTime; elapsed += Time.deltaTime)
 				{
 					this._ctrl._isAtking = false;
 					if (this._ctrl._nextAtkName != null)

@@ -39,7 +39,7 @@ public class State_RangedWponAtk : AnimatorState
 		base.Start();
 		if (this._ctrl != null)
 		{
-			bool flag = false;
+			bool usedFreeSkill = false;
 			if (this._ctrl.myEntity.logic.MyAutoBattle.NeedOpenAutoSuperE)
 			{
 				if (!this._ctrl.myEntity.IsCanUseE && this._ctrl.myEntity.EnumData.EnumValue == 0)
@@ -56,10 +56,10 @@ public class State_RangedWponAtk : AnimatorState
 			if (this._ctrl.myEntity != null)
 			{
 				RangedSkillDynamicParam.currentUsingSkillIndex = this._ctrl.MyStateMgr.SkillManager.CurUsingSkillIndex;
-				flag = this._ctrl.myEntity.CheckAndUseFreeSkill(2);
+				usedFreeSkill = this._ctrl.myEntity.CheckAndUseFreeSkill(2);
 			}
 			this._ctrl.stateInfo.curAtioname = 4;
-			if (flag)
+			if (usedFreeSkill)
 			{
 				MgrMusic.Instance.SoundPlayShot(AudioNames.attackClip);
 			}
@@ -113,14 +113,14 @@ public class State_RangedWponAtk : AnimatorState
 		{
 			if (AnimatorControl.NeedDivideSectionSlow)
 			{
-				float time = Time.time;
+				float startTime = Time.time;
 				this._ctrl.MyChangeWengine(true);
-				float num = Time.time - time;
-				if (num > 0.0001f)
+				float elapsed = Time.time - startTime;
+				if (elapsed > 0.0001f)
 				{
-					this._WPON_TIME_0 -= num;
-					this._WEFFECT_CREATE_TIME_MID -= num;
-					this._WEFFECT_CREATE_TIME_END -= num;
+					this._WPON_TIME_0 -= elapsed;
+					this._WEFFECT_CREATE_TIME_MID -= elapsed;
+					this._WEFFECT_CREATE_TIME_END -= elapsed;
 				}
 			}
 			else
@@ -138,7 +138,7 @@ public class State_RangedWponAtk : AnimatorState
 				this._ctrl.Weapon.SectionTime((long)len);
 			}
 			float blcTa = this._ctrl.blLogic.atk.GetATKSpeedArg(!this._curWpon.IsMainWpon);
-			float atkTa = (this._curWpon.GetAnimBaseSpaceTime() - this._WPON_TIME_OFFSET) / (float)(this._WPON_ANIM_DEFAULT_TIME + this._WPON_TIME_ADD);
+			float atkTa = (this._curWpon.GetAnimBaseSpaceTime() - this._WPON_TIME_OFFSET) / (this._WPON_ANIM_DEFAULT_TIME + this._WPON_TIME_ADD);
 			base.AnimatorSpeedCtrl.SetCurAnimSpeed(blcTa * atkTa, null);
 			base.AnimatorSpeedCtrl.SetSectionBeginTime(80);
 			FloatValue beforeSectionPointOffset = this._curWpon.RangedWponCfg.BeforeSectionPointOffset;
