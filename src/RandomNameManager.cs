@@ -2,6 +2,6 @@ public static class RandomNameManager
 {
 	public static string GetRandomName()
 	{
-		return Gerenate.playerNames[UnityEngine.Random.Range(0, Gerenate.playerNames.Length)];
+		return Generate.playerNames[UnityEngine.Random.Range(0, Generate.playerNames.Length)];
 	}
 }

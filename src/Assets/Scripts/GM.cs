@@ -130,7 +130,7 @@ public class GM : SingletonMonoBehaviour<GM> {
 
 		_playerScore = new Dictionary<PlayerCtrl, int> ();
 		playerCoin = new Dictionary<PlayerCtrl, int> ();
-		playerNames = new List<string> (Gerenate.playerNames);
+		playerNames = new List<string> (Generate.playerNames);
 		Camera.main.transform.localPosition = new Vector3 (0, 10, -10.5f);
 		Camera.main.orthographicSize = 12f;
 		Camera.main.transform.localEulerAngles = new Vector3 (50, 0, 0);
@@ -229,8 +229,8 @@ public class GM : SingletonMonoBehaviour<GM> {
 	}
 
 	public void ChangeGmSelectNum () {
-		for (int i = 0; i < Gerenate.selectGundNums.Length; i++) {
-			GameData.inst.data.gundNumInfo[i] = Gerenate.selectGundNums[i];
+		for (int i = 0; i < Generate.selectGundNums.Length; i++) {
+			GameData.inst.data.gundNumInfo[i] = Generate.selectGundNums[i];
 		}
 	}
 

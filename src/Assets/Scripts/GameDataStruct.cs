@@ -6,6 +6,6 @@ public class GameDataStruct {
 	public int timeDayOnce;
 	public int showTime;
 	public float levelDifficulty = 1f;
-	public int[] gundNumInfo = new int[Gerenate.selectGundNums.Length];
+	public int[] gundNumInfo = new int[Generate.selectGundNums.Length];
 	public System.Collections.Generic.List<BagItem> bag = new System.Collections.Generic.List<BagItem> ();
 }
