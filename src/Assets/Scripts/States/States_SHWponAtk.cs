@@ -101,7 +101,7 @@ public class State_SHWponAtk : AnimatorState
 				int i = 1;
 				while (i < curAtkCount)
 				{
-					AutomAgicCircle.DestroyOneMgc(this._ctrl);
+					AutoMagicCircle.DestroyOneMgc(this._ctrl);
 					this._ctrl.Weapon.FastResumeColor();
 					this._ctrl.MyChangeWengine(true);
 					this._ctrl.MyChangeWpon(1);
@@ -115,7 +115,7 @@ public class State_SHWponAtk : AnimatorState
 			}
 			if (this._SH_WPON_TIME_ADD > 0)
 			{
-				AutomAgicCircle.DestroyOneMgc(this._ctrl);
+				AutoMagicCircle.DestroyOneMgc(this._ctrl);
 				this._ctrl.Weapon.FastResumeColor();
 				this._curYield = base.GTimerMgr.CommonTimer.ReplayTimeLine(0, (int)this._SH_WPON_TIME_ADD, 0);
 				while (this._curYield.MoveNext())

@@ -145,7 +145,7 @@ public class RangedWponConfig
 	public FloatValue AfterSectionPointOffset = new FloatValue();
 }
 
-public static class AutomAgicCircle
+public static class AutoMagicCircle
 {
 	public static void DestroyOneMgc(PlayerCtrl player)
 	{
