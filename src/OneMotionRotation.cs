@@ -18,7 +18,7 @@ public class OneMotionRotation : OneMotion
 	{
     }
 
-	private float realTiltAngel;
+	private float realTiltAngle;
 
 	private Vector2 moveAxis;
 }

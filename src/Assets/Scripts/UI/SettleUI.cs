@@ -54,7 +54,7 @@ public partial class SettleUI : BaseWindow
     private float coinsTime;
 
     private float time;
-    private float lasstTime;
+    private float lastTime;
     private float bgTime;
     private float bgtime;
     private bool bgMove;

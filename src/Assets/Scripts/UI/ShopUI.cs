@@ -47,7 +47,7 @@ public class ShopUI : BaseWindow
 		ui_back_btn.onClick.AddListener(OnBackClick);
 		ui_juese_toggle.onValueChanged.AddListener(OnJueseToggle);
 		ui_hat_toggle.onValueChanged.AddListener(OnHatToggle);
-		ui_weapon_toggle.onValueChanged.AddListener(OnWeaponTogle);
+		ui_weapon_toggle.onValueChanged.AddListener(OnWeaponToggle);
 		ui_buy_button.onClick.AddListener(ShopManager.BuyPlayer);
 		ui_use_button.onClick.AddListener(UseBtn);
 		ui_demount_button.onClick.AddListener(DemountBtn);
@@ -94,7 +94,7 @@ public class ShopUI : BaseWindow
 		ui_back_btn.onClick.RemoveListener(OnBackClick);
 		ui_juese_toggle.onValueChanged.RemoveListener(OnJueseToggle);
 		ui_hat_toggle.onValueChanged.RemoveListener(OnHatToggle);
-		ui_weapon_toggle.onValueChanged.RemoveListener(OnWeaponTogle);
+		ui_weapon_toggle.onValueChanged.RemoveListener(OnWeaponToggle);
 		ui_use_button.onClick.RemoveListener(UseBtn);
 		ui_demount_button.onClick.RemoveListener(DemountBtn);
 	}
@@ -117,7 +117,7 @@ public class ShopUI : BaseWindow
 			RefreshJueseData();
 			RefreshHatData();
 			RefreshWeaponData();
-			OnWeaponTogle(v: true);
+			OnWeaponToggle(v: true);
 			RefreshMoneyText();
 		}
 	}
@@ -138,7 +138,7 @@ public class ShopUI : BaseWindow
 		}
 	}
 
-	private void OnWeaponTogle(bool v)
+	private void OnWeaponToggle(bool v)
 	{
 		if (v)
 		{
